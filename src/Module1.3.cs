@@ -23,16 +23,16 @@ internal static unsafe partial class Module1
     internal static void ham(std.abm* a)
     {
         hah(a, a, 0);
-        var b = *(std.abt._Node**)guw(*(std.abt._Node**)((byte*)a + 16));
-        *(std.abt._Node**)guw(*(std.abt._Node**)((byte*)a + 16)) = *(std.abt._Node**)((byte*)a + 16);
-        *(std.abt._Node**)gvb(*(std.abt._Node**)((byte*)a + 16)) = *(std.abt._Node**)((byte*)a + 16);
+        var b = *(std.abt._Node**)ListNextOf(*(std.abt._Node**)((byte*)a + 16));
+        *(std.abt._Node**)ListNextOf(*(std.abt._Node**)((byte*)a + 16)) = *(std.abt._Node**)((byte*)a + 16);
+        *(std.abt._Node**)ListPrevOf(*(std.abt._Node**)((byte*)a + 16)) = *(std.abt._Node**)((byte*)a + 16);
         *(int*)((byte*)a + 20) = 0;
         while (b != *(std.abt._Node**)((byte*)a + 16))
         {
             // Read before the node is released below.
-            var d = *(std.abt._Node**)guw(b);
+            var d = *(std.abt._Node**)ListNextOf(b);
             hal((std.aby*)((byte*)a + 4), b);
-            gvm((std.aby*)((byte*)a + 4), b, 1);
+            DeallocateListNode((std.aby*)((byte*)a + 4), b, 1);
             b = d;
         }
     }
@@ -74,7 +74,7 @@ internal static unsafe partial class Module1
 
     internal static void hau(std.abt._Node* a)
     {
-        gyq((CParticle*)((byte*)a + 8));
+        DestroyParticle((CParticle*)((byte*)a + 8));
     }
 
     /// <summary>
@@ -720,7 +720,7 @@ internal static unsafe partial class Module1
 
     internal static std.acg.iterator* hgm(std.acg.iterator* a, std.acg.iterator* b)
     {
-        hgr((std.acg.const_iterator*)a, (std.acg.const_iterator*)b);
+        hfv((std.acg.const_iterator*)a, (std.acg.const_iterator*)b);
         return a;
     }
 

@@ -1,18 +1,18 @@
 internal partial class Module1
 {
     /// <summary>
-    /// a = v1 − v2. The components are computed before ibh is called, so a may alias either input.
+    /// a = v1 − v2. The components are computed before ici is called, so a may alias either input.
     /// </summary>
     internal unsafe static Vector3D* iqk(Vector3D* a, Vector3D* v1, Vector3D* v2)
     {
-        ibh(a, (float)((double)v1->x - (double)v2->x), (float)((double)v1->y - (double)v2->y), (float)((double)v1->z - (double)v2->z));
+        ici(a, (float)((double)v1->x - (double)v2->x), (float)((double)v1->y - (double)v2->y), (float)((double)v1->z - (double)v2->z));
         Vector3D* result = a;
         return result;
     }
 
     internal unsafe static Vector3D* iql(Vector3D* a, Vector3D* v1, Vector3D* v2)
     {
-        ibh(a, (float)((double)v1->x - (double)v2->x), (float)((double)v1->y - (double)v2->y), (float)((double)v1->z - (double)v2->z));
+        ici(a, (float)((double)v1->x - (double)v2->x), (float)((double)v1->y - (double)v2->y), (float)((double)v1->z - (double)v2->z));
         Vector3D* result = a;
         return result;
     }
@@ -22,14 +22,14 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Vector3D* ibn(Vector3D* a, Vector3D* b, Vector3D* v)
     {
-        ibh(b, (float)((double)a->x - (double)v->x), (float)((double)a->y - (double)v->y), (float)((double)a->z - (double)v->z));
+        ici(b, (float)((double)a->x - (double)v->x), (float)((double)a->y - (double)v->y), (float)((double)a->z - (double)v->z));
         Vector3D* result = b;
         return result;
     }
 
     internal unsafe static Vector3D* iqm(Vector3D* a, Vector3D* b, Vector3D* v)
     {
-        ibh(b, (float)((double)a->x - (double)v->x), (float)((double)a->y - (double)v->y), (float)((double)a->z - (double)v->z));
+        ici(b, (float)((double)a->x - (double)v->x), (float)((double)a->y - (double)v->y), (float)((double)a->z - (double)v->z));
         Vector3D* result = b;
         return result;
     }
@@ -212,84 +212,84 @@ internal partial class Module1
     {
         // Each float product is exact in double, so only the difference and the final cast to
         // float round.
-        ibh(a, (float)((double)y1 * (double)z2 - (double)z1 * (double)y2), (float)((double)z1 * (double)x2 - (double)x1 * (double)z2), (float)((double)x1 * (double)y2 - (double)y1 * (double)x2));
+        ici(a, (float)((double)y1 * (double)z2 - (double)z1 * (double)y2), (float)((double)z1 * (double)x2 - (double)x1 * (double)z2), (float)((double)x1 * (double)y2 - (double)y1 * (double)x2));
         Vector3D* result = a;
         return result;
     }
 
     internal unsafe static Vector3D* ibs(Vector3D* a, float x1, float y1, float z1, Vector3D* v2)
     {
-        ibh(a, (float)((double)y1 * (double)v2->z - (double)z1 * (double)v2->y), (float)((double)z1 * (double)v2->x - (double)x1 * (double)v2->z), (float)((double)x1 * (double)v2->y - (double)y1 * (double)v2->x));
+        ici(a, (float)((double)y1 * (double)v2->z - (double)z1 * (double)v2->y), (float)((double)z1 * (double)v2->x - (double)x1 * (double)v2->z), (float)((double)x1 * (double)v2->y - (double)y1 * (double)v2->x));
         Vector3D* result = a;
         return result;
     }
 
     internal unsafe static Vector3D* iqz(Vector3D* a, float x1, float y1, float z1, Vector3D* v2)
     {
-        ibh(a, (float)((double)y1 * (double)v2->z - (double)z1 * (double)v2->y), (float)((double)z1 * (double)v2->x - (double)x1 * (double)v2->z), (float)((double)x1 * (double)v2->y - (double)y1 * (double)v2->x));
+        ici(a, (float)((double)y1 * (double)v2->z - (double)z1 * (double)v2->y), (float)((double)z1 * (double)v2->x - (double)x1 * (double)v2->z), (float)((double)x1 * (double)v2->y - (double)y1 * (double)v2->x));
         Vector3D* result = a;
         return result;
     }
 
     internal unsafe static Vector3D* ibs(Vector3D* a, Vector3D* v1, float x2, float y2, float z2)
     {
-        ibh(a, (float)((double)v1->y * (double)z2 - (double)v1->z * (double)y2), (float)((double)v1->z * (double)x2 - (double)v1->x * (double)z2), (float)((double)v1->x * (double)y2 - (double)v1->y * (double)x2));
+        ici(a, (float)((double)v1->y * (double)z2 - (double)v1->z * (double)y2), (float)((double)v1->z * (double)x2 - (double)v1->x * (double)z2), (float)((double)v1->x * (double)y2 - (double)v1->y * (double)x2));
         Vector3D* result = a;
         return result;
     }
 
     /// <summary>
-    /// a = v1×v2. Every argument is evaluated before ibh runs, so a may be the same vector as v1 or
+    /// a = v1×v2. Every argument is evaluated before ici runs, so a may be the same vector as v1 or
     /// v2.
     /// </summary>
     internal unsafe static Vector3D* ibs(Vector3D* a, Vector3D* v1, Vector3D* v2)
     {
-        ibh(a, (float)((double)v1->y * (double)v2->z - (double)v1->z * (double)v2->y), (float)((double)v1->z * (double)v2->x - (double)v1->x * (double)v2->z), (float)((double)v1->x * (double)v2->y - (double)v1->y * (double)v2->x));
+        ici(a, (float)((double)v1->y * (double)v2->z - (double)v1->z * (double)v2->y), (float)((double)v1->z * (double)v2->x - (double)v1->x * (double)v2->z), (float)((double)v1->x * (double)v2->y - (double)v1->y * (double)v2->x));
         Vector3D* result = a;
         return result;
     }
 
     internal unsafe static Vector3D* irb(Vector3D* a, Vector3D* v1, Vector3D* v2)
     {
-        ibh(a, (float)((double)v1->y * (double)v2->z - (double)v1->z * (double)v2->y), (float)((double)v1->z * (double)v2->x - (double)v1->x * (double)v2->z), (float)((double)v1->x * (double)v2->y - (double)v1->y * (double)v2->x));
+        ici(a, (float)((double)v1->y * (double)v2->z - (double)v1->z * (double)v2->y), (float)((double)v1->z * (double)v2->x - (double)v1->x * (double)v2->z), (float)((double)v1->x * (double)v2->y - (double)v1->y * (double)v2->x));
         Vector3D* result = a;
         return result;
     }
 
     internal unsafe static Vector3D* ira(Vector3D* a, Vector3D* v1, float x2, float y2, float z2)
     {
-        ibh(a, (float)((double)v1->y * (double)z2 - (double)v1->z * (double)y2), (float)((double)v1->z * (double)x2 - (double)v1->x * (double)z2), (float)((double)v1->x * (double)y2 - (double)v1->y * (double)x2));
+        ici(a, (float)((double)v1->y * (double)z2 - (double)v1->z * (double)y2), (float)((double)v1->z * (double)x2 - (double)v1->x * (double)z2), (float)((double)v1->x * (double)y2 - (double)v1->y * (double)x2));
         Vector3D* result = a;
         return result;
     }
 
     internal unsafe static Vector3D* irc(Vector3D* a, Vector3D* v1, Vector3D* v2)
     {
-        ibh(a, (float)((double)v1->y * (double)v2->z - (double)v1->z * (double)v2->y), (float)((double)v1->z * (double)v2->x - (double)v1->x * (double)v2->z), (float)((double)v1->x * (double)v2->y - (double)v1->y * (double)v2->x));
+        ici(a, (float)((double)v1->y * (double)v2->z - (double)v1->z * (double)v2->y), (float)((double)v1->z * (double)v2->x - (double)v1->x * (double)v2->z), (float)((double)v1->x * (double)v2->y - (double)v1->y * (double)v2->x));
         Vector3D* result = a;
         return result;
     }
 
     internal unsafe static Vector3D* ird(Vector3D* a, Vector3D* v1, Vector3D* v2)
     {
-        ibh(a, (float)((double)v1->y * (double)v2->z - (double)v1->z * (double)v2->y), (float)((double)v1->z * (double)v2->x - (double)v1->x * (double)v2->z), (float)((double)v1->x * (double)v2->y - (double)v1->y * (double)v2->x));
+        ici(a, (float)((double)v1->y * (double)v2->z - (double)v1->z * (double)v2->y), (float)((double)v1->z * (double)v2->x - (double)v1->x * (double)v2->z), (float)((double)v1->x * (double)v2->y - (double)v1->y * (double)v2->x));
         Vector3D* result = a;
         return result;
     }
 
     /// <summary>
-    /// b = a×v, with a only read. All components are computed before ibh, so b may alias a or v.
+    /// b = a×v, with a only read. All components are computed before ici, so b may alias a or v.
     /// </summary>
     internal unsafe static Vector3D* ibt(Vector3D* a, Vector3D* b, Vector3D* v)
     {
-        ibh(b, (float)((double)a->y * (double)v->z - (double)a->z * (double)v->y), (float)((double)a->z * (double)v->x - (double)a->x * (double)v->z), (float)((double)a->x * (double)v->y - (double)a->y * (double)v->x));
+        ici(b, (float)((double)a->y * (double)v->z - (double)a->z * (double)v->y), (float)((double)a->z * (double)v->x - (double)a->x * (double)v->z), (float)((double)a->x * (double)v->y - (double)a->y * (double)v->x));
         Vector3D* result = b;
         return result;
     }
 
     internal unsafe static Vector3D* ire(Vector3D* a, Vector3D* b, Vector3D* v)
     {
-        ibh(b, (float)((double)a->y * (double)v->z - (double)a->z * (double)v->y), (float)((double)a->z * (double)v->x - (double)a->x * (double)v->z), (float)((double)a->x * (double)v->y - (double)a->y * (double)v->x));
+        ici(b, (float)((double)a->y * (double)v->z - (double)a->z * (double)v->y), (float)((double)a->z * (double)v->x - (double)a->x * (double)v->z), (float)((double)a->x * (double)v->y - (double)a->y * (double)v->x));
         Vector3D* result = b;
         return result;
     }

@@ -138,7 +138,7 @@ internal partial class Module1
 		Vector3D* result = vector;
 		// Each product is formed in double and narrowed to float, so a product beyond float range
 		// becomes infinity instead of throwing.
-		ibh(vector, scaledX, (float)(y * (double)scale), (float)(z * (double)scale));
+		ici(vector, scaledX, (float)(y * (double)scale), (float)(z * (double)scale));
 		return result;
 	}
 
@@ -146,7 +146,7 @@ internal partial class Module1
 	{
 		float scaledX = (float)(*(float*)other * (double)scale);
 		Vector3D* result = vector;
-		ibh(vector, scaledX, (float)(*(float*)((byte*)other + 4) * (double)scale), (float)(*(float*)((byte*)other + 8) * (double)scale));
+		ici(vector, scaledX, (float)(*(float*)((byte*)other + 4) * (double)scale), (float)(*(float*)((byte*)other + 8) * (double)scale));
 		return result;
 	}
 
@@ -154,7 +154,7 @@ internal partial class Module1
 	{
 		float scaledX = (float)(*(float*)other * (double)scale);
 		Vector3D* result = vector;
-		ibh(vector, scaledX, (float)(*(float*)((byte*)other + 4) * (double)scale), (float)(*(float*)((byte*)other + 8) * (double)scale));
+		ici(vector, scaledX, (float)(*(float*)((byte*)other + 4) * (double)scale), (float)(*(float*)((byte*)other + 8) * (double)scale));
 		return result;
 	}
 
@@ -166,7 +166,7 @@ internal partial class Module1
 	{
 		float scaledX = (float)(*(float*)vector * (double)scale);
 		Vector3D* result = target;
-		ibh(target, scaledX, (float)(*(float*)((byte*)vector + 4) * (double)scale), (float)(*(float*)((byte*)vector + 8) * (double)scale));
+		ici(target, scaledX, (float)(*(float*)((byte*)vector + 4) * (double)scale), (float)(*(float*)((byte*)vector + 8) * (double)scale));
 		return result;
 	}
 
@@ -198,7 +198,7 @@ internal partial class Module1
 		// zero component becomes NaN (0/0).
 		float dividedX = (float)(x / (double)scale);
 		Vector3D* result = vector;
-		ibh(vector, dividedX, (float)(y / (double)scale), (float)(z / (double)scale));
+		ici(vector, dividedX, (float)(y / (double)scale), (float)(z / (double)scale));
 		return result;
 	}
 
@@ -206,7 +206,7 @@ internal partial class Module1
 	{
 		float dividedX = (float)(*(float*)other / (double)scale);
 		Vector3D* result = vector;
-		ibh(vector, dividedX, (float)(*(float*)((byte*)other + 4) / (double)scale), (float)(*(float*)((byte*)other + 8) / (double)scale));
+		ici(vector, dividedX, (float)(*(float*)((byte*)other + 4) / (double)scale), (float)(*(float*)((byte*)other + 8) / (double)scale));
 		return result;
 	}
 
@@ -214,7 +214,7 @@ internal partial class Module1
 	{
 		float dividedX = (float)(*(float*)other / (double)scale);
 		Vector3D* result = vector;
-		ibh(vector, dividedX, (float)(*(float*)((byte*)other + 4) / (double)scale), (float)(*(float*)((byte*)other + 8) / (double)scale));
+		ici(vector, dividedX, (float)(*(float*)((byte*)other + 4) / (double)scale), (float)(*(float*)((byte*)other + 8) / (double)scale));
 		return result;
 	}
 
@@ -225,7 +225,7 @@ internal partial class Module1
 	{
 		float dividedX = (float)(*(float*)vector / (double)scale);
 		Vector3D* result = target;
-		ibh(target, dividedX, (float)(*(float*)((byte*)vector + 4) / (double)scale), (float)(*(float*)((byte*)vector + 8) / (double)scale));
+		ici(target, dividedX, (float)(*(float*)((byte*)vector + 4) / (double)scale), (float)(*(float*)((byte*)vector + 8) / (double)scale));
 		return result;
 	}
 
@@ -352,21 +352,21 @@ internal partial class Module1
 		Vector3D* result = vector;
 		// Negating 0.0 gives -0.0, which still compares equal to 0.0 in the equality helpers
 		// above.
-		ibh(vector, -x, -y, -z);
+		ici(vector, -x, -y, -z);
 		return result;
 	}
 
 	internal static unsafe Vector3D* ict(Vector3D* vector, Vector3D* other)
 	{
 		Vector3D* result = vector;
-		ibh(vector, -*(float*)other, -*(float*)((byte*)other + 4), -*(float*)((byte*)other + 8));
+		ici(vector, -*(float*)other, -*(float*)((byte*)other + 4), -*(float*)((byte*)other + 8));
 		return result;
 	}
 
 	internal static unsafe Vector3D* itx(Vector3D* vector, Vector3D* other)
 	{
 		Vector3D* result = vector;
-		ibh(vector, -*(float*)other, -*(float*)((byte*)other + 4), -*(float*)((byte*)other + 8));
+		ici(vector, -*(float*)other, -*(float*)((byte*)other + 4), -*(float*)((byte*)other + 8));
 		return result;
 	}
 
@@ -382,21 +382,21 @@ internal partial class Module1
 	internal static unsafe Vector3D* icu(Vector3D* vector, float x, float y, float z)
 	{
 		Vector3D* result = vector;
-		ibh(vector, x, y, z);
+		ici(vector, x, y, z);
 		return result;
 	}
 
 	internal static unsafe Vector3D* icu(Vector3D* vector, Vector3D* other)
 	{
 		Vector3D* result = vector;
-		ibh(vector, *(float*)other, *(float*)((byte*)other + 4), *(float*)((byte*)other + 8));
+		ici(vector, *(float*)other, *(float*)((byte*)other + 4), *(float*)((byte*)other + 8));
 		return result;
 	}
 
 	internal static unsafe Vector3D* ity(Vector3D* vector, Vector3D* other)
 	{
 		Vector3D* result = vector;
-		ibh(vector, *(float*)other, *(float*)((byte*)other + 4), *(float*)((byte*)other + 8));
+		ici(vector, *(float*)other, *(float*)((byte*)other + 4), *(float*)((byte*)other + 8));
 		return result;
 	}
 
@@ -406,7 +406,7 @@ internal partial class Module1
 	internal static unsafe Vector3D* itz(Vector3D* vector, Vector3D* target)
 	{
 		Vector3D* result = target;
-		ibh(target, *(float*)vector, *(float*)((byte*)vector + 4), *(float*)((byte*)vector + 8));
+		ici(target, *(float*)vector, *(float*)((byte*)vector + 4), *(float*)((byte*)vector + 8));
 		return result;
 	}
 

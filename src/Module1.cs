@@ -1047,7 +1047,7 @@ internal partial class Module1
     }
     internal static unsafe void ContainerDestruct(std.aaz* container)
     {
-        gpr((std.aba*)container);
+        DestroyTreeVal((std.aba*)container);
     }
     internal static unsafe std.aay* IteratorCopy(std.aay* iterator, std.aay* source)
     {
