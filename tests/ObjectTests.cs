@@ -1,0 +1,83 @@
+using Xunit;
+
+public unsafe class GameObjectTests
+{
+    [Fact]
+    public void GameObjectsKeepTheirFields()
+    {
+        MissionsZiel* goal = Memory.Zeroed<MissionsZiel>();
+        Module1.MissionsZielSetTyp(goal, 3);
+        Module1.MissionsZielSetZustand(goal, 2);
+        Memory.SetText((std.ac*)((byte*)goal + 4), "a goal description of some length");
+        Module1.DestroyMissionsZiel(goal);
+        Assert.Equal("", Memory.Text((std.ac*)((byte*)goal + 4)));
+        Assert.Equal(3, Module1.MissionsZielGetTyp(goal));
+        Assert.Equal(2, Module1.MissionsZielGetZustand(goal));
+        Owner* owner = Memory.Zeroed<Owner>();
+        Module1.OwnerSetZustand(owner, 4);
+        Assert.Equal(4, Module1.OwnerGetZustand(owner));
+        Assert.True(Module1.OwnerCreateProjektil(owner, null, null, 1f) == null);
+        Modell* model = Memory.Zeroed<Modell>();
+        Module1.InitModell(model);
+        Assert.True(Module1.GetMd2Model(model) == null);
+        Assert.Equal(1f, *(float*)((byte*)model + 12));
+        Module1.InitModell(model, (Md2Model*)0x3000);
+        Module1.InitModell(model, null);
+        Assert.True(Module1.GetMd2Model(model) == (Md2Model*)0x3000);
+        Module1.DestroyModell(model);
+        LvlObject level;
+        Assert.True(Module1.LvlObjectConstruct(&level) == &level);
+        Module1.LvlObjectDestruct(&level);
+        OptionMenu options;
+        Assert.True(Module1.InitOptionMenu(&options) == &options);
+        Module1.DestroyOptionMenu(&options);
+        Module1.DestroyMultiTexWrapper(null);
+    }
+
+    [Fact]
+    public void WeaponValuesAndFlagsDoNotOverlap()
+    {
+        Weapon* weapon = Memory.Zeroed<Weapon>();
+        float* four = stackalloc[] { 1f, 2f, 3f, 4f };
+        Module1.igp(weapon, four);
+        Module1.igj(weapon, four);
+        Module1.igk(weapon, 9f);
+        Module1.ifv(weapon, 5f);
+        Module1.ifw(weapon, 6f);
+        Module1.ifz(weapon, 7f);
+        Module1.ign(weapon, true);
+        Assert.True(Module1.igo(weapon));
+        Assert.False(Module1.igl(weapon));
+        Assert.Equal(new[] { 4f, 4f, 9f, 5f, 6f, 7f }, new[] { Module1.igq(weapon)[3], Module1.igh(weapon)[3], Module1.igi(weapon), Module1.igg(weapon), Module1.igb(weapon), Module1.ige(weapon) });
+        // Any non-zero byte counts as set.
+        *((byte*)weapon + 33) = 2;
+        Assert.True(Module1.igl(weapon));
+        Module1.igm(weapon, false);
+        Assert.False(Module1.igl(weapon));
+        Assert.True(Module1.igo(weapon));
+        Memory.SetText((std.ac*)((byte*)weapon + 60), "a weapon's long model name");
+        Module1.ifu(weapon);
+        Assert.Equal("", Memory.Text((std.ac*)((byte*)weapon + 60)));
+        Assert.Equal(9f, Module1.igi(weapon));
+    }
+
+    [Fact]
+    public void DrawingDataClearsAndDrawsItsTriangle()
+    {
+        System.Action draw = () =>
+        {
+            Module1.glViewport(0, 0, Gl.Width, Gl.Height);
+            Module1.glMatrixMode(5889u);
+            Module1.glLoadIdentity();
+            Module1.glMatrixMode(5888u);
+            Module1.glLoadIdentity();
+            Module1.glColor4f(1, 0, 0, 1);
+            Module1.MainMenuDrawTexture(null, 0, null, -1, -1, 1, 1);
+            Module1.glColor4f(0, 1, 0, 1);
+            Module1.igt(Module1.igr(null));
+        };
+        Assert.Equal(new byte[] { 0, 255, 0, 255 }, Gl.Draw(draw, 160, 120));
+        Assert.Equal(new byte[] { 0, 0, 0, 255 }, Gl.Draw(draw, 10, 10));
+        Assert.Equal(new byte[] { 0, 0, 0, 255 }, Gl.Draw(draw, 240, 60));
+    }
+}
