@@ -11,7 +11,7 @@ internal partial class Module1
 
     internal static unsafe float hmr(VECTOR3DM* vector)
     {
-        return sqrt((float)(*(float*)vector * (double)*(float*)vector + *(float*)((byte*)vector + 4) * (double)*(float*)((byte*)vector + 4) + *(float*)((byte*)vector + 8) * (double)*(float*)((byte*)vector + 8)));
+        return icp(*(float*)vector, *(float*)((byte*)vector + 4), *(float*)((byte*)vector + 8));
     }
 
     // The PhysX header's inline members: the vector constructor leaves it unset, and the

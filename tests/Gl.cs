@@ -10,9 +10,6 @@ static class Gl
 {
     public const int Width = 320, Height = 240;
     [DllImport("libGL.so.1")] static extern void glReadPixels(int x, int y, int width, int height, uint format, uint type, byte[] pixels);
-    [DllImport("libGL.so.1")] public static extern void glReadBuffer(uint mode);
-    [DllImport("libGL.so.1")] public static extern void glClearColor(float red, float green, float blue, float alpha);
-    [DllImport("libGL.so.1")] public static extern void glDisable(uint capability);
     [DllImport("libglut.so.3.12")] static extern void glutMainLoopEvent();
     static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
     static readonly Module1.GlutDisplayCallback nothing = () => { };
@@ -30,6 +27,16 @@ static class Gl
             for (int i = 0; i < 20; i++) glutMainLoopEvent();
             foreach (Action action in work.GetConsumingEnumerable()) action();
         }) { IsBackground = true }.Start();
+    }
+
+    /// <summary>The whole window with identity projection and model-view matrices.</summary>
+    public static void Identity()
+    {
+        Module1.glViewport(0, 0, Width, Height);
+        Module1.glMatrixMode(5889u);
+        Module1.glLoadIdentity();
+        Module1.glMatrixMode(5888u);
+        Module1.glLoadIdentity();
     }
 
     /// <summary>Runs draw in the GL thread, then reads the pixel at (x, y) from the top-left.</summary>

@@ -66,11 +66,7 @@ public unsafe class GameObjectTests
     {
         System.Action draw = () =>
         {
-            Module1.glViewport(0, 0, Gl.Width, Gl.Height);
-            Module1.glMatrixMode(5889u);
-            Module1.glLoadIdentity();
-            Module1.glMatrixMode(5888u);
-            Module1.glLoadIdentity();
+            Gl.Identity();
             Module1.glColor4f(1, 0, 0, 1);
             Module1.MainMenuDrawTexture(null, 0, null, -1, -1, 1, 1);
             Module1.glColor4f(0, 1, 0, 1);

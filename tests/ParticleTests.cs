@@ -15,16 +15,6 @@ public unsafe class ParticleTests
         return particle;
     }
 
-    static void Flat()
-    {
-        Module1.glViewport(0, 0, Gl.Width, Gl.Height);
-        Module1.glMatrixMode(5889u);
-        Module1.glLoadIdentity();
-        Module1.glMatrixMode(5888u);
-        Module1.glLoadIdentity();
-        Module1.glClear(16640u);
-    }
-
     [Fact]
     public void ParticleMovesFadesAgesAndIsDrawn()
     {
@@ -43,7 +33,7 @@ public unsafe class ParticleTests
         Assert.Equal(0.875f, Module1.GetParticleColor(particle)[3]);
         Assert.Equal(0.75f, Module1.GetParticleLife(particle));
         // A square of side 0.5 around the centre of the window.
-        Action draw = () => { Flat(); Module1.RenderParticle(particle); };
+        Action draw = () => { Gl.Identity(); Module1.glClear(16640u); Module1.RenderParticle(particle); };
         Assert.Equal(new byte[] { 255, 0, 255, 255 }, Gl.Draw(draw, 160, 120));
         Assert.Equal(Black, Gl.Draw(draw, 100, 120));
         Module1.DestroyParticle(particle);
@@ -67,9 +57,9 @@ public unsafe class ParticleTests
     public void TexturedParticleTurnsByYawAndPitch()
     {
         CParticle* particle = Particle(1f, 0.25f, 1f);
-        Action facing = () => { Flat(); Module1.RenderParticle(particle, 0u, 0f, 0f); };
-        Action yawed = () => { Flat(); Module1.RenderParticle(particle, 0u, 0f, 90f); };
-        Action pitched = () => { Flat(); Module1.RenderParticle(particle, 0u, 60f, 0f); };
+        Action facing = () => { Gl.Identity(); Module1.glClear(16640u); Module1.RenderParticle(particle, 0u, 0f, 0f); };
+        Action yawed = () => { Gl.Identity(); Module1.glClear(16640u); Module1.RenderParticle(particle, 0u, 0f, 90f); };
+        Action pitched = () => { Gl.Identity(); Module1.glClear(16640u); Module1.RenderParticle(particle, 0u, 60f, 0f); };
         Assert.Equal(new byte[] { 255, 0, 255, 255 }, Gl.Draw(facing, 160, 120));
         // Turned edge-on, the quad covers no pixel; tilted by 60 degrees it is half as high.
         Assert.Equal(Black, Gl.Draw(yawed, 165, 120));
