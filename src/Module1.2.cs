@@ -74,7 +74,7 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.aau.iterator* InitIterator(std.aau.iterator* self, std.aau.iterator* other)
     {
-        IteratorCopy((std.aau.const_iterator*) self, (std.aau.const_iterator*) other);
+        gpe((std.aau.const_iterator*) self, (std.aau.const_iterator*) other);
         return self;
     }
 
@@ -645,7 +645,7 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.abm.abo* InitListIterator(std.abm.abo* self, std.abm.abo* other)
     {
-        AssignListConstIterator((std.abm.abn*) self, (std.abm.abn*) other);
+        gus((std.abm.abn*) self, (std.abm.abn*) other);
         return self;
     }
 

@@ -720,7 +720,7 @@ internal static unsafe partial class Module1
 
     internal static std.acg.iterator* hgm(std.acg.iterator* a, std.acg.iterator* b)
     {
-        hfv((std.acg.const_iterator*)a, (std.acg.const_iterator*)b);
+        hgr((std.acg.const_iterator*)a, (std.acg.const_iterator*)b);
         return a;
     }
 

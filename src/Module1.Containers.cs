@@ -30,10 +30,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The copy takes the container of other. The target must be a constructed or zeroed iterator.
+    /// The copy starts with no container, then takes the container of other.
     /// </summary>
     internal static unsafe void coc(std._Iterator_base* self, std._Iterator_base* other)
     {
+        coc(self);
         cod(self, other);
     }
 
@@ -131,6 +132,13 @@ internal partial class Module1
         *(uint*) ((byte*) self + 20) = 0u;
         *((byte*) self + 4) = 0;
         ijm((std._Container_base_secure*) self);
+    }
+
+    internal static unsafe std.aau.const_iterator* gpe(std.aau.const_iterator* self, std.aau.const_iterator* other)
+    {
+        IteratorAssign((std.aaw*) self, (std.aaw*) other);
+        *(std.aaz._Node**) ((byte*) self + 8) = *(std.aaz._Node**) ((byte*) other + 8);
+        return self;
     }
 
     internal static unsafe std.aau.const_iterator* gpe(std.aau.const_iterator* self, std.aaz._Node* _Pnode, std.aau* _Plist)
@@ -338,6 +346,13 @@ internal partial class Module1
         return self;
     }
 
+    internal static unsafe std.abm.abn* gus(std.abm.abn* self, std.abm.abn* other)
+    {
+        InitListBidIterator((std.abp*) self, (std.abp*) other);
+        *(std.abt._Node**) ((byte*) self + 8) = *(std.abt._Node**) ((byte*) other + 8);
+        return self;
+    }
+
     internal static unsafe std.abm.abn* gus(std.abm.abn* self, std.abt._Node* _Pnode, std.abm* _Plist)
     {
         InitListBidIterator((std.abp*) self);
@@ -398,6 +413,13 @@ internal partial class Module1
     {
         hgu((std.ach*) self);
         *(std.acn._Node**) ((byte*) self + 8) = null;
+        return self;
+    }
+
+    internal static unsafe std.acg.const_iterator* hgr(std.acg.const_iterator* self, std.acg.const_iterator* other)
+    {
+        hgu((std.ach*) self, (std.ach*) other);
+        *(std.acn._Node**) ((byte*) self + 8) = *(std.acn._Node**) ((byte*) other + 8);
         return self;
     }
 

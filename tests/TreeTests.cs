@@ -263,3 +263,43 @@ public unsafe class StringKeyMapTests
         Module1.hfo(&copy);
     }
 }
+
+public unsafe class IteratorCopyTests
+{
+    /// <summary>Raw storage, not zeroed, as a C++ caller copy-constructs an iterator into.</summary>
+    static T* Raw<T>() where T : unmanaged
+    {
+        void* block = Module1.malloc((uint)sizeof(T));
+        Module1.memset(block, 0xCD, (uint)sizeof(T));
+        return (T*)block;
+    }
+
+    /// <summary>The copy is at the source's node, of the same container, listed before the source.</summary>
+    static void AssertCopied(void* copy, void* source, void* container)
+    {
+        Assert.True(Memory.Owner(copy) == container && *(void**)((byte*)copy + 8) == *(void**)((byte*)source + 8));
+        Assert.True(*(void**)container == copy && *(void**)((byte*)copy + 4) == source && *(void**)((byte*)source + 4) == null);
+    }
+
+    [Fact]
+    public void IteratorsOfEachContainerAreCopiedIntoRawStorage()
+    {
+        std.aau* map = Memory.Zeroed<std.aau>();
+        std.aau.iterator* mapSource = Memory.Zeroed<std.aau.iterator>(), mapCopy = Raw<std.aau.iterator>();
+        Module1.InitIterator(mapSource, Memory.Zeroed<std.aaz._Node>(), map);
+        Module1.InitIterator(mapCopy, mapSource);
+        AssertCopied(mapCopy, mapSource, map);
+
+        std.abm* list = Memory.Zeroed<std.abm>();
+        std.abm.abo* listSource = Memory.Zeroed<std.abm.abo>(), listCopy = Raw<std.abm.abo>();
+        Module1.InitListIterator(listSource, Memory.Zeroed<std.abt._Node>(), list);
+        Module1.InitListIterator(listCopy, listSource);
+        AssertCopied(listCopy, listSource, list);
+
+        std.acg* strings = Memory.Zeroed<std.acg>();
+        std.acg.iterator* stringsSource = Memory.Zeroed<std.acg.iterator>(), stringsCopy = Raw<std.acg.iterator>();
+        Module1.hgm(stringsSource, Memory.Zeroed<std.acn._Node>(), strings);
+        Module1.hgm(stringsCopy, stringsSource);
+        AssertCopied(stringsCopy, stringsSource, strings);
+    }
+}
