@@ -7,8 +7,13 @@ static unsafe class Memory
 {
     public static T* Zeroed<T>() where T : unmanaged
     {
+        return Filled<T>(0);
+    }
+
+    public static T* Filled<T>(int value) where T : unmanaged
+    {
         void* block = Module1.malloc((uint)sizeof(T));
-        Module1.memset(block, 0, (uint)sizeof(T));
+        Module1.memset(block, value, (uint)sizeof(T));
         return (T*)block;
     }
 

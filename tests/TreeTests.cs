@@ -269,9 +269,7 @@ public unsafe class IteratorCopyTests
     /// <summary>Raw storage, not zeroed, as a C++ caller copy-constructs an iterator into.</summary>
     static T* Raw<T>() where T : unmanaged
     {
-        void* block = Module1.malloc((uint)sizeof(T));
-        Module1.memset(block, 0xCD, (uint)sizeof(T));
-        return (T*)block;
+        return Memory.Filled<T>(0xCD);
     }
 
     /// <summary>The copy is at the source's node, of the same container, listed before the source.</summary>
