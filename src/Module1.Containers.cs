@@ -6,7 +6,7 @@ internal partial class Module1
     /// A container starts with no iterators. Its first 4 bytes hold the first iterator that points
     /// into it; each iterator holds its container at 0 and the container's next iterator at 4.
     /// </summary>
-    internal static unsafe void ijl(std._Container_base_secure* self)
+    internal static unsafe void ContainerBaseConstruct(std._Container_base_secure* self)
     {
         *(std._Iterator_base**) self = null;
     }
@@ -14,7 +14,7 @@ internal partial class Module1
     /// <summary>
     /// Every iterator of the container forgets it, so none points at it afterwards.
     /// </summary>
-    internal static unsafe void ijm(std._Container_base_secure* self)
+    internal static unsafe void ContainerBaseDestruct(std._Container_base_secure* self)
     {
         for (std._Iterator_base* iterator = *(std._Iterator_base**) self; iterator != null; iterator = *(std._Iterator_base**) ((byte*) iterator + 4))
         {
@@ -23,7 +23,7 @@ internal partial class Module1
         *(std._Iterator_base**) self = null;
     }
 
-    internal static unsafe void coc(std._Iterator_base* self)
+    internal static unsafe void IteratorBaseConstruct(std._Iterator_base* self)
     {
         *(std._Container_base_secure**) self = null;
         *(std._Iterator_base**) ((byte*) self + 4) = null;
@@ -32,17 +32,17 @@ internal partial class Module1
     /// <summary>
     /// The copy starts with no container, then takes the container of other.
     /// </summary>
-    internal static unsafe void coc(std._Iterator_base* self, std._Iterator_base* other)
+    internal static unsafe void IteratorBaseConstruct(std._Iterator_base* self, std._Iterator_base* other)
     {
-        coc(self);
-        cod(self, other);
+        IteratorBaseConstruct(self);
+        IteratorBaseAssign(self, other);
     }
 
-    internal static unsafe void cod(std._Iterator_base* self, std._Iterator_base* other)
+    internal static unsafe void IteratorBaseAssign(std._Iterator_base* self, std._Iterator_base* other)
     {
         if (*(std._Container_base_secure**) self != *(std._Container_base_secure**) other)
         {
-            cra(self);
+            IteratorBaseDestruct(self);
             AdoptContainer(self, *(std._Container_base_secure**) other);
         }
     }
@@ -50,7 +50,7 @@ internal partial class Module1
     /// <summary>
     /// The iterator leaves the list of its container's iterators.
     /// </summary>
-    internal static unsafe void cra(std._Iterator_base* self)
+    internal static unsafe void IteratorBaseDestruct(std._Iterator_base* self)
     {
         std._Container_base_secure* container = *(std._Container_base_secure**) self;
         if (container != null)
@@ -104,9 +104,9 @@ internal partial class Module1
     /// Copy-constructs the string: the characters sit in the 16-byte buffer at 4 up to a length of
     /// 15, and in a block of their own, pointed at from 4, beyond. Size at 20, capacity at 24.
     /// </summary>
-    internal static unsafe std.ac* ijt(std.ac* self, std.ac* other)
+    internal static unsafe std.basic_string* StringCopy(std.basic_string* self, std.basic_string* other)
     {
-        ijl((std._Container_base_secure*) self);
+        ContainerBaseConstruct((std._Container_base_secure*) self);
         uint size = *(uint*) ((byte*) other + 20);
         byte* source = *(uint*) ((byte*) other + 24) > 15u ? *(byte**) ((byte*) other + 4) : (byte*) other + 4;
         byte* characters = (byte*) self + 4;
@@ -122,7 +122,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void iix(std.ac* self)
+    internal static unsafe void StringDestruct(std.basic_string* self)
     {
         if (*(uint*) ((byte*) self + 24) > 15u)
         {
@@ -131,30 +131,30 @@ internal partial class Module1
         *(uint*) ((byte*) self + 24) = 15u;
         *(uint*) ((byte*) self + 20) = 0u;
         *((byte*) self + 4) = 0;
-        ijm((std._Container_base_secure*) self);
+        ContainerBaseDestruct((std._Container_base_secure*) self);
     }
 
-    internal static unsafe std.aau.const_iterator* gpe(std.aau.const_iterator* self, std.aau.const_iterator* other)
+    internal static unsafe std.ShortMapTree.const_iterator* InitConstIterator(std.ShortMapTree.const_iterator* self, std.ShortMapTree.const_iterator* other)
     {
-        IteratorAssign((std.aaw*) self, (std.aaw*) other);
-        *(std.aaz._Node**) ((byte*) self + 8) = *(std.aaz._Node**) ((byte*) other + 8);
+        InitTreeIterator((std.ShortMapBidIterator*) self, (std.ShortMapBidIterator*) other);
+        *(std.ShortMapTreeNod._Node**) ((byte*) self + 8) = *(std.ShortMapTreeNod._Node**) ((byte*) other + 8);
         return self;
     }
 
-    internal static unsafe std.aau.const_iterator* gpe(std.aau.const_iterator* self, std.aaz._Node* _Pnode, std.aau* _Plist)
+    internal static unsafe std.ShortMapTree.const_iterator* InitConstIterator(std.ShortMapTree.const_iterator* self, std.ShortMapTreeNod._Node* _Pnode, std.ShortMapTree* _Plist)
     {
-        InitTreeIterator((std.aaw*) self);
+        InitTreeIterator((std.ShortMapBidIterator*) self);
         AdoptContainer((std._Iterator_base*) self, (std._Container_base_secure*) _Plist);
-        *(std.aaz._Node**) ((byte*) self + 8) = _Pnode;
+        *(std.ShortMapTreeNod._Node**) ((byte*) self + 8) = _Pnode;
         return self;
     }
 
-    internal static unsafe std.abh* gqx(std.aau.const_iterator* self)
+    internal static unsafe std.ShortMapPair* ConstIteratorValue(std.ShortMapTree.const_iterator* self)
     {
         return ValueOf(IteratorNode(self));
     }
 
-    internal static unsafe bool gqc(std.aau.const_iterator* self, std.aau.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorEqual(std.ShortMapTree.const_iterator* self, std.ShortMapTree.const_iterator* _Right)
     {
         return IteratorNode(self) == IteratorNode(_Right);
     }
@@ -163,9 +163,9 @@ internal partial class Module1
     /// Steps to the in-order successor; from the largest node it reaches the head (end), where it
     /// stays.
     /// </summary>
-    internal static unsafe void grm(std.aau.const_iterator* self)
+    internal static unsafe void ConstIteratorNext(std.ShortMapTree.const_iterator* self)
     {
-        std.aaz._Node* node = IteratorNode(self);
+        std.ShortMapTreeNod._Node* node = IteratorNode(self);
         if (*IsNil(node) != 0)
         {
         }
@@ -175,22 +175,22 @@ internal partial class Module1
         }
         else
         {
-            std.aaz._Node* parent;
+            std.ShortMapTreeNod._Node* parent;
             while (*IsNil(parent = *ParentOf(node)) == 0 && node == *RightOf(parent))
             {
                 node = parent;
             }
             node = parent;
         }
-        *(std.aaz._Node**) ((byte*) self + 8) = node;
+        *(std.ShortMapTreeNod._Node**) ((byte*) self + 8) = node;
     }
 
     /// <summary>
     /// Steps to the in-order predecessor; from the head (end) it reaches the largest node.
     /// </summary>
-    internal static unsafe void grn(std.aau.const_iterator* self)
+    internal static unsafe void ConstIteratorPrev(std.ShortMapTree.const_iterator* self)
     {
-        std.aaz._Node* node = IteratorNode(self);
+        std.ShortMapTreeNod._Node* node = IteratorNode(self);
         if (*IsNil(node) != 0)
         {
             node = *RightOf(node);
@@ -201,182 +201,182 @@ internal partial class Module1
         }
         else
         {
-            std.aaz._Node* parent;
+            std.ShortMapTreeNod._Node* parent;
             while (*IsNil(parent = *ParentOf(node)) == 0 && node == *LeftOf(parent))
             {
                 node = parent;
             }
             node = parent;
         }
-        *(std.aaz._Node**) ((byte*) self + 8) = node;
+        *(std.ShortMapTreeNod._Node**) ((byte*) self + 8) = node;
     }
 
     /// <summary>
     /// Buys the head node with null links, black and not yet flagged as nil.
     /// </summary>
-    internal static unsafe std.aaz._Node* gri(std.aau* self)
+    internal static unsafe std.ShortMapTreeNod._Node* BuyHeadNode(std.ShortMapTree* self)
     {
-        std.aaz._Node* node = AllocateNodes((std.abk*) ((byte*) self + 8), 1u);
-        std.aaz._Node* none = null;
-        ConstructNodePtr((std.abl*) ((byte*) self + 12), LeftOf(node), &none);
-        ConstructNodePtr((std.abl*) ((byte*) self + 12), ParentOf(node), &none);
-        ConstructNodePtr((std.abl*) ((byte*) self + 12), RightOf(node), &none);
+        std.ShortMapTreeNod._Node* node = AllocateNodes((std.ShortMapNodeAllocator*) ((byte*) self + 8), 1u);
+        std.ShortMapTreeNod._Node* none = null;
+        ConstructNodePtr((std.ShortMapNodePtrAllocator*) ((byte*) self + 12), LeftOf(node), &none);
+        ConstructNodePtr((std.ShortMapNodePtrAllocator*) ((byte*) self + 12), ParentOf(node), &none);
+        ConstructNodePtr((std.ShortMapNodePtrAllocator*) ((byte*) self + 12), RightOf(node), &none);
         *ColorOf(node) = 1;
         *IsNil(node) = 0;
         return node;
     }
 
-    internal static unsafe void grs(std.aau* self, std.aau* container, nint _Pnode)
+    internal static unsafe void OrphanPtr(std.ShortMapTree* self, std.ShortMapTree* container, nint _Pnode)
     {
         OrphanIterators((std._Container_base_secure*) container, *(void**) ((byte*) container + 20), (void*) _Pnode);
     }
 
-    internal static unsafe std.aaz._Node* gsf(uint _Count, nint hint)
+    internal static unsafe std.ShortMapTreeNod._Node* AllocateShortMapNodes(uint _Count, nint hint)
     {
-        return (std.aaz._Node*) malloc(_Count * (uint) sizeof(std.aaz._Node));
+        return (std.ShortMapTreeNod._Node*) malloc(_Count * (uint) sizeof(std.ShortMapTreeNod._Node));
     }
 
     /// <summary>
     /// The tree's destructor: the nodes go, then the head, then the bases.
     /// </summary>
-    internal static unsafe void gpc(std.aau* self)
+    internal static unsafe void ContainerDestruct(std.ShortMapTree* self)
     {
         TidyTree(self);
-        std.aaz._Node* head = *(std.aaz._Node**) ((byte*) self + 20);
-        DestroyNodePtr((std.abl*) ((byte*) self + 12), LeftOf(head));
-        DestroyNodePtr((std.abl*) ((byte*) self + 12), ParentOf(head));
-        DestroyNodePtr((std.abl*) ((byte*) self + 12), RightOf(head));
-        DeallocateNode((std.abk*) ((byte*) self + 8), head, 1u);
-        *(std.aaz._Node**) ((byte*) self + 20) = null;
-        ContainerDestruct((std.aav*) self);
+        std.ShortMapTreeNod._Node* head = *(std.ShortMapTreeNod._Node**) ((byte*) self + 20);
+        DestroyNodePtr((std.ShortMapNodePtrAllocator*) ((byte*) self + 12), LeftOf(head));
+        DestroyNodePtr((std.ShortMapNodePtrAllocator*) ((byte*) self + 12), ParentOf(head));
+        DestroyNodePtr((std.ShortMapNodePtrAllocator*) ((byte*) self + 12), RightOf(head));
+        DeallocateNode((std.ShortMapNodeAllocator*) ((byte*) self + 8), head, 1u);
+        *(std.ShortMapTreeNod._Node**) ((byte*) self + 20) = null;
+        ContainerDestruct((std.ShortMapTreeVal*) self);
     }
 
-    internal static unsafe sbyte* gcx(std.zl._Node* _Pnode)
+    internal static unsafe sbyte* IsNil(std.NamedMapsTreeNod._Node* _Pnode)
     {
         return (sbyte*) ((byte*) _Pnode + 73);
     }
 
-    internal static unsafe std.zl._Node** gcy(std.zl._Node* _Pnode)
+    internal static unsafe std.NamedMapsTreeNod._Node** LeftOf(std.NamedMapsTreeNod._Node* _Pnode)
     {
-        return (std.zl._Node**) _Pnode;
+        return (std.NamedMapsTreeNod._Node**) _Pnode;
     }
 
-    internal static unsafe std.zl._Node** gda(std.zl._Node* _Pnode)
+    internal static unsafe std.NamedMapsTreeNod._Node** RightOf(std.NamedMapsTreeNod._Node* _Pnode)
     {
-        return (std.zl._Node**) ((byte*) _Pnode + 8);
+        return (std.NamedMapsTreeNod._Node**) ((byte*) _Pnode + 8);
     }
 
-    internal static unsafe sbyte* gdm(std.zn._Node* _Pnode)
+    internal static unsafe sbyte* IsNil(std.EightByteTreeNod._Node* _Pnode)
     {
         return (sbyte*) ((byte*) _Pnode + 21);
     }
 
-    internal static unsafe std.zn._Node** gdn(std.zn._Node* _Pnode)
+    internal static unsafe std.EightByteTreeNod._Node** LeftOf(std.EightByteTreeNod._Node* _Pnode)
     {
-        return (std.zn._Node**) _Pnode;
+        return (std.EightByteTreeNod._Node**) _Pnode;
     }
 
-    internal static unsafe std.zn._Node** gdo(std.zn._Node* _Pnode)
+    internal static unsafe std.EightByteTreeNod._Node** ParentOf(std.EightByteTreeNod._Node* _Pnode)
     {
-        return (std.zn._Node**) ((byte*) _Pnode + 4);
+        return (std.EightByteTreeNod._Node**) ((byte*) _Pnode + 4);
     }
 
-    internal static unsafe std.zn._Node** gdp(std.zn._Node* _Pnode)
+    internal static unsafe std.EightByteTreeNod._Node** RightOf(std.EightByteTreeNod._Node* _Pnode)
     {
-        return (std.zn._Node**) ((byte*) _Pnode + 8);
+        return (std.EightByteTreeNod._Node**) ((byte*) _Pnode + 8);
     }
 
-    internal static unsafe std.zb.const_iterator* ged(std.zb.const_iterator* self)
+    internal static unsafe std.NamedMapsTree.const_iterator* InitConstIterator(std.NamedMapsTree.const_iterator* self)
     {
-        coc((std._Iterator_base*) self);
-        *(std.zl._Node**) ((byte*) self + 8) = null;
+        IteratorBaseConstruct((std._Iterator_base*) self);
+        *(std.NamedMapsTreeNod._Node**) ((byte*) self + 8) = null;
         return self;
     }
 
-    internal static unsafe std.zc.const_iterator* geg(std.zc.const_iterator* self)
+    internal static unsafe std.EightByteTree.const_iterator* InitConstIterator(std.EightByteTree.const_iterator* self)
     {
-        coc((std._Iterator_base*) self);
-        *(std.zn._Node**) ((byte*) self + 8) = null;
+        IteratorBaseConstruct((std._Iterator_base*) self);
+        *(std.EightByteTreeNod._Node**) ((byte*) self + 8) = null;
         return self;
     }
 
-    internal static unsafe bool gcm(std.zb.const_iterator* self, std.zb.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorEqual(std.NamedMapsTree.const_iterator* self, std.NamedMapsTree.const_iterator* _Right)
     {
-        return *(std.zl._Node**) ((byte*) self + 8) == *(std.zl._Node**) ((byte*) _Right + 8);
+        return *(std.NamedMapsTreeNod._Node**) ((byte*) self + 8) == *(std.NamedMapsTreeNod._Node**) ((byte*) _Right + 8);
     }
 
-    internal static unsafe bool gcq(std.zc.const_iterator* self, std.zc.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorEqual(std.EightByteTree.const_iterator* self, std.EightByteTree.const_iterator* _Right)
     {
-        return *(std.zn._Node**) ((byte*) self + 8) == *(std.zn._Node**) ((byte*) _Right + 8);
+        return *(std.EightByteTreeNod._Node**) ((byte*) self + 8) == *(std.EightByteTreeNod._Node**) ((byte*) _Right + 8);
     }
 
-    internal static unsafe std.zl._Node* ggq(uint _Count, std.zl._Node* hint)
+    internal static unsafe std.NamedMapsTreeNod._Node* AllocateNamedMapsNodes(uint _Count, std.NamedMapsTreeNod._Node* hint)
     {
-        return (std.zl._Node*) malloc(_Count * (uint) sizeof(std.zl._Node));
+        return (std.NamedMapsTreeNod._Node*) malloc(_Count * (uint) sizeof(std.NamedMapsTreeNod._Node));
     }
 
-    internal static unsafe std.zn._Node* ggu(uint _Count, std.zn._Node* hint)
+    internal static unsafe std.EightByteTreeNod._Node* AllocateEightByteNodes(uint _Count, std.EightByteTreeNod._Node* hint)
     {
-        return (std.zn._Node*) malloc(_Count * (uint) sizeof(std.zn._Node));
+        return (std.EightByteTreeNod._Node*) malloc(_Count * (uint) sizeof(std.EightByteTreeNod._Node));
     }
 
-    internal static unsafe void gdk(std.aah* self, std.zl._Node* _Ptr, uint count)
+    internal static unsafe void DeallocateNode(std.NamedMapsNodeAllocator* self, std.NamedMapsTreeNod._Node* _Ptr, uint count)
     {
         delete((void*) _Ptr);
     }
 
-    internal static unsafe void gdz(std.aaj* self, std.zn._Node* _Ptr, uint count)
+    internal static unsafe void DeallocateNode(std.EightByteNodeAllocator* self, std.EightByteTreeNod._Node* _Ptr, uint count)
     {
         delete((void*) _Ptr);
     }
 
     /// <summary>
-    /// The zb tree's value: a std.ac key at 0 and a map&lt;short, T*&gt; at 32.
+    /// The NamedMapsTree's value: a std.basic_string key at 0 and a map&lt;short, T*&gt; at 32.
     /// </summary>
-    internal static unsafe void gaq(std.zd* self)
+    internal static unsafe void DestroyPair(std.NamedMapsPair* self)
     {
-        ContainerDestruct((std.aat*) ((byte*) self + 32));
-        iix((std.ac*) self);
+        ContainerDestruct((std.ShortMap*) ((byte*) self + 32));
+        StringDestruct((std.basic_string*) self);
     }
 
-    internal static unsafe std.abm.abn* gus(std.abm.abn* self)
+    internal static unsafe std.ParticleList.const_iterator* InitListConstIterator(std.ParticleList.const_iterator* self)
     {
-        InitListBidIterator((std.abp*) self);
-        *(std.abt._Node**) ((byte*) self + 8) = null;
+        InitListBidIterator((std.ParticleListBidIterator*) self);
+        *(std.ParticleListNod._Node**) ((byte*) self + 8) = null;
         return self;
     }
 
-    internal static unsafe std.abm.abn* gus(std.abm.abn* self, std.abm.abn* other)
+    internal static unsafe std.ParticleList.const_iterator* InitListConstIterator(std.ParticleList.const_iterator* self, std.ParticleList.const_iterator* other)
     {
-        InitListBidIterator((std.abp*) self, (std.abp*) other);
-        *(std.abt._Node**) ((byte*) self + 8) = *(std.abt._Node**) ((byte*) other + 8);
+        InitListBidIterator((std.ParticleListBidIterator*) self, (std.ParticleListBidIterator*) other);
+        *(std.ParticleListNod._Node**) ((byte*) self + 8) = *(std.ParticleListNod._Node**) ((byte*) other + 8);
         return self;
     }
 
-    internal static unsafe std.abm.abn* gus(std.abm.abn* self, std.abt._Node* _Pnode, std.abm* _Plist)
+    internal static unsafe std.ParticleList.const_iterator* InitListConstIterator(std.ParticleList.const_iterator* self, std.ParticleListNod._Node* _Pnode, std.ParticleList* _Plist)
     {
-        InitListBidIterator((std.abp*) self);
+        InitListBidIterator((std.ParticleListBidIterator*) self);
         AdoptContainer((std._Iterator_base*) self, (std._Container_base_secure*) _Plist);
-        *(std.abt._Node**) ((byte*) self + 8) = _Pnode;
+        *(std.ParticleListNod._Node**) ((byte*) self + 8) = _Pnode;
         return self;
     }
 
-    internal static unsafe CParticle* guz(std.abm.abn* self)
+    internal static unsafe CParticle* ListConstIteratorValue(std.ParticleList.const_iterator* self)
     {
         return ListValueOf(ListIteratorNode(self));
     }
 
-    internal static unsafe void gvf(std.abm.abn* self)
+    internal static unsafe void ListConstIteratorNext(std.ParticleList.const_iterator* self)
     {
-        *(std.abt._Node**) ((byte*) self + 8) = *ListNextOf(ListIteratorNode(self));
+        *(std.ParticleListNod._Node**) ((byte*) self + 8) = *ListNextOf(ListIteratorNode(self));
     }
 
-    internal static unsafe void gvg(std.abm.abn* self)
+    internal static unsafe void ListConstIteratorPrev(std.ParticleList.const_iterator* self)
     {
-        *(std.abt._Node**) ((byte*) self + 8) = *ListPrevOf(ListIteratorNode(self));
+        *(std.ParticleListNod._Node**) ((byte*) self + 8) = *ListPrevOf(ListIteratorNode(self));
     }
 
-    internal static unsafe void gvi(std.abm.abn* self, std.abm.abn* _Right)
+    internal static unsafe void CheckSameList(std.ParticleList.const_iterator* self, std.ParticleList.const_iterator* _Right)
     {
         if (*(std._Container_base_secure**) self == null || *(std._Container_base_secure**) self != *(std._Container_base_secure**) _Right)
         {
@@ -387,123 +387,123 @@ internal partial class Module1
     /// <summary>
     /// Copy-constructs a particle in place; its string at 72 gets characters of its own.
     /// </summary>
-    internal static unsafe void gvs(CParticle* self, CParticle* other)
+    internal static unsafe void InitParticle(CParticle* self, CParticle* other)
     {
         memcpy(self, other, 72u);
-        ijt((std.ac*) ((byte*) self + 72), (std.ac*) ((byte*) other + 72));
+        StringCopy((std.basic_string*) ((byte*) self + 72), (std.basic_string*) ((byte*) other + 72));
         memcpy((byte*) self + 104, (byte*) other + 104, 12u);
     }
 
-    internal static unsafe std.abt._Node* gvt(uint _Count, nint hint)
+    internal static unsafe std.ParticleListNod._Node* AllocateParticleNodes(uint _Count, nint hint)
     {
-        return (std.abt._Node*) malloc(_Count * (uint) sizeof(std.abt._Node));
+        return (std.ParticleListNod._Node*) malloc(_Count * (uint) sizeof(std.ParticleListNod._Node));
     }
 
-    internal static unsafe bool gvy(std.abs* _Left, std.abs* _Right)
+    internal static unsafe bool CheckedIteratorBaseEqual(std.ParticleListCheckedIteratorBase* _Left, std.ParticleListCheckedIteratorBase* _Right)
     {
-        return ListConstIteratorEqual((std.abm.abn*) _Left, (std.abm.abn*) _Right);
+        return ListConstIteratorEqual((std.ParticleList.const_iterator*) _Left, (std.ParticleList.const_iterator*) _Right);
     }
 
-    internal static unsafe void hah(std.abm* self, std.abm* container, nint _Pnode)
+    internal static unsafe void OrphanPtr(std.ParticleList* self, std.ParticleList* container, nint _Pnode)
     {
         OrphanIterators((std._Container_base_secure*) container, *(void**) ((byte*) container + 16), (void*) _Pnode);
     }
 
-    internal static unsafe std.acg.const_iterator* hgr(std.acg.const_iterator* self)
+    internal static unsafe std.ActorMapTree.const_iterator* InitConstIterator(std.ActorMapTree.const_iterator* self)
     {
-        hgu((std.ach*) self);
-        *(std.acn._Node**) ((byte*) self + 8) = null;
+        InitTreeIterator((std.ActorMapBidIterator*) self);
+        *(std.ActorMapTreeNod._Node**) ((byte*) self + 8) = null;
         return self;
     }
 
-    internal static unsafe std.acg.const_iterator* hgr(std.acg.const_iterator* self, std.acg.const_iterator* other)
+    internal static unsafe std.ActorMapTree.const_iterator* InitConstIterator(std.ActorMapTree.const_iterator* self, std.ActorMapTree.const_iterator* other)
     {
-        hgu((std.ach*) self, (std.ach*) other);
-        *(std.acn._Node**) ((byte*) self + 8) = *(std.acn._Node**) ((byte*) other + 8);
+        InitTreeIterator((std.ActorMapBidIterator*) self, (std.ActorMapBidIterator*) other);
+        *(std.ActorMapTreeNod._Node**) ((byte*) self + 8) = *(std.ActorMapTreeNod._Node**) ((byte*) other + 8);
         return self;
     }
 
-    internal static unsafe std.acg.const_iterator* hgr(std.acg.const_iterator* self, std.acn._Node* _Pnode, std.acg* _Plist)
+    internal static unsafe std.ActorMapTree.const_iterator* InitConstIterator(std.ActorMapTree.const_iterator* self, std.ActorMapTreeNod._Node* _Pnode, std.ActorMapTree* _Plist)
     {
-        hgu((std.ach*) self);
+        InitTreeIterator((std.ActorMapBidIterator*) self);
         AdoptContainer((std._Iterator_base*) self, (std._Container_base_secure*) _Plist);
-        *(std.acn._Node**) ((byte*) self + 8) = _Pnode;
+        *(std.ActorMapTreeNod._Node**) ((byte*) self + 8) = _Pnode;
         return self;
     }
 
-    internal static unsafe std.acj* hhn(std.acg.const_iterator* self)
+    internal static unsafe std.ActorMapPair* ConstIteratorValue(std.ActorMapTree.const_iterator* self)
     {
-        return hhz(hhp(self));
+        return ValueOf(IteratorNode(self));
     }
 
-    internal static unsafe bool hho(std.acg.const_iterator* self, std.acg.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorEqual(std.ActorMapTree.const_iterator* self, std.ActorMapTree.const_iterator* _Right)
     {
-        return hhp(self) == hhp(_Right);
+        return IteratorNode(self) == IteratorNode(_Right);
     }
 
     /// <summary>
-    /// Steps to the in-order successor, as grm does for the map with short keys.
+    /// Steps to the in-order successor, as the ShortMapTree overload does.
     /// </summary>
-    internal static unsafe void him(std.acg.const_iterator* self)
+    internal static unsafe void ConstIteratorNext(std.ActorMapTree.const_iterator* self)
     {
-        std.acn._Node* node = hhp(self);
-        if (*hhv(node) != 0)
+        std.ActorMapTreeNod._Node* node = IteratorNode(self);
+        if (*IsNil(node) != 0)
         {
         }
-        else if (*hhv(*hhy(node)) == 0)
+        else if (*IsNil(*RightOf(node)) == 0)
         {
-            node = *hhy(node);
-            while (*hhv(*hhw(node)) == 0)
+            node = *RightOf(node);
+            while (*IsNil(*LeftOf(node)) == 0)
             {
-                node = *hhw(node);
+                node = *LeftOf(node);
             }
         }
         else
         {
-            std.acn._Node* parent;
-            while (*hhv(parent = *hhx(node)) == 0 && node == *hhy(parent))
+            std.ActorMapTreeNod._Node* parent;
+            while (*IsNil(parent = *ParentOf(node)) == 0 && node == *RightOf(parent))
             {
                 node = parent;
             }
             node = parent;
         }
-        *(std.acn._Node**) ((byte*) self + 8) = node;
+        *(std.ActorMapTreeNod._Node**) ((byte*) self + 8) = node;
     }
 
-    internal static unsafe std.acn._Node** hiu(std.acg* self)
+    internal static unsafe std.ActorMapTreeNod._Node** RootOf(std.ActorMapTree* self)
     {
-        return hhx(*(std.acn._Node**) ((byte*) self + 20));
+        return ParentOf(*(std.ActorMapTreeNod._Node**) ((byte*) self + 20));
     }
 
-    internal static unsafe std.acn._Node** hih(std.acg* self)
+    internal static unsafe std.ActorMapTreeNod._Node** RightmostOf(std.ActorMapTree* self)
     {
-        return hhy(*(std.acn._Node**) ((byte*) self + 20));
+        return RightOf(*(std.ActorMapTreeNod._Node**) ((byte*) self + 20));
     }
 
-    internal static unsafe std.ac* hij(std.acj* self)
+    internal static unsafe std.basic_string* KeyOfValue(std.ActorMapPair* self)
     {
-        return (std.ac*) self;
+        return (std.basic_string*) self;
     }
 
     /// <summary>
     /// Frees _Rootnode and every real node below it as EraseSubtree does, releasing the key and the
     /// PhysXActor's string of each value.
     /// </summary>
-    internal static unsafe void hiq(std.acg* self, std.acn._Node* _Rootnode)
+    internal static unsafe void EraseSubtree(std.ActorMapTree* self, std.ActorMapTreeNod._Node* _Rootnode)
     {
-        std.acn._Node* node = _Rootnode;
-        while (*hhv(node) == 0)
+        std.ActorMapTreeNod._Node* node = _Rootnode;
+        while (*IsNil(node) == 0)
         {
-            hiq(self, *hhy(node));
-            node = *hhw(node);
-            iix((std.ac*) ((byte*) hhz(_Rootnode) + 32));
-            iix(hij(hhz(_Rootnode)));
+            EraseSubtree(self, *RightOf(node));
+            node = *LeftOf(node);
+            StringDestruct((std.basic_string*) ((byte*) ValueOf(_Rootnode) + 32));
+            StringDestruct(KeyOfValue(ValueOf(_Rootnode)));
             delete((void*) _Rootnode);
             _Rootnode = node;
         }
     }
 
-    internal static unsafe void hiw(std.acg* self, std.acg* container, nint _Pnode)
+    internal static unsafe void OrphanPtr(std.ActorMapTree* self, std.ActorMapTree* container, nint _Pnode)
     {
         OrphanIterators((std._Container_base_secure*) container, *(void**) ((byte*) container + 20), (void*) _Pnode);
     }
@@ -511,30 +511,30 @@ internal partial class Module1
     /// <summary>
     /// The map's destructor: the nodes go, then the head, then the bases.
     /// </summary>
-    internal static unsafe void hgh(std.acg* self)
+    internal static unsafe void ContainerDestruct(std.ActorMapTree* self)
     {
-        hic(self);
+        TidyTree(self);
         delete(*(void**) ((byte*) self + 20));
-        *(std.acn._Node**) ((byte*) self + 20) = null;
-        hgs((std.ack*) self);
+        *(std.ActorMapTreeNod._Node**) ((byte*) self + 20) = null;
+        ContainerDestruct((std.ActorMapTreeVal*) self);
     }
 
     /// <summary>
     /// Appends *x, growing the storage to twice the size plus one when it is full.
     /// </summary>
-    internal static unsafe void hgc(cj* self, NxShapeDesc** x)
+    internal static unsafe void NxArrayInsertBack(NxArray* self, NxShapeDesc** x)
     {
         NxShapeDesc* value = *x;
-        if (hgb(self) == hhs(self))
+        if (NxArraySize(self) == NxArrayCapacity(self))
         {
-            hgz(self, hgb(self) * 2u + 1u);
+            NxArrayReserve(self, NxArraySize(self) * 2u + 1u);
         }
         **(NxShapeDesc***) ((byte*) self + 4) = value;
         *(int*) ((byte*) self + 4) += 4;
     }
 
-    internal static unsafe NxShapeDesc** hhu(cj* self, uint n)
+    internal static unsafe NxShapeDesc** NxArrayAllocate(NxArray* self, uint n)
     {
-        return (NxShapeDesc**) hbk((NxAllocatorDefault*) ((byte*) self + 12), n * 4u, null, 0, null, default);
+        return (NxShapeDesc**) NxAllocatorDefaultMalloc((NxAllocatorDefault*) ((byte*) self + 12), n * 4u, null, 0, null, default);
     }
 }

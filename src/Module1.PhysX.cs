@@ -1,60 +1,60 @@
 internal static unsafe partial class Module1
 {
-    internal static std.abu* hak(std.abu* a)
+    internal static std.ParticleAllocator* InitParticleAllocator(std.ParticleAllocator* a)
     {
         return a;
     }
 
-    internal static std.abu* hak(std.abu* a, std.abu* b)
+    internal static std.ParticleAllocator* InitParticleAllocator(std.ParticleAllocator* a, std.ParticleAllocator* b)
     {
         return a;
     }
 
-    internal static void hal(std.aby* a, std.abt._Node* _Ptr)
+    internal static void DestroyListNodeValue(std.ParticleListNodeAllocator* a, std.ParticleListNod._Node* _Ptr)
     {
-        haq(_Ptr);
+        DestroyListNodeInPlace(_Ptr);
     }
 
     /// <summary>
-    /// hah runs first. The head is then relinked to itself and the count zeroed before any node is
-    /// freed, so the list is already empty while the old chain is walked. The next pointer is saved
-    /// before each node goes.
+    /// OrphanPtr runs first. The head is then relinked to itself and the count zeroed before any
+    /// node is freed, so the list is already empty while the old chain is walked. The next pointer
+    /// is saved before each node goes.
     /// </summary>
-    internal static void ham(std.abm* a)
+    internal static void ClearParticleList(std.ParticleList* a)
     {
-        hah(a, a, 0);
-        var b = *(std.abt._Node**)ListNextOf(*(std.abt._Node**)((byte*)a + 16));
-        *(std.abt._Node**)ListNextOf(*(std.abt._Node**)((byte*)a + 16)) = *(std.abt._Node**)((byte*)a + 16);
-        *(std.abt._Node**)ListPrevOf(*(std.abt._Node**)((byte*)a + 16)) = *(std.abt._Node**)((byte*)a + 16);
+        OrphanPtr(a, a, 0);
+        var b = *(std.ParticleListNod._Node**)ListNextOf(*(std.ParticleListNod._Node**)((byte*)a + 16));
+        *(std.ParticleListNod._Node**)ListNextOf(*(std.ParticleListNod._Node**)((byte*)a + 16)) = *(std.ParticleListNod._Node**)((byte*)a + 16);
+        *(std.ParticleListNod._Node**)ListPrevOf(*(std.ParticleListNod._Node**)((byte*)a + 16)) = *(std.ParticleListNod._Node**)((byte*)a + 16);
         *(int*)((byte*)a + 20) = 0;
-        while (b != *(std.abt._Node**)((byte*)a + 16))
+        while (b != *(std.ParticleListNod._Node**)((byte*)a + 16))
         {
             // Read before the node is released below.
-            var d = *(std.abt._Node**)ListNextOf(b);
-            hal((std.aby*)((byte*)a + 4), b);
-            DeallocateListNode((std.aby*)((byte*)a + 4), b, 1);
+            var d = *(std.ParticleListNod._Node**)ListNextOf(b);
+            DestroyListNodeValue((std.ParticleListNodeAllocator*)((byte*)a + 4), b);
+            DeallocateListNode((std.ParticleListNodeAllocator*)((byte*)a + 4), b, 1);
             b = d;
         }
     }
 
-    internal static std.acc* hap(std.acc* a, std.abu* b)
+    internal static std.ParticleListContainerBase* InitParticleListBase(std.ParticleListContainerBase* a, std.ParticleAllocator* b)
     {
-        ijl((std._Container_base_secure*)a);
+        ContainerBaseConstruct((std._Container_base_secure*)a);
         return a;
     }
 
-    internal static void haq(std.abt._Node* _Ptr)
+    internal static void DestroyListNodeInPlace(std.ParticleListNod._Node* _Ptr)
     {
         // Passes 0, so the node is cleaned up but not freed.
-        hat(_Ptr, 0);
+        ListNodeDeletingDestructor(_Ptr, 0);
     }
 
-    internal static std.abz* har(std.abz* a, std.abu* b)
+    internal static std.ParticleListNodePtrAllocator* InitListNodePtrAllocator(std.ParticleListNodePtrAllocator* a, std.ParticleAllocator* b)
     {
         return a;
     }
 
-    internal static std.aby* has(std.aby* a, std.abu* b)
+    internal static std.ParticleListNodeAllocator* InitListNodeAllocator(std.ParticleListNodeAllocator* a, std.ParticleAllocator* b)
     {
         return a;
     }
@@ -63,16 +63,16 @@ internal static unsafe partial class Module1
     /// The particle at byte 8 is always cleaned up. The memory is freed only when bit 0 of b is
     /// set, and in that case the returned address must not be used.
     /// </summary>
-    internal static void* hat(std.abt._Node* a, uint b)
+    internal static void* ListNodeDeletingDestructor(std.ParticleListNod._Node* a, uint b)
     {
-        hau(a);
+        ListNodeDestructor(a);
         if ((b & 1) != 0)
             delete((void*)a);
 
         return a;
     }
 
-    internal static void hau(std.abt._Node* a)
+    internal static void ListNodeDestructor(std.ParticleListNod._Node* a)
     {
         DestroyParticle((CParticle*)((byte*)a + 8));
     }
@@ -80,60 +80,60 @@ internal static unsafe partial class Module1
     /// <summary>
     /// Only size is used; the file, line, class name and type are ignored.
     /// </summary>
-    internal static void* hbk(NxAllocatorDefault* a, uint size, sbyte* fileName, int line, sbyte* className,
+    internal static void* NxAllocatorDefaultMalloc(NxAllocatorDefault* a, uint size, sbyte* fileName, int line, sbyte* className,
         NxMemoryType type)
     {
         return malloc(size);
     }
 
-    internal static void hbl(NxAllocatorDefault* a, void* memory)
+    internal static void NxAllocatorDefaultFree(NxAllocatorDefault* a, void* memory)
     {
         // A null pointer is skipped.
         if (memory != null) free(memory);
     }
 
-    internal static bool hbm(float x)
+    internal static bool NxMathIsFinite(float x)
     {
         // Returns true only when the _fpclass bits of x share none with the mask 519. The vector,
         // matrix and plane checks below are built on it.
         return (_fpclass(x) & 519) == 0;
     }
 
-    internal static void hbn(NxVec3* a, float* d)
+    internal static void NxVec3SetX(NxVec3* a, float* d)
     {
         *(float*)a = *d;
     }
 
-    internal static void hbo(NxVec3* a, float* d)
+    internal static void NxVec3SetY(NxVec3* a, float* d)
     {
         *(float*)((byte*)a + 4) = *d;
     }
 
-    internal static void hbp(NxVec3* a, float* d)
+    internal static void NxVec3SetZ(NxVec3* a, float* d)
     {
         *(float*)((byte*)a + 8) = *d;
     }
 
-    internal static void hbq(NxVec3* a, float b, float d, float f)
+    internal static void NxVec3Set(NxVec3* a, float b, float d, float f)
     {
         *(float*)a = b;
         *(float*)((byte*)a + 4) = d;
         *(float*)((byte*)a + 8) = f;
     }
 
-    internal static void hbr(NxVec3* a)
+    internal static void NxVec3Zero(NxVec3* a)
     {
         *(float*)((byte*)a + 8) = 0;
         *(float*)((byte*)a + 4) = 0;
         *(float*)a = 0;
     }
 
-    internal static bool hbs(NxVec3* a)
+    internal static bool NxVec3IsFinite(NxVec3* a)
     {
-        return hbm(*(float*)a) && hbm(*(float*)((byte*)a + 4)) && hbm(*(float*)((byte*)a + 8));
+        return NxMathIsFinite(*(float*)a) && NxMathIsFinite(*(float*)((byte*)a + 4)) && NxMathIsFinite(*(float*)((byte*)a + 8));
     }
 
-    internal static NxMat33* coq(NxMat33* a)
+    internal static NxMat33* NxMat33Construct(NxMat33* a)
     {
         return a;
     }
@@ -142,7 +142,7 @@ internal static unsafe partial class Module1
     /// Transposes the row-major 3×3 into a four-float stride. For example m[1] (row 0, column 1)
     /// lands in b[4]. Slots 3, 7, 11 and up are left for the caller.
     /// </summary>
-    internal static void hbt(NxMat33* a, float* b)
+    internal static void NxMat33GetColumnMajorStride4(NxMat33* a, float* b)
     {
         var m = (float*)a;
         b[0] = m[0];
@@ -156,14 +156,14 @@ internal static unsafe partial class Module1
         b[10] = m[8];
     }
 
-    internal static bool hbu(NxMat33* a)
+    internal static bool NxMat33IsFinite(NxMat33* a)
     {
         var m = (float*)a;
-        return hbm(m[0]) && hbm(m[1]) && hbm(m[2]) && hbm(m[3]) && hbm(m[4]) && hbm(m[5]) && hbm(m[6]) &&
-               hbm(m[7]) && hbm(m[8]);
+        return NxMathIsFinite(m[0]) && NxMathIsFinite(m[1]) && NxMathIsFinite(m[2]) && NxMathIsFinite(m[3]) && NxMathIsFinite(m[4]) && NxMathIsFinite(m[5]) && NxMathIsFinite(m[6]) &&
+               NxMathIsFinite(m[7]) && NxMathIsFinite(m[8]);
     }
 
-    internal static void hbv(NxMat33* a)
+    internal static void NxMat33Id(NxMat33* a)
     {
         var m = (float*)a;
         m[0] = 1;
@@ -181,7 +181,7 @@ internal static unsafe partial class Module1
     /// All nine products go into locals before any write to m, so a may be the same matrix as left
     /// or right. Each entry is summed in double and rounded to float once.
     /// </summary>
-    internal static void hbw(NxMat33* a, NxMat33* left, NxMat33* right)
+    internal static void NxMat33Multiply(NxMat33* a, NxMat33* left, NxMat33* right)
     {
         var l = (float*)left;
         var r = (float*)right;
@@ -207,14 +207,14 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// hbv runs first so every entry not set here stays identity. Only entries 4, 5, 7 and 8
+    /// NxMat33Id runs first so every entry not set here stays identity. Only entries 4, 5, 7 and 8
     /// change: cos, -sin, sin, cos. An angle of 0 yields the identity.
     /// </summary>
-    internal static void hbx(NxMat33* a, float angle)
+    internal static void NxMat33RotX(NxMat33* a, float angle)
     {
         var num = cosf(angle);
         var num2 = sinf(angle);
-        hbv(a);
+        NxMat33Id(a);
         *(float*)((byte*)a + 32) = num;
         *(float*)((byte*)a + 16) = num;
         *(float*)((byte*)a + 20) = -num2;
@@ -222,44 +222,44 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same pattern as hbx, but on entries 0, 2, 6 and 8: cos, sin, -sin, cos.
+    /// Same pattern as NxMat33RotX, but on entries 0, 2, 6 and 8: cos, sin, -sin, cos.
     /// </summary>
-    internal static void hby(NxMat33* a, float angle)
+    internal static void NxMat33RotY(NxMat33* a, float angle)
     {
         var num = cosf(angle);
         var num2 = sinf(angle);
-        hbv(a);
+        NxMat33Id(a);
         *(float*)((byte*)a + 32) = num;
         *(float*)a = num;
         *(float*)((byte*)a + 8) = num2;
         *(float*)((byte*)a + 24) = -num2;
     }
 
-    internal static void hbz(NxMat34* a)
+    internal static void NxMat34Destruct(NxMat34* a)
     {
-        cor((NxMat33*)a);
+        NxMat33Destruct((NxMat33*)a);
     }
 
-    internal static void hca(NxMat34* a)
+    internal static void NxMat34Id(NxMat34* a)
     {
-        hbv((NxMat33*)a);
+        NxMat33Id((NxMat33*)a);
         // The translation starts at byte 36, right after the nine rotation floats.
-        hbr((NxVec3*)((byte*)a + 36));
+        NxVec3Zero((NxVec3*)((byte*)a + 36));
     }
 
-    internal static bool hcb(NxMat34* a)
+    internal static bool NxMat34IsFinite(NxMat34* a)
     {
-        return hbu((NxMat33*)a) && hbs((NxVec3*)((byte*)a + 36));
+        return NxMat33IsFinite((NxMat33*)a) && NxVec3IsFinite((NxVec3*)((byte*)a + 36));
     }
 
     /// <summary>
-    /// b must hold 16 floats. hbt fills the rotation first. The translation at byte 36 of a then
-    /// goes to floats 12–14, the fourth entry of each of the first three columns is zeroed, and the
-    /// last entry is set to 1.
+    /// b must hold 16 floats. NxMat33GetColumnMajorStride4 fills the rotation first. The
+    /// translation at byte 36 of a then goes to floats 12–14, the fourth entry of each of the first
+    /// three columns is zeroed, and the last entry is set to 1.
     /// </summary>
-    internal static void hcc(NxMat34* a, float* b)
+    internal static void NxMat34GetColumnMajor44(NxMat34* a, float* b)
     {
-        hbt((NxMat33*)a, b);
+        NxMat33GetColumnMajorStride4((NxMat33*)a, b);
         *(float*)((byte*)b + 48) = *(float*)((byte*)a + 36);
         *(float*)((byte*)b + 52) = *(float*)((byte*)a + 40);
         *(float*)((byte*)b + 56) = *(float*)((byte*)a + 44);
@@ -269,13 +269,13 @@ internal static unsafe partial class Module1
         *(float*)((byte*)b + 60) = 1;
     }
 
-    internal static NxSimpleTriangleMesh* hcd(NxSimpleTriangleMesh* a)
+    internal static NxSimpleTriangleMesh* NxSimpleTriangleMeshConstruct(NxSimpleTriangleMesh* a)
     {
-        hce(a);
+        NxSimpleTriangleMeshSetToDefault(a);
         return a;
     }
 
-    internal static void hce(NxSimpleTriangleMesh* a)
+    internal static void NxSimpleTriangleMeshSetToDefault(NxSimpleTriangleMesh* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -286,29 +286,29 @@ internal static unsafe partial class Module1
         *(int*)((byte*)a + 24) = 0;
     }
 
-    internal static NxGroupsMask* hcf(NxGroupsMask* a)
+    internal static NxGroupsMask* NxGroupsMaskConstruct(NxGroupsMask* a)
     {
         return a;
     }
 
-    internal static void hcg(NxGroupsMask* a)
+    internal static void NxGroupsMaskDestruct(NxGroupsMask* a)
     {
     }
 
-    internal static NxSceneDesc* hch(NxSceneDesc* a)
+    internal static NxSceneDesc* NxSceneDescConstruct(NxSceneDesc* a)
     {
-        // hci then overwrites this vector with zeros.
-        cnt((NxVec3*)a);
-        hci(a);
+        // NxSceneDescSetToDefault then overwrites this vector with zeros.
+        NxVec3Construct((NxVec3*)a);
+        NxSceneDescSetToDefault(a);
         return a;
     }
 
     /// <summary>
     /// 0.016666668f is 1/60.
     /// </summary>
-    internal static void hci(NxSceneDesc* a)
+    internal static void NxSceneDescSetToDefault(NxSceneDesc* a)
     {
-        hbr((NxVec3*)a);
+        NxVec3Zero((NxVec3*)a);
         *(int*)((byte*)a + 12) = 0;
         *(int*)((byte*)a + 16) = 0;
         *(int*)((byte*)a + 20) = 0;
@@ -349,7 +349,7 @@ internal static unsafe partial class Module1
         *(int*)((byte*)a + 160) = 32;
     }
 
-    internal static void hcj(NxPhysicsSDKDesc* a)
+    internal static void NxPhysicsSDKDescSetToDefault(NxPhysicsSDKDesc* a)
     {
         *(int*)a = 65536;
         *(int*)((byte*)a + 8) = 2048;
@@ -358,9 +358,9 @@ internal static unsafe partial class Module1
         *(int*)((byte*)a + 12) = 0;
     }
 
-    internal static NxPhysicsSDKDesc* hck(NxPhysicsSDKDesc* a)
+    internal static NxPhysicsSDKDesc* NxPhysicsSDKDescConstruct(NxPhysicsSDKDesc* a)
     {
-        hcj(a);
+        NxPhysicsSDKDescSetToDefault(a);
         return a;
     }
 
@@ -368,12 +368,12 @@ internal static unsafe partial class Module1
     /// The int at 108 is first set to 256 and later ORed with 2048. Both bits end up set, giving
     /// 2304.
     /// </summary>
-    internal static void hcm(NxBodyDesc* a)
+    internal static void NxBodyDescSetToDefault(NxBodyDesc* a)
     {
-        hca((NxMat34*)a);
-        hbr((NxVec3*)((byte*)a + 48));
-        hbr((NxVec3*)((byte*)a + 64));
-        hbr((NxVec3*)((byte*)a + 76));
+        NxMat34Id((NxMat34*)a);
+        NxVec3Zero((NxVec3*)((byte*)a + 48));
+        NxVec3Zero((NxVec3*)((byte*)a + 64));
+        NxVec3Zero((NxVec3*)((byte*)a + 76));
         *(float*)((byte*)a + 88) = 0.39999998f;
         *(float*)((byte*)a + 60) = 0;
         *(float*)((byte*)a + 92) = 0;
@@ -390,9 +390,9 @@ internal static unsafe partial class Module1
         *(float*)((byte*)a + 132) = float.MaxValue;
     }
 
-    internal static void hcs(NxShapeDesc* a)
+    internal static void NxShapeDescSetToDefault(NxShapeDesc* a)
     {
-        hca((NxMat34*)((byte*)a + 8));
+        NxMat34Id((NxMat34*)((byte*)a + 8));
         *(int*)((byte*)a + 56) = 1179656;
         *(short*)((byte*)a + 60) = 0;
         *(short*)((byte*)a + 62) = 0;
@@ -414,25 +414,25 @@ internal static unsafe partial class Module1
     /// and the ushort at 62 is not 65535. The float at 76 must be exactly -1 or not negative, so -1
     /// and 0 pass and -0.5 fails.
     /// </summary>
-    internal static bool hct(NxShapeDesc* a)
+    internal static bool NxShapeDescIsValid(NxShapeDesc* a)
     {
-        return hcb((NxMat34*)((byte*)a + 8)) && *(ushort*)((byte*)a + 60) < 32 && *(int*)((byte*)a + 4) < 10 &&
+        return NxMat34IsFinite((NxMat34*)((byte*)a + 8)) && *(ushort*)((byte*)a + 60) < 32 && *(int*)((byte*)a + 4) < 10 &&
                *(ushort*)((byte*)a + 62) != 65535 &&
                !(*(float*)((byte*)a + 76) != -1 && *(float*)((byte*)a + 76) < 0);
     }
 
-    internal static NxActorDescBase* hcu(NxActorDescBase* a)
+    internal static NxActorDescBase* NxActorDescBaseConstruct(NxActorDescBase* a)
     {
-        cot((NxMat34*)a, true);
+        NxMat34Construct((NxMat34*)a, true);
         return a;
     }
 
-    internal static void hcv(NxActorDescBase* a)
+    internal static void NxActorDescBaseSetToDefault(NxActorDescBase* a)
     {
         *(int*)((byte*)a + 48) = 0;
         *(float*)((byte*)a + 52) = 0;
-        // hca covers bytes 0–47, so the fields at 48 and 52 set just above are not touched.
-        hca((NxMat34*)a);
+        // NxMat34Id covers bytes 0–47, so the fields at 48 and 52 set just above are not touched.
+        NxMat34Id((NxMat34*)a);
         *(int*)((byte*)a + 56) = 0;
         *(int*)((byte*)a + 72) = 0;
         *(int*)((byte*)a + 76) = 0;
@@ -443,26 +443,26 @@ internal static unsafe partial class Module1
         *(int*)((byte*)a + 80) = 0;
     }
 
-    internal static void hcx(NxActorDescBase* a)
+    internal static void NxActorDescBaseDestruct(NxActorDescBase* a)
     {
-        hbz((NxMat34*)a);
+        NxMat34Destruct((NxMat34*)a);
     }
 
-    internal static void hcy(NxActorDesc* a)
+    internal static void NxActorDescSetToDefault(NxActorDesc* a)
     {
-        hcv((NxActorDescBase*)a);
+        NxActorDescBaseSetToDefault((NxActorDescBase*)a);
         // Empties the shape pointer array at byte 88 but keeps its storage.
-        hge((cj*)((byte*)a + 88));
+        NxArrayClear((NxArray*)((byte*)a + 88));
     }
 
-    internal static NxMaterialDesc* hcz(NxMaterialDesc* a)
+    internal static NxMaterialDesc* NxMaterialDescConstruct(NxMaterialDesc* a)
     {
-        cnt((NxVec3*)((byte*)a + 20));
-        hda(a);
+        NxVec3Construct((NxVec3*)((byte*)a + 20));
+        NxMaterialDescSetToDefault(a);
         return a;
     }
 
-    internal static void hda(NxMaterialDesc* a)
+    internal static void NxMaterialDescSetToDefault(NxMaterialDesc* a)
     {
         *(float*)a = 0;
         *(float*)((byte*)a + 4) = 0;
@@ -470,42 +470,42 @@ internal static unsafe partial class Module1
         *(float*)((byte*)a + 12) = 0;
         *(float*)((byte*)a + 16) = 0;
         // The vector at byte 20 defaults to (1, 0, 0); every other field is zero.
-        hbq((NxVec3*)((byte*)a + 20), 1, 0, 0);
+        NxVec3Set((NxVec3*)((byte*)a + 20), 1, 0, 0);
         *(int*)((byte*)a + 32) = 0;
         *(int*)((byte*)a + 36) = 0;
         *(int*)((byte*)a + 40) = 0;
         *(int*)((byte*)a + 44) = 0;
     }
 
-    internal static void hdf(NxPlaneShapeDesc* a)
+    internal static void NxPlaneShapeDescDestruct(NxPlaneShapeDesc* a)
     {
-        hcr((NxShapeDesc*)a);
+        NxShapeDescDestruct((NxShapeDesc*)a);
     }
 
-    internal static void hdg(NxPlaneShapeDesc* a)
+    internal static void NxPlaneShapeDescSetToDefault(NxPlaneShapeDesc* a)
     {
-        hcs((NxShapeDesc*)a);
+        NxShapeDescSetToDefault((NxShapeDesc*)a);
         // Plane defaults: normal (0, 1, 0) and offset 0 at byte 120.
-        hbq((NxVec3*)((byte*)a + 108), 0, 1, 0);
+        NxVec3Set((NxVec3*)((byte*)a + 108), 0, 1, 0);
         *(float*)((byte*)a + 120) = 0;
     }
 
-    internal static bool hdh(NxPlaneShapeDesc* a)
+    internal static bool NxPlaneShapeDescIsValid(NxPlaneShapeDesc* a)
     {
         // The plane's own fields are checked before the shared shape check.
-        return hbs((NxVec3*)((byte*)a + 108)) && hbm(*(float*)((byte*)a + 120)) && hct((NxShapeDesc*)a);
+        return NxVec3IsFinite((NxVec3*)((byte*)a + 108)) && NxMathIsFinite(*(float*)((byte*)a + 120)) && NxShapeDescIsValid((NxShapeDesc*)a);
     }
 
-    internal static NxTriangleMeshDesc* hdi(NxTriangleMeshDesc* a)
+    internal static NxTriangleMeshDesc* NxTriangleMeshDescConstruct(NxTriangleMeshDesc* a)
     {
-        hcd((NxSimpleTriangleMesh*)a);
-        hdj(a);
+        NxSimpleTriangleMeshConstruct((NxSimpleTriangleMesh*)a);
+        NxTriangleMeshDescSetToDefault(a);
         return a;
     }
 
-    internal static void hdj(NxTriangleMeshDesc* a)
+    internal static void NxTriangleMeshDescSetToDefault(NxTriangleMeshDesc* a)
     {
-        hce((NxSimpleTriangleMesh*)a);
+        NxSimpleTriangleMeshSetToDefault((NxSimpleTriangleMesh*)a);
         *(int*)((byte*)a + 28) = 0;
         *(int*)((byte*)a + 32) = 0;
         *(int*)((byte*)a + 36) = 255;
@@ -514,32 +514,32 @@ internal static unsafe partial class Module1
         *(int*)((byte*)a + 44) = 0;
     }
 
-    internal static void hdm(NxTriangleMeshShapeDesc* a)
+    internal static void NxTriangleMeshShapeDescDestruct(NxTriangleMeshShapeDesc* a)
     {
-        hcr((NxShapeDesc*)a);
+        NxShapeDescDestruct((NxShapeDesc*)a);
     }
 
-    internal static void hdn(NxTriangleMeshShapeDesc* a)
+    internal static void NxTriangleMeshShapeDescSetToDefault(NxTriangleMeshShapeDesc* a)
     {
-        hcs((NxShapeDesc*)a);
+        NxShapeDescSetToDefault((NxShapeDesc*)a);
         *(int*)((byte*)a + 108) = 0;
         *(int*)((byte*)a + 112) = 0;
         *(int*)((byte*)a + 116) = 0;
     }
 
-    internal static bool hdo(NxTriangleMeshShapeDesc* a)
+    internal static bool NxTriangleMeshShapeDescIsValid(NxTriangleMeshShapeDesc* a)
     {
         // The int at 108 must be nonzero before the shared shape check applies.
-        return *(int*)((byte*)a + 108) != 0 && hct((NxShapeDesc*)a);
+        return *(int*)((byte*)a + 108) != 0 && NxShapeDescIsValid((NxShapeDesc*)a);
     }
 
-    internal static NxConvexMeshDesc* hdp(NxConvexMeshDesc* a)
+    internal static NxConvexMeshDesc* NxConvexMeshDescConstruct(NxConvexMeshDesc* a)
     {
-        hdq(a);
+        NxConvexMeshDescSetToDefault(a);
         return a;
     }
 
-    internal static void hdq(NxConvexMeshDesc* a)
+    internal static void NxConvexMeshDescSetToDefault(NxConvexMeshDesc* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -550,43 +550,43 @@ internal static unsafe partial class Module1
         *(int*)((byte*)a + 24) = 0;
     }
 
-    internal static void hdt(NxConvexShapeDesc* a)
+    internal static void NxConvexShapeDescDestruct(NxConvexShapeDesc* a)
     {
-        hcr((NxShapeDesc*)a);
+        NxShapeDescDestruct((NxShapeDesc*)a);
     }
 
-    internal static void hdu(NxConvexShapeDesc* a)
+    internal static void NxConvexShapeDescSetToDefault(NxConvexShapeDesc* a)
     {
-        hcs((NxShapeDesc*)a);
+        NxShapeDescSetToDefault((NxShapeDesc*)a);
         *(int*)((byte*)a + 108) = 0;
         *(int*)((byte*)a + 112) = 0;
     }
 
-    internal static bool hdv(NxConvexShapeDesc* a)
+    internal static bool NxConvexShapeDescIsValid(NxConvexShapeDesc* a)
     {
         // The int at 108 must be nonzero before the shared shape check applies.
-        return *(int*)((byte*)a + 108) != 0 && hct((NxShapeDesc*)a);
+        return *(int*)((byte*)a + 108) != 0 && NxShapeDescIsValid((NxShapeDesc*)a);
     }
 
-    internal static void heo(MyContactReport* a)
+    internal static void MyContactReportDestruct(MyContactReport* a)
     {
-        hdb((NxUserContactReport*)a);
+        NxUserContactReportDestruct((NxUserContactReport*)a);
     }
 
-    internal static void hep(std.acf* a)
+    internal static void ContainerDestruct(std.ActorMap* a)
     {
-        hgh((std.acg*)a);
+        ContainerDestruct((std.ActorMapTree*)a);
     }
 
-    internal static void hex(NxBodyDesc* a)
+    internal static void NxBodyDescDestruct(NxBodyDesc* a)
     {
-        hbz((NxMat34*)a);
+        NxMat34Destruct((NxMat34*)a);
     }
 
-    internal static PhysXActor* hez(PhysXActor* a, PhysXActor* b)
+    internal static PhysXActor* PhysXActorConstruct(PhysXActor* a, PhysXActor* b)
     {
         // The base part is copied first, then the int at 32 and the six doubles at bytes 40–80.
-        ijt((std.ac*)a, (std.ac*)b);
+        StringCopy((std.basic_string*)a, (std.basic_string*)b);
         ((int*)((byte*)a + 32))[0] = ((int*)((byte*)b + 32))[0];
         ((double*)((byte*)a + 40))[0] = ((double*)((byte*)b + 40))[0];
         ((double*)((byte*)a + 48))[0] = ((double*)((byte*)b + 48))[0];
@@ -598,62 +598,63 @@ internal static unsafe partial class Module1
         return a;
     }
 
-    internal static NxScene* hfm(PhysXAccess* a)
+    internal static NxScene* PhysXAccessGetScene(PhysXAccess* a)
     {
         // The scene pointer is kept at byte 176.
         return *(NxScene**)((byte*)a + 176);
     }
 
-    internal static void hfo(std.acg.iterator* a)
+    internal static void IteratorDestruct(std.ActorMapTree.iterator* a)
     {
-        hfp((std.acg.const_iterator*)a);
+        IteratorDestruct((std.ActorMapTree.const_iterator*)a);
     }
 
-    internal static void hfp(std.acg.const_iterator* a)
+    internal static void IteratorDestruct(std.ActorMapTree.const_iterator* a)
     {
-        hfq((std.ach*)a);
+        IteratorDestruct((std.ActorMapBidIterator*)a);
     }
 
-    internal static void hfq(std.ach* a)
+    internal static void IteratorDestruct(std.ActorMapBidIterator* a)
     {
-        hfr((std.aci*)a);
+        IteratorDestruct((std.ActorMapIteratorBase*)a);
     }
 
-    internal static void hfr(std.aci* a)
+    internal static void IteratorDestruct(std.ActorMapIteratorBase* a)
     {
-        cra((std._Iterator_base*)a);
+        IteratorBaseDestruct((std._Iterator_base*)a);
     }
 
-    internal static std.acg.iterator* hfu(std.acg.iterator* a, std.acg.iterator* b)
+    internal static std.ActorMapTree.iterator* IteratorCopy(std.ActorMapTree.iterator* a, std.ActorMapTree.iterator* b)
     {
-        hfv((std.acg.const_iterator*)a, (std.acg.const_iterator*)b);
+        IteratorCopy((std.ActorMapTree.const_iterator*)a, (std.ActorMapTree.const_iterator*)b);
         return a;
     }
 
-    internal static std.acg.const_iterator* hfv(std.acg.const_iterator* a, std.acg.const_iterator* b)
+    internal static std.ActorMapTree.const_iterator* IteratorCopy(std.ActorMapTree.const_iterator* a, std.ActorMapTree.const_iterator* b)
     {
-        // After the base copy, the node pointer at byte 8 is copied too; hhp reads that field.
-        hfw((std.ach*)a, (std.ach*)b);
+        // After the base copy, the node pointer at byte 8 is copied too; IteratorNode reads that field.
+        IteratorCopy((std.ActorMapBidIterator*)a, (std.ActorMapBidIterator*)b);
         ((int*)((byte*)a + 8))[0] = ((int*)((byte*)b + 8))[0];
         return a;
     }
 
-    internal static std.ach* hfw(std.ach* a, std.ach* b)
+    internal static std.ActorMapBidIterator* IteratorCopy(std.ActorMapBidIterator* a, std.ActorMapBidIterator* b)
     {
-        hfx((std.aci*)a, (std.aci*)b);
+        IteratorCopy((std.ActorMapIteratorBase*)a, (std.ActorMapIteratorBase*)b);
         return a;
     }
 
-    internal static std.aci* hfx(std.aci* a, std.aci* b)
+    internal static std.ActorMapIteratorBase* IteratorCopy(std.ActorMapIteratorBase* a, std.ActorMapIteratorBase* b)
     {
-        cod((std._Iterator_base*)a, (std._Iterator_base*)b);
+        IteratorBaseAssign((std._Iterator_base*)a, (std._Iterator_base*)b);
         return a;
     }
 
     /// <summary>
-    /// All three fields zero means empty with no storage. hhs then reports 0 and hga frees nothing.
+    /// All three fields zero means empty with no storage. NxArrayCapacity then reports 0 and
+    /// NxArrayDestruct frees nothing.
     /// </summary>
-    internal static cj* hfz(cj* a)
+    internal static NxArray* NxArrayConstruct(NxArray* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -663,13 +664,13 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Frees the block, then zeroes all three fields. A second call then passes null to hhc, which
-    /// frees nothing.
+    /// Frees the block, then zeroes all three fields. A second call then passes null to
+    /// NxArrayDeallocate, which frees nothing.
     /// </summary>
-    internal static void hga(cj* a)
+    internal static void NxArrayDestruct(NxArray* a)
     {
-        hhd(a, *(NxShapeDesc***)a, *(NxShapeDesc***)((byte*)a + 4));
-        hhc(a, *(NxShapeDesc***)a);
+        NxArrayDestroyRange(a, *(NxShapeDesc***)a, *(NxShapeDesc***)((byte*)a + 4));
+        NxArrayDeallocate(a, *(NxShapeDesc***)a);
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
         *(int*)((byte*)a + 8) = 0;
@@ -678,118 +679,118 @@ internal static unsafe partial class Module1
     /// <summary>
     /// Element count: 4-byte pointers, so begin 0x1000 and end 0x100C give 3.
     /// </summary>
-    internal static uint hgb(cj* a)
+    internal static uint NxArraySize(NxArray* a)
     {
         return (uint)((((int*)((byte*)a + 4))[0] - ((int*)a)[0]) >> 2);
     }
 
-    internal static void hgd(cj* a, NxShapeDesc** x)
+    internal static void NxArrayPushBack(NxArray* a, NxShapeDesc** x)
     {
-        hgc(a, x);
+        NxArrayInsertBack(a, x);
     }
 
     /// <summary>
     /// Keeps the storage and capacity; only end is reset to begin.
     /// </summary>
-    internal static void hge(cj* a)
+    internal static void NxArrayClear(NxArray* a)
     {
-        hhd(a, hha(a), hhb(a));
+        NxArrayDestroyRange(a, NxArrayBegin(a), NxArrayEnd(a));
         ((int*)((byte*)a + 4))[0] = ((int*)a)[0];
     }
 
-    internal static std.acg.iterator* hgm(std.acg.iterator* a)
+    internal static std.ActorMapTree.iterator* InitIterator(std.ActorMapTree.iterator* a)
     {
-        hgr((std.acg.const_iterator*)a);
+        InitConstIterator((std.ActorMapTree.const_iterator*)a);
         return a;
     }
 
-    internal static std.acj* hgn(std.acg.iterator* a)
+    internal static std.ActorMapPair* IteratorValue(std.ActorMapTree.iterator* a)
     {
-        return hhn((std.acg.const_iterator*)a);
+        return ConstIteratorValue((std.ActorMapTree.const_iterator*)a);
     }
 
-    internal static bool hgp(std.acg.const_iterator* a, std.acg.const_iterator* _Right)
+    internal static bool ConstIteratorNotEqual(std.ActorMapTree.const_iterator* a, std.ActorMapTree.const_iterator* _Right)
     {
-        return !hho(a, _Right);
+        return !ConstIteratorEqual(a, _Right);
     }
 
-    internal static void hgs(std.ack* a)
+    internal static void ContainerDestruct(std.ActorMapTreeVal* a)
     {
-        hgv((std.acm*)a);
+        ContainerDestruct((std.ActorMapTreePtr*)a);
     }
 
-    internal static std.acg.iterator* hgm(std.acg.iterator* a, std.acg.iterator* b)
+    internal static std.ActorMapTree.iterator* InitIterator(std.ActorMapTree.iterator* a, std.ActorMapTree.iterator* b)
     {
-        hgr((std.acg.const_iterator*)a, (std.acg.const_iterator*)b);
+        InitConstIterator((std.ActorMapTree.const_iterator*)a, (std.ActorMapTree.const_iterator*)b);
         return a;
     }
 
-    internal static std.ach* hgu(std.ach* a, std.ach* b)
+    internal static std.ActorMapBidIterator* InitTreeIterator(std.ActorMapBidIterator* a, std.ActorMapBidIterator* b)
     {
-        hgw((std.aci*)a, (std.aci*)b);
+        InitTreeIteratorBase((std.ActorMapIteratorBase*)a, (std.ActorMapIteratorBase*)b);
         return a;
     }
 
-    internal static void hgv(std.acm* a)
+    internal static void ContainerDestruct(std.ActorMapTreePtr* a)
     {
-        hgx((std.acn*)a);
+        ContainerDestruct((std.ActorMapTreeNod*)a);
     }
 
-    internal static std.aci* hgw(std.aci* a, std.aci* b)
+    internal static std.ActorMapIteratorBase* InitTreeIteratorBase(std.ActorMapIteratorBase* a, std.ActorMapIteratorBase* b)
     {
-        coc((std._Iterator_base*)a, (std._Iterator_base*)b);
+        IteratorBaseConstruct((std._Iterator_base*)a, (std._Iterator_base*)b);
         return a;
     }
 
-    internal static void hgx(std.acn* a)
+    internal static void ContainerDestruct(std.ActorMapTreeNod* a)
     {
-        hgy((std.aco*)a);
+        ContainerDestruct((std.ActorMapTraits*)a);
     }
 
-    internal static void hgy(std.aco* a)
+    internal static void ContainerDestruct(std.ActorMapTraits* a)
     {
-        hhl((std.acv*)a);
+        ContainerBaseDestruct((std.ActorMapContainerBase*)a);
     }
 
     /// <summary>
     /// Grows only when capacity is below n, so a smaller n never shrinks the array. The order of
-    /// the three stores matters. hgb reads the old begin and end, so begin must be written last or
-    /// the new end would be computed from the new block. The pointer copy and the free both happen
-    /// before the fields move.
+    /// the three stores matters. NxArraySize reads the old begin and end, so begin must be written
+    /// last or the new end would be computed from the new block. The pointer copy and the free both
+    /// happen before the fields move.
     /// </summary>
-    internal static void hgz(cj* a, uint n)
+    internal static void NxArrayReserve(NxArray* a, uint n)
     {
-        if (hhs(a) < n)
+        if (NxArrayCapacity(a) < n)
         {
-            var ptr = hhu(a, n);
-            hht(a, *(NxShapeDesc***)a, *(NxShapeDesc***)((byte*)a + 4), ptr);
-            hhd(a, *(NxShapeDesc***)a, *(NxShapeDesc***)((byte*)a + 4));
-            hhc(a, *(NxShapeDesc***)a);
+            var ptr = NxArrayAllocate(a, n);
+            NxArrayCopyRange(a, *(NxShapeDesc***)a, *(NxShapeDesc***)((byte*)a + 4), ptr);
+            NxArrayDestroyRange(a, *(NxShapeDesc***)a, *(NxShapeDesc***)((byte*)a + 4));
+            NxArrayDeallocate(a, *(NxShapeDesc***)a);
             ((int*)((byte*)a + 8))[0] = (int)((byte*)ptr + n * 4U);
-            ((int*)((byte*)a + 4))[0] = (int)((byte*)ptr + hgb(a) * 4);
+            ((int*)((byte*)a + 4))[0] = (int)((byte*)ptr + NxArraySize(a) * 4);
             *(int*)a = (int)ptr;
         }
     }
 
-    internal static NxShapeDesc** hha(cj* a)
+    internal static NxShapeDesc** NxArrayBegin(NxArray* a)
     {
         return *(NxShapeDesc***)a;
     }
 
-    internal static NxShapeDesc** hhb(cj* a)
+    internal static NxShapeDesc** NxArrayEnd(NxArray* a)
     {
         return *(NxShapeDesc***)((byte*)a + 4);
     }
 
-    internal static void hhc(cj* a, NxShapeDesc** p)
+    internal static void NxArrayDeallocate(NxArray* a, NxShapeDesc** p)
     {
-        if (p != null) hbl((NxAllocatorDefault*)((byte*)a + 12), p);
+        if (p != null) NxAllocatorDefaultFree((NxAllocatorDefault*)((byte*)a + 12), p);
     }
 
     /// <summary>
     /// Only steps through [f, l) in 4-byte strides. Nothing is read or written.
     /// </summary>
-    internal static void hhd(cj* a, NxShapeDesc** f, NxShapeDesc** l)
+    internal static void NxArrayDestroyRange(NxArray* a, NxShapeDesc** f, NxShapeDesc** l)
     {
         while ((nint)f != (nint)l)
         {
@@ -797,61 +798,61 @@ internal static unsafe partial class Module1
         }
     }
 
-    internal static std.ac* hhe(std.acn._Node* _Pnode)
+    internal static std.basic_string* TreeKey(std.ActorMapTreeNod._Node* _Pnode)
     {
-        return hij(hhz(_Pnode));
+        return KeyOfValue(ValueOf(_Pnode));
     }
 
-    internal static std.acn._Node** hhj(std.acg* a)
+    internal static std.ActorMapTreeNod._Node** LeftmostOf(std.ActorMapTree* a)
     {
-        return hhw(*(std.acn._Node**)((byte*)a + 20));
+        return LeftOf(*(std.ActorMapTreeNod._Node**)((byte*)a + 20));
     }
 
-    internal static void hhl(std.acv* a)
+    internal static void ContainerBaseDestruct(std.ActorMapContainerBase* a)
     {
-        ijm((std._Container_base_secure*)a);
+        ContainerBaseDestruct((std._Container_base_secure*)a);
     }
 
-    internal static std.acp* hhm(std.acp* a)
+    internal static std.StringLess* InitStringLess(std.StringLess* a)
     {
         return a;
     }
 
-    internal static std.acg.iterator* hgm(std.acg.iterator* a, std.acn._Node* _Pnode, std.acg* _Plist)
+    internal static std.ActorMapTree.iterator* InitIterator(std.ActorMapTree.iterator* a, std.ActorMapTreeNod._Node* _Pnode, std.ActorMapTree* _Plist)
     {
-        hgr((std.acg.const_iterator*)a, _Pnode, _Plist);
+        InitConstIterator((std.ActorMapTree.const_iterator*)a, _Pnode, _Plist);
         return a;
     }
 
-    internal static std.acg.iterator* hgo(std.acg.iterator* a)
+    internal static std.ActorMapTree.iterator* IncrementIterator(std.ActorMapTree.iterator* a)
     {
-        him((std.acg.const_iterator*)a);
+        ConstIteratorNext((std.ActorMapTree.const_iterator*)a);
         return a;
     }
 
-    internal static std.acn._Node* hhp(std.acg.const_iterator* a)
+    internal static std.ActorMapTreeNod._Node* IteratorNode(std.ActorMapTree.const_iterator* a)
     {
-        return *(std.acn._Node**)((byte*)a + 8);
+        return *(std.ActorMapTreeNod._Node**)((byte*)a + 8);
     }
 
-    internal static void hhr(std.acw* a)
+    internal static void DestroyInsertResult(std.ActorMapInsertResult* a)
     {
-        hfo((std.acg.iterator*)a);
+        IteratorDestruct((std.ActorMapTree.iterator*)a);
     }
 
-    internal static std.ach* hgu(std.ach* a)
+    internal static std.ActorMapBidIterator* InitTreeIterator(std.ActorMapBidIterator* a)
     {
-        hgw((std.aci*)a);
+        InitTreeIteratorBase((std.ActorMapIteratorBase*)a);
         return a;
     }
 
-    internal static std.aci* hgw(std.aci* a)
+    internal static std.ActorMapIteratorBase* InitTreeIteratorBase(std.ActorMapIteratorBase* a)
     {
-        coc((std._Iterator_base*)a);
+        IteratorBaseConstruct((std._Iterator_base*)a);
         return a;
     }
 
-    internal static uint hhs(cj* a)
+    internal static uint NxArrayCapacity(NxArray* a)
     {
         // Capacity in pointers. The subtraction binds tighter than >>, so this is (endOfStorage -
         // begin) >> 2. It is 0 when begin is null.
@@ -862,7 +863,7 @@ internal static unsafe partial class Module1
     /// Copies the pointers in [f, l) to p, which needs room for (l - f) / 4 entries. Returns one
     /// past the last written slot.
     /// </summary>
-    internal static NxShapeDesc** hht(cj* a, NxShapeDesc** f, NxShapeDesc** l, NxShapeDesc** p)
+    internal static NxShapeDesc** NxArrayCopyRange(NxArray* a, NxShapeDesc** f, NxShapeDesc** l, NxShapeDesc** p)
     {
         while ((nint)f != (nint)l)
         {
@@ -874,49 +875,49 @@ internal static unsafe partial class Module1
         return p;
     }
 
-    internal static sbyte* hhv(std.acn._Node* _Pnode)
+    internal static sbyte* IsNil(std.ActorMapTreeNod._Node* _Pnode)
     {
         // Address of byte 137 of the node.
         return (sbyte*)((byte*)_Pnode + 137);
     }
 
-    internal static std.acn._Node** hhw(std.acn._Node* _Pnode)
+    internal static std.ActorMapTreeNod._Node** LeftOf(std.ActorMapTreeNod._Node* _Pnode)
     {
-        return (std.acn._Node**)_Pnode;
+        return (std.ActorMapTreeNod._Node**)_Pnode;
     }
 
-    internal static std.acn._Node** hhx(std.acn._Node* _Pnode)
+    internal static std.ActorMapTreeNod._Node** ParentOf(std.ActorMapTreeNod._Node* _Pnode)
     {
-        return (std.acn._Node**)((byte*)_Pnode + 4);
+        return (std.ActorMapTreeNod._Node**)((byte*)_Pnode + 4);
     }
 
-    internal static std.acn._Node** hhy(std.acn._Node* _Pnode)
+    internal static std.ActorMapTreeNod._Node** RightOf(std.ActorMapTreeNod._Node* _Pnode)
     {
-        return (std.acn._Node**)((byte*)_Pnode + 8);
+        return (std.ActorMapTreeNod._Node**)((byte*)_Pnode + 8);
     }
 
-    internal static std.acj* hhz(std.acn._Node* _Pnode)
+    internal static std.ActorMapPair* ValueOf(std.ActorMapTreeNod._Node* _Pnode)
     {
-        // The node's value starts at byte 16; hhe converts it for callers.
-        return (std.acj*)((byte*)_Pnode + 16);
+        // The node's value starts at byte 16; TreeKey converts it for callers.
+        return (std.ActorMapPair*)((byte*)_Pnode + 16);
     }
 
-    internal static uint hib(std.acg* a)
+    internal static uint TreeSize(std.ActorMapTree* a)
     {
         return (uint)((int*)a)[6];
     }
 
     /// <summary>
-    /// hiw runs before the nodes are freed. The head's links are then pointed back at the head at
-    /// byte 20 and the count at byte 24 is zeroed, which is the field hib reads.
+    /// OrphanPtr runs before the nodes are freed. The head's links are then pointed back at the head at
+    /// byte 20 and the count at byte 24 is zeroed, which is the field TreeSize reads.
     /// </summary>
-    internal static void hic(std.acg* a)
+    internal static void TidyTree(std.ActorMapTree* a)
     {
-        hiw(a, a, 0);
-        hiq(a, *(std.acn._Node**)hiu(a));
-        *(std.acn._Node**)hiu(a) = *(std.acn._Node**)((byte*)a + 20);
+        OrphanPtr(a, a, 0);
+        EraseSubtree(a, *(std.ActorMapTreeNod._Node**)RootOf(a));
+        *(std.ActorMapTreeNod._Node**)RootOf(a) = *(std.ActorMapTreeNod._Node**)((byte*)a + 20);
         ((int*)a)[6] = 0;
-        *(std.acn._Node**)hhj(a) = *(std.acn._Node**)((byte*)a + 20);
-        *(std.acn._Node**)hih(a) = *(std.acn._Node**)((byte*)a + 20);
+        *(std.ActorMapTreeNod._Node**)LeftmostOf(a) = *(std.ActorMapTreeNod._Node**)((byte*)a + 20);
+        *(std.ActorMapTreeNod._Node**)RightmostOf(a) = *(std.ActorMapTreeNod._Node**)((byte*)a + 20);
     }
 }

@@ -1,25 +1,25 @@
 internal partial class Module1
 {
-    internal static unsafe void DestroyTreeVal(std.aba* self)
+    internal static unsafe void ContainerDestruct(std.ShortMapTraits* self)
     {
-        DestroyTreeNod((std.abi*) self);
+        ContainerBaseDestruct((std.ShortMapContainerBase*) self);
     }
 
     /// <summary>
     /// The key is the first field of the value stored at offset 12 of the node.
     /// </summary>
-    internal static unsafe short* TreeKey(std.aaz._Node* _Pnode)
+    internal static unsafe short* TreeKey(std.ShortMapTreeNod._Node* _Pnode)
     {
         short* result = KeyOfValue(ValueOf(_Pnode));
         return result;
     }
 
-    internal static unsafe void DestroyTreeNod(std.abi* self)
+    internal static unsafe void ContainerBaseDestruct(std.ShortMapContainerBase* self)
     {
-        ijm((std._Container_base_secure*) self);
+        ContainerBaseDestruct((std._Container_base_secure*) self);
     }
 
-    internal static unsafe std.abb* InitAllocator(std.abb* self)
+    internal static unsafe std.ShortMapAllocator* InitAllocator(std.ShortMapAllocator* self)
     {
         return self;
     }
@@ -28,7 +28,7 @@ internal partial class Module1
     /// Strict comparison, so equal keys give false in both directions and two values with the same
     /// key count as equivalent. Example: comparing 3 with 3 gives false either way round.
     /// </summary>
-    internal static unsafe bool KeyLess(std.aap* self, short* _Left, short* _Right)
+    internal static unsafe bool KeyLess(std.ShortLess* self, short* _Left, short* _Right)
     {
         int less;
         if (*_Left < *_Right)
@@ -43,15 +43,15 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.abh* IteratorValue(std.aau.iterator* self)
+    internal static unsafe std.ShortMapPair* IteratorValue(std.ShortMapTree.iterator* self)
     {
-        std.abh* result = gqx((std.aau.const_iterator*) self);
+        std.ShortMapPair* result = ConstIteratorValue((std.ShortMapTree.const_iterator*) self);
         return result;
     }
 
-    internal static unsafe std.aaz._Node* IteratorNode(std.aau.const_iterator* self)
+    internal static unsafe std.ShortMapTreeNod._Node* IteratorNode(std.ShortMapTree.const_iterator* self)
     {
-        std.aaz._Node* result = *(std.aaz._Node**) ((byte*) self + 8);
+        std.ShortMapTreeNod._Node* result = *(std.ShortMapTreeNod._Node**) ((byte*) self + 8);
         return result;
     }
 
@@ -59,22 +59,22 @@ internal partial class Module1
     /// Pair layout is a 16-bit key at offset 0 and a pointer at offset 4. KeyOfValue depends on the
     /// key coming first.
     /// </summary>
-    internal static unsafe std.abh* InitPair(std.abh* self, short* _Val1, short** _Val2)
+    internal static unsafe std.ShortMapPair* InitPair(std.ShortMapPair* self, short* _Val1, short** _Val2)
     {
         *(short*) self = *_Val1;
         *(short**) ((byte*) self + 4) = *_Val2;
         return self;
     }
 
-    internal static unsafe void DestroyInsertResult(std.abj* self)
+    internal static unsafe void DestroyInsertResult(std.ShortMapInsertResult* self)
     {
-        IteratorDestruct((std.aau.iterator*) self);
+        IteratorDestruct((std.ShortMapTree.iterator*) self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.aau.iterator* InitIterator(std.aau.iterator* self, std.aau.iterator* other)
+    internal static unsafe std.ShortMapTree.iterator* InitIterator(std.ShortMapTree.iterator* self, std.ShortMapTree.iterator* other)
     {
-        gpe((std.aau.const_iterator*) self, (std.aau.const_iterator*) other);
+        InitConstIterator((std.ShortMapTree.const_iterator*) self, (std.ShortMapTree.const_iterator*) other);
         return self;
     }
 
@@ -82,40 +82,40 @@ internal partial class Module1
     /// Returns the nil byte at offset 21, where nonzero marks the sentinel. Node layout: left at 0,
     /// parent at 4, right at 8, value at 12, colour at 20, nil flag at 21.
     /// </summary>
-    internal static unsafe sbyte* IsNil(std.aaz._Node* _Pnode)
+    internal static unsafe sbyte* IsNil(std.ShortMapTreeNod._Node* _Pnode)
     {
         sbyte* result = (sbyte*) ((byte*) _Pnode + 21);
         return result;
     }
 
-    internal static unsafe std.aaz._Node** LeftOf(std.aaz._Node* _Pnode)
+    internal static unsafe std.ShortMapTreeNod._Node** LeftOf(std.ShortMapTreeNod._Node* _Pnode)
     {
-        std.aaz._Node** result = (std.aaz._Node**) _Pnode;
+        std.ShortMapTreeNod._Node** result = (std.ShortMapTreeNod._Node**) _Pnode;
         return result;
     }
 
-    internal static unsafe std.aaz._Node** ParentOf(std.aaz._Node* _Pnode)
+    internal static unsafe std.ShortMapTreeNod._Node** ParentOf(std.ShortMapTreeNod._Node* _Pnode)
     {
-        std.aaz._Node** result = (std.aaz._Node**) ((byte*) _Pnode + 4);
+        std.ShortMapTreeNod._Node** result = (std.ShortMapTreeNod._Node**) ((byte*) _Pnode + 4);
         return result;
     }
 
-    internal static unsafe std.aaz._Node** RightOf(std.aaz._Node* _Pnode)
+    internal static unsafe std.ShortMapTreeNod._Node** RightOf(std.ShortMapTreeNod._Node* _Pnode)
     {
-        std.aaz._Node** result = (std.aaz._Node**) ((byte*) _Pnode + 8);
+        std.ShortMapTreeNod._Node** result = (std.ShortMapTreeNod._Node**) ((byte*) _Pnode + 8);
         return result;
     }
 
-    internal static unsafe std.abh* ValueOf(std.aaz._Node* _Pnode)
+    internal static unsafe std.ShortMapPair* ValueOf(std.ShortMapTreeNod._Node* _Pnode)
     {
-        std.abh* result = (std.abh*) ((byte*) _Pnode + 12);
+        std.ShortMapPair* result = (std.ShortMapPair*) ((byte*) _Pnode + 12);
         return result;
     }
 
     /// <summary>
     /// The element count at offset 24 is stored as int and returned as uint.
     /// </summary>
-    internal static unsafe uint TreeSize(std.aau* self)
+    internal static unsafe uint TreeSize(std.ShortMapTree* self)
     {
         uint result = (uint) (*(int*) ((byte*) self + 24));
         return result;
@@ -126,30 +126,30 @@ internal partial class Module1
     /// rightmost links all point back at itself, and the size at offset 24 is 0. Every walk stops
     /// on that flag.
     /// </summary>
-    internal static unsafe void InitTree(std.aau* self)
+    internal static unsafe void InitTree(std.ShortMapTree* self)
     {
-        *(std.aaz._Node**) ((byte*) self + 20) = gri(self);
-        *IsNil(*(std.aaz._Node**) ((byte*) self + 20)) = 1;
-        *RootOf(self) = *(std.aaz._Node**) ((byte*) self + 20);
-        *LeftmostOf(self) = *(std.aaz._Node**) ((byte*) self + 20);
-        *RightmostOf(self) = *(std.aaz._Node**) ((byte*) self + 20);
+        *(std.ShortMapTreeNod._Node**) ((byte*) self + 20) = BuyHeadNode(self);
+        *IsNil(*(std.ShortMapTreeNod._Node**) ((byte*) self + 20)) = 1;
+        *RootOf(self) = *(std.ShortMapTreeNod._Node**) ((byte*) self + 20);
+        *LeftmostOf(self) = *(std.ShortMapTreeNod._Node**) ((byte*) self + 20);
+        *RightmostOf(self) = *(std.ShortMapTreeNod._Node**) ((byte*) self + 20);
         *(int*) ((byte*) self + 24) = 0;
     }
 
-    internal static unsafe std.aaz._Node** RightmostOf(std.aau* self)
+    internal static unsafe std.ShortMapTreeNod._Node** RightmostOf(std.ShortMapTree* self)
     {
-        std.aaz._Node** result = RightOf(*(std.aaz._Node**) ((byte*) self + 20));
+        std.ShortMapTreeNod._Node** result = RightOf(*(std.ShortMapTreeNod._Node**) ((byte*) self + 20));
         return result;
     }
 
-    internal static unsafe short* KeyOfValue(std.abh* _Val)
+    internal static unsafe short* KeyOfValue(std.ShortMapPair* _Val)
     {
         short* result = (short*) _Val;
         return result;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.abb* InitAllocator(std.abb* self, std.abb* other)
+    internal static unsafe std.ShortMapAllocator* InitAllocator(std.ShortMapAllocator* self, std.ShortMapAllocator* other)
     {
         return self;
     }
@@ -157,57 +157,57 @@ internal partial class Module1
     /// <summary>
     /// The count is ignored, and each call frees exactly one node block.
     /// </summary>
-    internal static unsafe void DeallocateNode(std.abk* self, std.aaz._Node* _Ptr, uint count)
+    internal static unsafe void DeallocateNode(std.ShortMapNodeAllocator* self, std.ShortMapTreeNod._Node* _Ptr, uint count)
     {
         delete((void*) _Ptr);
     }
 
-    internal static unsafe void DestroyNodePtr(std.abl* self, std.aaz._Node** _Ptr)
+    internal static unsafe void DestroyNodePtr(std.ShortMapNodePtrAllocator* self, std.ShortMapTreeNod._Node** _Ptr)
     {
         DestroyNodePtrInPlace(_Ptr);
     }
 
-    internal static unsafe std.aau.iterator* InitIterator(std.aau.iterator* self, std.aaz._Node* _Pnode, std.aau* _Plist)
+    internal static unsafe std.ShortMapTree.iterator* InitIterator(std.ShortMapTree.iterator* self, std.ShortMapTreeNod._Node* _Pnode, std.ShortMapTree* _Plist)
     {
-        gpe((std.aau.const_iterator*) self, _Pnode, _Plist);
+        InitConstIterator((std.ShortMapTree.const_iterator*) self, _Pnode, _Plist);
         return self;
     }
 
-    internal static unsafe std.aau.const_iterator* DecrementConstIterator(std.aau.const_iterator* self)
+    internal static unsafe std.ShortMapTree.const_iterator* DecrementConstIterator(std.ShortMapTree.const_iterator* self)
     {
-        grn(self);
-        std.aau.const_iterator* result = self;
+        ConstIteratorPrev(self);
+        std.ShortMapTree.const_iterator* result = self;
         return result;
     }
 
-    internal static unsafe std.aau.const_iterator* IncrementConstIterator(std.aau.const_iterator* self)
+    internal static unsafe std.ShortMapTree.const_iterator* IncrementConstIterator(std.ShortMapTree.const_iterator* self)
     {
-        grm(self);
-        std.aau.const_iterator* result = self;
+        ConstIteratorNext(self);
+        std.ShortMapTree.const_iterator* result = self;
         return result;
     }
 
-    internal static unsafe std.aaw* InitTreeIterator(std.aaw* self)
+    internal static unsafe std.ShortMapBidIterator* InitTreeIterator(std.ShortMapBidIterator* self)
     {
-        InitTreeIteratorBase((std.aay*) self);
+        InitTreeIteratorBase((std.ShortMapIteratorBase*) self);
         return self;
     }
 
-    internal static unsafe std.aay* InitTreeIteratorBase(std.aay* self)
+    internal static unsafe std.ShortMapIteratorBase* InitTreeIteratorBase(std.ShortMapIteratorBase* self)
     {
-        coc((std._Iterator_base*) self);
+        IteratorBaseConstruct((std._Iterator_base*) self);
         return self;
     }
 
-    internal static unsafe sbyte* ColorOf(std.aaz._Node* _Pnode)
+    internal static unsafe sbyte* ColorOf(std.ShortMapTreeNod._Node* _Pnode)
     {
         sbyte* result = (sbyte*) ((byte*) _Pnode + 20);
         return result;
     }
 
-    internal static unsafe uint TreeMaxSize(std.aau* self)
+    internal static unsafe uint TreeMaxSize(std.ShortMapTree* self)
     {
-        uint result = AllocatorMaxSize((std.abb*) ((byte*) self + 16));
+        uint result = AllocatorMaxSize((std.ShortMapAllocator*) ((byte*) self + 16));
         return result;
     }
 
@@ -215,21 +215,21 @@ internal partial class Module1
     /// After the nodes are erased, the header links and the size go back to the empty state
     /// InitTree sets up. The header node itself is kept.
     /// </summary>
-    internal static unsafe void TidyTree(std.aau* self)
+    internal static unsafe void TidyTree(std.ShortMapTree* self)
     {
-        grs(self, self, 0);
+        OrphanPtr(self, self, 0);
         // The walk starts at the root. The header is never freed here because its nil flag stops
         // the walk.
         EraseSubtree(self, *RootOf(self));
-        *RootOf(self) = *(std.aaz._Node**) ((byte*) self + 20);
+        *RootOf(self) = *(std.ShortMapTreeNod._Node**) ((byte*) self + 20);
         *(int*) ((byte*) self + 24) = 0;
-        *LeftmostOf(self) = *(std.aaz._Node**) ((byte*) self + 20);
-        *RightmostOf(self) = *(std.aaz._Node**) ((byte*) self + 20);
+        *LeftmostOf(self) = *(std.ShortMapTreeNod._Node**) ((byte*) self + 20);
+        *RightmostOf(self) = *(std.ShortMapTreeNod._Node**) ((byte*) self + 20);
     }
 
-    internal static unsafe std.aaz._Node** LeftmostOf(std.aau* self)
+    internal static unsafe std.ShortMapTreeNod._Node** LeftmostOf(std.ShortMapTree* self)
     {
-        std.aaz._Node** result = LeftOf(*(std.aaz._Node**) ((byte*) self + 20));
+        std.ShortMapTreeNod._Node** result = LeftOf(*(std.ShortMapTreeNod._Node**) ((byte*) self + 20));
         return result;
     }
 
@@ -238,9 +238,9 @@ internal partial class Module1
     /// left child. Precondition: the right child of _Wherenode is a real node. The in-order
     /// sequence of keys does not change.
     /// </summary>
-    internal static unsafe void RotateLeft(std.aau* self, std.aaz._Node* _Wherenode)
+    internal static unsafe void RotateLeft(std.ShortMapTree* self, std.ShortMapTreeNod._Node* _Wherenode)
     {
-        std.aaz._Node* pivot = *RightOf(_Wherenode);
+        std.ShortMapTreeNod._Node* pivot = *RightOf(_Wherenode);
         *RightOf(_Wherenode) = *LeftOf(pivot);
         // All leaves share one nil sentinel, so its parent link is left as it is and only a real
         // inner child gets reparented.
@@ -274,9 +274,9 @@ internal partial class Module1
     /// The header's parent link holds the root, its left link the smallest node and its right link
     /// the largest node.
     /// </summary>
-    internal static unsafe std.aaz._Node** RootOf(std.aau* self)
+    internal static unsafe std.ShortMapTreeNod._Node** RootOf(std.ShortMapTree* self)
     {
-        std.aaz._Node** result = ParentOf(*(std.aaz._Node**) ((byte*) self + 20));
+        std.ShortMapTreeNod._Node** result = ParentOf(*(std.ShortMapTreeNod._Node**) ((byte*) self + 20));
         return result;
     }
 
@@ -284,9 +284,9 @@ internal partial class Module1
     /// Mirror of RotateLeft: the left child rises and _Wherenode becomes its right child.
     /// Precondition: the left child of _Wherenode is a real node.
     /// </summary>
-    internal static unsafe void RotateRight(std.aau* self, std.aaz._Node* _Wherenode)
+    internal static unsafe void RotateRight(std.ShortMapTree* self, std.ShortMapTreeNod._Node* _Wherenode)
     {
-        std.aaz._Node* pivot = *LeftOf(_Wherenode);
+        std.ShortMapTreeNod._Node* pivot = *LeftOf(_Wherenode);
         *LeftOf(_Wherenode) = *RightOf(pivot);
         if (*IsNil(*RightOf(pivot)) == 0)
         {
@@ -313,17 +313,17 @@ internal partial class Module1
         *ParentOf(_Wherenode) = pivot;
     }
 
-    internal static unsafe std.aau.iterator* IncrementIterator(std.aau.iterator* self)
+    internal static unsafe std.ShortMapTree.iterator* IncrementIterator(std.ShortMapTree.iterator* self)
     {
-        IncrementConstIterator((std.aau.const_iterator*) self);
-        std.aau.iterator* result = self;
+        IncrementConstIterator((std.ShortMapTree.const_iterator*) self);
+        std.ShortMapTree.iterator* result = self;
         return result;
     }
 
-    internal static unsafe bool ConstIteratorNotEqual(std.aau.const_iterator* self, std.aau.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorNotEqual(std.ShortMapTree.const_iterator* self, std.ShortMapTree.const_iterator* _Right)
     {
         int notEqual;
-        if (!gqc(self, _Right))
+        if (!ConstIteratorEqual(self, _Right))
         {
             notEqual = 1;
         }
@@ -340,17 +340,17 @@ internal partial class Module1
     /// each recursive call, so an empty subtree frees nothing. Recursion only follows right links;
     /// left links are walked by the loop.
     /// </summary>
-    internal static unsafe void EraseSubtree(std.aau* self, std.aaz._Node* _Rootnode)
+    internal static unsafe void EraseSubtree(std.ShortMapTree* self, std.ShortMapTreeNod._Node* _Rootnode)
     {
-        std.aaz._Node* node = _Rootnode;
+        std.ShortMapTreeNod._Node* node = _Rootnode;
         while (*IsNil(node) == 0)
         {
             EraseSubtree(self, *RightOf(node));
             // The left child has to be read before the node is released, because reading it
             // afterwards would touch freed memory.
             node = *LeftOf(node);
-            DestroyNodeValue((std.abk*) ((byte*) self + 8), _Rootnode);
-            DeallocateNode((std.abk*) ((byte*) self + 8), _Rootnode, 1u);
+            DestroyNodeValue((std.ShortMapNodeAllocator*) ((byte*) self + 8), _Rootnode);
+            DeallocateNode((std.ShortMapNodeAllocator*) ((byte*) self + 8), _Rootnode, 1u);
             _Rootnode = node;
         }
     }
@@ -359,13 +359,13 @@ internal partial class Module1
     /// Precondition: _Pnode is a real node. Returns the last node before a nil right link, which
     /// holds the largest key in that subtree.
     /// </summary>
-    internal static unsafe std.aaz._Node* MaxNode(std.aaz._Node* _Pnode)
+    internal static unsafe std.ShortMapTreeNod._Node* MaxNode(std.ShortMapTreeNod._Node* _Pnode)
     {
         while (*IsNil(*RightOf(_Pnode)) == 0)
         {
             _Pnode = *RightOf(_Pnode);
         }
-        std.aaz._Node* result = _Pnode;
+        std.ShortMapTreeNod._Node* result = _Pnode;
         return result;
     }
 
@@ -373,13 +373,13 @@ internal partial class Module1
     /// Precondition: _Pnode is a real node. Returns the last node before a nil left link, which
     /// holds the smallest key in that subtree.
     /// </summary>
-    internal static unsafe std.aaz._Node* MinNode(std.aaz._Node* _Pnode)
+    internal static unsafe std.ShortMapTreeNod._Node* MinNode(std.ShortMapTreeNod._Node* _Pnode)
     {
         while (*IsNil(*LeftOf(_Pnode)) == 0)
         {
             _Pnode = *LeftOf(_Pnode);
         }
-        std.aaz._Node* result = _Pnode;
+        std.ShortMapTreeNod._Node* result = _Pnode;
         return result;
     }
 
@@ -387,7 +387,7 @@ internal partial class Module1
     /// The constant is nonzero, so the fallback branch is never taken and the result is always
     /// 536870911.
     /// </summary>
-    internal static unsafe uint AllocatorMaxSize(std.abb* self)
+    internal static unsafe uint AllocatorMaxSize(std.ShortMapAllocator* self)
     {
         uint count = 536870911u;
         uint clamped;
@@ -404,43 +404,43 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.aaz._Node* AllocateNodes(std.abk* self, uint _Count)
+    internal static unsafe std.ShortMapTreeNod._Node* AllocateNodes(std.ShortMapNodeAllocator* self, uint _Count)
     {
-        std.aaz._Node* result = gsf(_Count, 0);
+        std.ShortMapTreeNod._Node* result = AllocateShortMapNodes(_Count, 0);
         return result;
     }
 
-    internal static unsafe void DestroyNodeValue(std.abk* self, std.aaz._Node* _Ptr)
+    internal static unsafe void DestroyNodeValue(std.ShortMapNodeAllocator* self, std.ShortMapTreeNod._Node* _Ptr)
     {
         DestroyNodeInPlace(_Ptr);
     }
 
-    internal static unsafe void ConstructNodePtr(std.abl* self, std.aaz._Node** _Ptr, std.aaz._Node** _Val)
+    internal static unsafe void ConstructNodePtr(std.ShortMapNodePtrAllocator* self, std.ShortMapTreeNod._Node** _Ptr, std.ShortMapTreeNod._Node** _Val)
     {
         ConstructNodePtrInPlace(_Ptr, _Val);
     }
 
-    internal static unsafe std.abi* InitTreeNod(std.abi* self, std.abb* allocator)
+    internal static unsafe std.ShortMapContainerBase* ContainerBaseConstruct(std.ShortMapContainerBase* self, std.ShortMapAllocator* allocator)
     {
-        ijl((std._Container_base_secure*) self);
+        ContainerBaseConstruct((std._Container_base_secure*) self);
         return self;
     }
 
-    internal static unsafe void DestroyNodePtrInPlace(std.aaz._Node** _Ptr)
+    internal static unsafe void DestroyNodePtrInPlace(std.ShortMapTreeNod._Node** _Ptr)
     {
     }
 
-    internal static unsafe std.abl* InitNodePtrAllocator(std.abl* self, std.abb* allocator)
-    {
-        return self;
-    }
-
-    internal static unsafe std.abk* InitNodeAllocator(std.abk* self, std.abb* allocator)
+    internal static unsafe std.ShortMapNodePtrAllocator* InitNodePtrAllocator(std.ShortMapNodePtrAllocator* self, std.ShortMapAllocator* allocator)
     {
         return self;
     }
 
-    internal static unsafe void DestroyNodeInPlace(std.aaz._Node* _Ptr)
+    internal static unsafe std.ShortMapNodeAllocator* InitNodeAllocator(std.ShortMapNodeAllocator* self, std.ShortMapAllocator* allocator)
+    {
+        return self;
+    }
+
+    internal static unsafe void DestroyNodeInPlace(std.ShortMapTreeNod._Node* _Ptr)
     {
     }
 
@@ -448,11 +448,11 @@ internal partial class Module1
     /// Placement new on the slot's own storage. The pointer is copied in only when a non-null
     /// address comes back.
     /// </summary>
-    internal static unsafe void ConstructNodePtrInPlace(std.aaz._Node** _Ptr, std.aaz._Node** _Val)
+    internal static unsafe void ConstructNodePtrInPlace(std.ShortMapTreeNod._Node** _Ptr, std.ShortMapTreeNod._Node** _Val)
     {
-        std.aaz._Node** slot;
+        std.ShortMapTreeNod._Node** slot;
         void* place = (void*) _Ptr;
-        slot = (std.aaz._Node**) (@new(4u, place));
+        slot = (std.ShortMapTreeNod._Node**) (@new(4u, place));
         if (slot != null)
         {
             *slot = *_Val;
@@ -461,7 +461,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyMissionsZiel(MissionsZiel* self)
     {
-        iix((std.ac*) ((byte*) self + 4));
+        StringDestruct((std.basic_string*) ((byte*) self + 4));
     }
 
     /// <summary>
@@ -525,96 +525,96 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyListIterator(std.abm.abo* self)
+    internal static unsafe void DestroyListIterator(std.ParticleList.iterator* self)
     {
-        DestroyListConstIterator((std.abm.abn*) self);
+        DestroyListConstIterator((std.ParticleList.const_iterator*) self);
     }
 
-    internal static unsafe std.abm.abo* AssignListIterator(std.abm.abo* self, std.abm.abo* other)
+    internal static unsafe std.ParticleList.iterator* AssignListIterator(std.ParticleList.iterator* self, std.ParticleList.iterator* other)
     {
-        AssignListConstIterator((std.abm.abn*) self, (std.abm.abn*) other);
-        std.abm.abo* result = self;
+        AssignListConstIterator((std.ParticleList.const_iterator*) self, (std.ParticleList.const_iterator*) other);
+        std.ParticleList.iterator* result = self;
         return result;
     }
 
-    internal static unsafe void DestroyListConstIterator(std.abm.abn* self)
+    internal static unsafe void DestroyListConstIterator(std.ParticleList.const_iterator* self)
     {
-        DestroyListBidIterator((std.abp*) self);
+        DestroyListBidIterator((std.ParticleListBidIterator*) self);
     }
 
     /// <summary>
     /// The base part is assigned first, then the node pointer at offset 8 is copied, so afterwards
     /// both iterators refer to the same list node.
     /// </summary>
-    internal static unsafe std.abm.abn* AssignListConstIterator(std.abm.abn* self, std.abm.abn* other)
+    internal static unsafe std.ParticleList.const_iterator* AssignListConstIterator(std.ParticleList.const_iterator* self, std.ParticleList.const_iterator* other)
     {
-        AssignListBidIterator((std.abp*) self, (std.abp*) other);
-        *(std.abt._Node**) ((byte*) self + 8) = *(std.abt._Node**) ((byte*) other + 8);
-        std.abm.abn* result = self;
+        AssignListBidIterator((std.ParticleListBidIterator*) self, (std.ParticleListBidIterator*) other);
+        *(std.ParticleListNod._Node**) ((byte*) self + 8) = *(std.ParticleListNod._Node**) ((byte*) other + 8);
+        std.ParticleList.const_iterator* result = self;
         return result;
     }
 
-    internal static unsafe void DestroyListBidIterator(std.abp* self)
+    internal static unsafe void DestroyListBidIterator(std.ParticleListBidIterator* self)
     {
-        DestroyListIteratorBase((std.abq*) self);
+        DestroyListIteratorBase((std.ParticleListIteratorBase*) self);
     }
 
-    internal static unsafe std.abp* AssignListBidIterator(std.abp* self, std.abp* other)
+    internal static unsafe std.ParticleListBidIterator* AssignListBidIterator(std.ParticleListBidIterator* self, std.ParticleListBidIterator* other)
     {
-        AssignListIteratorBase((std.abq*) self, (std.abq*) other);
-        std.abp* result = self;
+        AssignListIteratorBase((std.ParticleListIteratorBase*) self, (std.ParticleListIteratorBase*) other);
+        std.ParticleListBidIterator* result = self;
         return result;
     }
 
-    internal static unsafe void DestroyListIteratorBase(std.abq* self)
+    internal static unsafe void DestroyListIteratorBase(std.ParticleListIteratorBase* self)
     {
-        cra((std._Iterator_base*) self);
+        IteratorBaseDestruct((std._Iterator_base*) self);
     }
 
-    internal static unsafe std.abq* AssignListIteratorBase(std.abq* self, std.abq* other)
+    internal static unsafe std.ParticleListIteratorBase* AssignListIteratorBase(std.ParticleListIteratorBase* self, std.ParticleListIteratorBase* other)
     {
-        cod((std._Iterator_base*) self, (std._Iterator_base*) other);
-        std.abq* result = self;
+        IteratorBaseAssign((std._Iterator_base*) self, (std._Iterator_base*) other);
+        std.ParticleListIteratorBase* result = self;
         return result;
     }
 
-    internal static unsafe void DestroyCheckedIterator(std.abr* self)
+    internal static unsafe void DestroyCheckedIterator(std.ParticleListCheckedIterator* self)
     {
-        DestroyCheckedIteratorBase((std.abs*) self);
+        DestroyCheckedIteratorBase((std.ParticleListCheckedIteratorBase*) self);
     }
 
-    internal static unsafe std.abr* AssignCheckedIterator(std.abr* self, std.abr* other)
+    internal static unsafe std.ParticleListCheckedIterator* AssignCheckedIterator(std.ParticleListCheckedIterator* self, std.ParticleListCheckedIterator* other)
     {
-        AssignCheckedIteratorBase((std.abs*) self, (std.abs*) other);
-        std.abr* result = self;
+        AssignCheckedIteratorBase((std.ParticleListCheckedIteratorBase*) self, (std.ParticleListCheckedIteratorBase*) other);
+        std.ParticleListCheckedIterator* result = self;
         return result;
     }
 
-    internal static unsafe void DestroyCheckedIteratorBase(std.abs* self)
+    internal static unsafe void DestroyCheckedIteratorBase(std.ParticleListCheckedIteratorBase* self)
     {
-        DestroyListIterator((std.abm.abo*) self);
+        DestroyListIterator((std.ParticleList.iterator*) self);
     }
 
-    internal static unsafe std.abs* AssignCheckedIteratorBase(std.abs* self, std.abs* other)
+    internal static unsafe std.ParticleListCheckedIteratorBase* AssignCheckedIteratorBase(std.ParticleListCheckedIteratorBase* self, std.ParticleListCheckedIteratorBase* other)
     {
-        AssignListIterator((std.abm.abo*) self, (std.abm.abo*) other);
-        std.abs* result = self;
+        AssignListIterator((std.ParticleList.iterator*) self, (std.ParticleList.iterator*) other);
+        std.ParticleListCheckedIteratorBase* result = self;
         return result;
     }
 
-    internal static unsafe std.abm.abo* InitListIterator(std.abm.abo* self)
+    internal static unsafe std.ParticleList.iterator* InitListIterator(std.ParticleList.iterator* self)
     {
-        gus((std.abm.abn*) self);
+        InitListConstIterator((std.ParticleList.const_iterator*) self);
         return self;
     }
 
-    internal static unsafe CParticle* ListIteratorValue(std.abm.abo* self)
+    internal static unsafe CParticle* ListIteratorValue(std.ParticleList.iterator* self)
     {
-        CParticle* result = guz((std.abm.abn*) self);
+        CParticle* result = ListConstIteratorValue((std.ParticleList.const_iterator*) self);
         return result;
     }
 
-    internal static unsafe bool ListConstIteratorNotEqual(std.abm.abn* self, std.abm.abn* _Right)
+    internal static unsafe bool ListConstIteratorNotEqual(std.ParticleList.const_iterator* self, std.ParticleList.const_iterator* _Right)
     {
         int notEqual;
         if (!ListConstIteratorEqual(self, _Right))
@@ -629,82 +629,82 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.abr* InitCheckedIterator(std.abr* self)
+    internal static unsafe std.ParticleListCheckedIterator* InitCheckedIterator(std.ParticleListCheckedIterator* self)
     {
-        InitCheckedIteratorBase((std.abs*) self);
+        InitCheckedIteratorBase((std.ParticleListCheckedIteratorBase*) self);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.abr* InitCheckedIterator(std.abr* self, std.abr* other)
+    internal static unsafe std.ParticleListCheckedIterator* InitCheckedIterator(std.ParticleListCheckedIterator* self, std.ParticleListCheckedIterator* other)
     {
-        InitCheckedIteratorBase((std.abs*) self, (std.abs*) other);
+        InitCheckedIteratorBase((std.ParticleListCheckedIteratorBase*) self, (std.ParticleListCheckedIteratorBase*) other);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.abm.abo* InitListIterator(std.abm.abo* self, std.abm.abo* other)
+    internal static unsafe std.ParticleList.iterator* InitListIterator(std.ParticleList.iterator* self, std.ParticleList.iterator* other)
     {
-        gus((std.abm.abn*) self, (std.abm.abn*) other);
+        InitListConstIterator((std.ParticleList.const_iterator*) self, (std.ParticleList.const_iterator*) other);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.abs* InitCheckedIteratorBase(std.abs* self, std.abs* other)
+    internal static unsafe std.ParticleListCheckedIteratorBase* InitCheckedIteratorBase(std.ParticleListCheckedIteratorBase* self, std.ParticleListCheckedIteratorBase* other)
     {
-        InitListIterator((std.abm.abo*) self, (std.abm.abo*) other);
+        InitListIterator((std.ParticleList.iterator*) self, (std.ParticleList.iterator*) other);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.abp* InitListBidIterator(std.abp* self, std.abp* other)
+    internal static unsafe std.ParticleListBidIterator* InitListBidIterator(std.ParticleListBidIterator* self, std.ParticleListBidIterator* other)
     {
-        InitListIteratorBase((std.abq*) self, (std.abq*) other);
+        InitListIteratorBase((std.ParticleListIteratorBase*) self, (std.ParticleListIteratorBase*) other);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.abq* InitListIteratorBase(std.abq* self, std.abq* other)
+    internal static unsafe std.ParticleListIteratorBase* InitListIteratorBase(std.ParticleListIteratorBase* self, std.ParticleListIteratorBase* other)
     {
-        coc((std._Iterator_base*) self, (std._Iterator_base*) other);
+        IteratorBaseConstruct((std._Iterator_base*) self, (std._Iterator_base*) other);
         return self;
     }
 
-    internal static unsafe std.abt._Node** ListNextOf(std.abt._Node* _Pnode)
+    internal static unsafe std.ParticleListNod._Node** ListNextOf(std.ParticleListNod._Node* _Pnode)
     {
-        std.abt._Node** result = (std.abt._Node**) _Pnode;
+        std.ParticleListNod._Node** result = (std.ParticleListNod._Node**) _Pnode;
         return result;
     }
 
-    internal static unsafe std.abm.abo* InitListIterator(std.abm.abo* self, std.abt._Node* _Pnode, std.abm* _Plist)
+    internal static unsafe std.ParticleList.iterator* InitListIterator(std.ParticleList.iterator* self, std.ParticleListNod._Node* _Pnode, std.ParticleList* _Plist)
     {
-        gus((std.abm.abn*) self, _Pnode, _Plist);
+        InitListConstIterator((std.ParticleList.const_iterator*) self, _Pnode, _Plist);
         return self;
     }
 
-    internal static unsafe std.abm.abo* IncrementListIterator(std.abm.abo* self)
+    internal static unsafe std.ParticleList.iterator* IncrementListIterator(std.ParticleList.iterator* self)
     {
-        gvf((std.abm.abn*) self);
-        std.abm.abo* result = self;
+        ListConstIteratorNext((std.ParticleList.const_iterator*) self);
+        std.ParticleList.iterator* result = self;
         return result;
     }
 
-    internal static unsafe std.abm.abo* DecrementListIterator(std.abm.abo* self)
+    internal static unsafe std.ParticleList.iterator* DecrementListIterator(std.ParticleList.iterator* self)
     {
-        gvg((std.abm.abn*) self);
-        std.abm.abo* result = self;
+        ListConstIteratorPrev((std.ParticleList.const_iterator*) self);
+        std.ParticleList.iterator* result = self;
         return result;
     }
 
     /// <summary>
-    /// Equality is decided only by the node pointer at offset 8. gvi runs on both iterators before
-    /// that pointer is compared.
+    /// Equality is decided only by the node pointer at offset 8. CheckSameList runs on both
+    /// iterators before that pointer is compared.
     /// </summary>
-    internal static unsafe bool ListConstIteratorEqual(std.abm.abn* self, std.abm.abn* _Right)
+    internal static unsafe bool ListConstIteratorEqual(std.ParticleList.const_iterator* self, std.ParticleList.const_iterator* _Right)
     {
-        gvi(self, _Right);
+        CheckSameList(self, _Right);
         int equal;
-        if (*(std.abt._Node**) ((byte*) self + 8) == *(std.abt._Node**) ((byte*) _Right + 8))
+        if (*(std.ParticleListNod._Node**) ((byte*) self + 8) == *(std.ParticleListNod._Node**) ((byte*) _Right + 8))
         {
             equal = 1;
         }
@@ -716,84 +716,84 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.abr* DecrementCheckedIterator(std.abr* self)
+    internal static unsafe std.ParticleListCheckedIterator* DecrementCheckedIterator(std.ParticleListCheckedIterator* self)
     {
-        DecrementCheckedIteratorBase((std.abs*) self);
-        std.abr* result = self;
+        DecrementCheckedIteratorBase((std.ParticleListCheckedIteratorBase*) self);
+        std.ParticleListCheckedIterator* result = self;
         return result;
     }
 
-    internal static unsafe std.abs* InitCheckedIteratorBase(std.abs* self)
+    internal static unsafe std.ParticleListCheckedIteratorBase* InitCheckedIteratorBase(std.ParticleListCheckedIteratorBase* self)
     {
-        InitListIterator((std.abm.abo*) self);
+        InitListIterator((std.ParticleList.iterator*) self);
         return self;
     }
 
-    internal static unsafe std.abp* InitListBidIterator(std.abp* self)
+    internal static unsafe std.ParticleListBidIterator* InitListBidIterator(std.ParticleListBidIterator* self)
     {
-        InitListIteratorBase((std.abq*) self);
+        InitListIteratorBase((std.ParticleListIteratorBase*) self);
         return self;
     }
 
-    internal static unsafe std.abq* InitListIteratorBase(std.abq* self)
+    internal static unsafe std.ParticleListIteratorBase* InitListIteratorBase(std.ParticleListIteratorBase* self)
     {
-        coc((std._Iterator_base*) self);
+        IteratorBaseConstruct((std._Iterator_base*) self);
         return self;
     }
 
-    internal static unsafe std.abt._Node** ListPrevOf(std.abt._Node* _Pnode)
+    internal static unsafe std.ParticleListNod._Node** ListPrevOf(std.ParticleListNod._Node* _Pnode)
     {
-        std.abt._Node** result = (std.abt._Node**) ((byte*) _Pnode + 4);
+        std.ParticleListNod._Node** result = (std.ParticleListNod._Node**) ((byte*) _Pnode + 4);
         return result;
     }
 
-    internal static unsafe CParticle* ListValueOf(std.abt._Node* _Pnode)
+    internal static unsafe CParticle* ListValueOf(std.ParticleListNod._Node* _Pnode)
     {
         CParticle* result = (CParticle*) ((byte*) _Pnode + 8);
         return result;
     }
 
-    internal static unsafe std.abt._Node* ListIteratorNode(std.abm.abn* self)
+    internal static unsafe std.ParticleListNod._Node* ListIteratorNode(std.ParticleList.const_iterator* self)
     {
-        std.abt._Node* result = *(std.abt._Node**) ((byte*) self + 8);
+        std.ParticleListNod._Node* result = *(std.ParticleListNod._Node**) ((byte*) self + 8);
         return result;
     }
 
-    internal static unsafe std.abs* DecrementCheckedIteratorBase(std.abs* self)
+    internal static unsafe std.ParticleListCheckedIteratorBase* DecrementCheckedIteratorBase(std.ParticleListCheckedIteratorBase* self)
     {
-        DecrementListIterator((std.abm.abo*) self);
-        std.abs* result = self;
+        DecrementListIterator((std.ParticleList.iterator*) self);
+        std.ParticleListCheckedIteratorBase* result = self;
         return result;
     }
 
-    internal static unsafe uint ListMaxSize(std.abm* self)
+    internal static unsafe uint ListMaxSize(std.ParticleList* self)
     {
-        uint result = ParticleAllocatorMaxSize((std.abu*) ((byte*) self + 12));
+        uint result = ParticleAllocatorMaxSize((std.ParticleAllocator*) ((byte*) self + 12));
         return result;
     }
 
-    internal static unsafe void ConstructParticle(std.abu* self, CParticle* _Ptr, CParticle* _Val)
+    internal static unsafe void ConstructParticle(std.ParticleAllocator* self, CParticle* _Ptr, CParticle* _Val)
     {
-        gvs(_Ptr, _Val);
+        InitParticle(_Ptr, _Val);
     }
 
-    internal static unsafe void DeallocateListNode(std.aby* self, std.abt._Node* _Ptr, uint count)
+    internal static unsafe void DeallocateListNode(std.ParticleListNodeAllocator* self, std.ParticleListNod._Node* _Ptr, uint count)
     {
         delete((void*) _Ptr);
     }
 
-    internal static unsafe std.abt._Node* AllocateListNodes(std.aby* self, uint _Count)
+    internal static unsafe std.ParticleListNod._Node* AllocateListNodes(std.ParticleListNodeAllocator* self, uint _Count)
     {
-        std.abt._Node* result = gvt(_Count, 0);
+        std.ParticleListNod._Node* result = AllocateParticleNodes(_Count, 0);
         return result;
     }
 
-    internal static unsafe void ConstructListNodePtr(std.abz* self, std.abt._Node** _Ptr, std.abt._Node** _Val)
+    internal static unsafe void ConstructListNodePtr(std.ParticleListNodePtrAllocator* self, std.ParticleListNod._Node** _Ptr, std.ParticleListNod._Node** _Val)
     {
         ConstructListNodePtrInPlace(_Ptr, _Val);
     }
 
-    internal static unsafe void DestroyListNodePtr(std.abz* self, std.abt._Node** _Ptr)
+    internal static unsafe void DestroyListNodePtr(std.ParticleListNodePtrAllocator* self, std.ParticleListNod._Node** _Ptr)
     {
         DestroyListNodePtrInPlace(_Ptr);
     }
@@ -801,7 +801,7 @@ internal partial class Module1
     /// <summary>
     /// The constant is nonzero, so the result is always 37025580.
     /// </summary>
-    internal static unsafe uint ParticleAllocatorMaxSize(std.abu* self)
+    internal static unsafe uint ParticleAllocatorMaxSize(std.ParticleAllocator* self)
     {
         uint count = 37025580u;
         uint clamped;
@@ -818,7 +818,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool CheckedIteratorNotEqual(std.abr* _Left, std.abr* _Right)
+    internal static unsafe bool CheckedIteratorNotEqual(std.ParticleListCheckedIterator* _Left, std.ParticleListCheckedIterator* _Right)
     {
         int notEqual;
         if (!CheckedIteratorEqual(_Left, _Right))
@@ -833,24 +833,24 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ConstructListNodePtrInPlace(std.abt._Node** _Ptr, std.abt._Node** _Val)
+    internal static unsafe void ConstructListNodePtrInPlace(std.ParticleListNod._Node** _Ptr, std.ParticleListNod._Node** _Val)
     {
-        std.abt._Node** slot;
+        std.ParticleListNod._Node** slot;
         void* place = (void*) _Ptr;
-        slot = (std.abt._Node**) (@new(4u, place));
+        slot = (std.ParticleListNod._Node**) (@new(4u, place));
         if (slot != null)
         {
             *slot = *_Val;
         }
     }
 
-    internal static unsafe void DestroyListNodePtrInPlace(std.abt._Node** _Ptr)
+    internal static unsafe void DestroyListNodePtrInPlace(std.ParticleListNod._Node** _Ptr)
     {
     }
 
-    internal static unsafe bool CheckedIteratorEqual(std.abr* _Left, std.abr* _Right)
+    internal static unsafe bool CheckedIteratorEqual(std.ParticleListCheckedIterator* _Left, std.ParticleListCheckedIterator* _Right)
     {
-        bool result = gvy((std.abs*) _Left, (std.abs*) _Right);
+        bool result = CheckedIteratorBaseEqual((std.ParticleListCheckedIteratorBase*) _Left, (std.ParticleListCheckedIteratorBase*) _Right);
         return result;
     }
 
@@ -889,7 +889,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyParticle(CParticle* self)
     {
-        iix((std.ac*) ((byte*) self + 72));
+        StringDestruct((std.basic_string*) ((byte*) self + 72));
     }
 
     /// <summary>
@@ -1231,19 +1231,19 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyParticleList(std.aca* self)
+    internal static unsafe void DestroyParticleList(std.ParticleListVal* self)
     {
-        DestroyParticleListPtr((std.acb*) self);
+        DestroyParticleListPtr((std.ParticleListPtr*) self);
     }
 
-    internal static unsafe void DestroyParticleListPtr(std.acb* self)
+    internal static unsafe void DestroyParticleListPtr(std.ParticleListPtr* self)
     {
-        DestroyParticleListNodes((std.abt*) self);
+        DestroyParticleListNodes((std.ParticleListNod*) self);
     }
 
-    internal static unsafe void DestroyParticleListNodes(std.abt* self)
+    internal static unsafe void DestroyParticleListNodes(std.ParticleListNod* self)
     {
-        DestroyParticleListBase((std.acc*) self);
+        DestroyParticleListBase((std.ParticleListContainerBase*) self);
     }
 
     /// <summary>
@@ -1251,17 +1251,17 @@ internal partial class Module1
     /// so they are destroyed before the block is freed. The pointer is then set to null so the list
     /// no longer refers to the released head.
     /// </summary>
-    internal static unsafe void TidyParticleList(std.abm* self)
+    internal static unsafe void TidyParticleList(std.ParticleList* self)
     {
-        ham(self);
-        DestroyListNodePtr((std.abz*) ((byte*) self + 8), ListNextOf(*(std.abt._Node**) ((byte*) self + 16)));
-        DestroyListNodePtr((std.abz*) ((byte*) self + 8), ListPrevOf(*(std.abt._Node**) ((byte*) self + 16)));
-        DeallocateListNode((std.aby*) ((byte*) self + 4), *(std.abt._Node**) ((byte*) self + 16), 1u);
-        *(std.abt._Node**) ((byte*) self + 16) = null;
+        ClearParticleList(self);
+        DestroyListNodePtr((std.ParticleListNodePtrAllocator*) ((byte*) self + 8), ListNextOf(*(std.ParticleListNod._Node**) ((byte*) self + 16)));
+        DestroyListNodePtr((std.ParticleListNodePtrAllocator*) ((byte*) self + 8), ListPrevOf(*(std.ParticleListNod._Node**) ((byte*) self + 16)));
+        DeallocateListNode((std.ParticleListNodeAllocator*) ((byte*) self + 4), *(std.ParticleListNod._Node**) ((byte*) self + 16), 1u);
+        *(std.ParticleListNod._Node**) ((byte*) self + 16) = null;
     }
 
-    internal static unsafe void DestroyParticleListBase(std.acc* self)
+    internal static unsafe void DestroyParticleListBase(std.ParticleListContainerBase* self)
     {
-        ijm((std._Container_base_secure*) self);
+        ContainerBaseDestruct((std._Container_base_secure*) self);
     }
 }

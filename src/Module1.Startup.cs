@@ -19,49 +19,49 @@ internal partial class Module1
     internal static uint __native_dllmain_reason = uint.MaxValue;
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
-    internal static int cmn;
-    internal static int cmd;
-    internal static int cmy;
-    internal static bool cmv;
-    internal static bool cmx;
-    internal static bool cmw;
-    internal static bool cmi;
-    internal static bool cng;
-    internal static e.Progress.State cmq;
-    internal static e.Progress.State cml;
-    internal static e.Progress.State cmt;
-    internal static e.Progress.State cmg;
+    internal static int Initialized;
+    internal static int Uninitialized;
+    internal static int AllDomainsCount;
+    internal static bool DefaultDomainInitializedPerProcess;
+    internal static bool DefaultDomainInitializedNative;
+    internal static bool DefaultDomainEntered;
+    internal static bool IsDefaultDomain;
+    internal static bool InitializedNativeFromCCTOR;
+    internal static CrtImplementationDetails.Progress.State InitializedVtables;
+    internal static CrtImplementationDetails.Progress.State InitializedNative;
+    internal static CrtImplementationDetails.Progress.State InitializedPerProcess;
+    internal static CrtImplementationDetails.Progress.State InitializedPerAppDomain;
 
     // What is registered to run when the domain and the process exit; each runs once.
     internal static Action __onexit_app_domain;
     internal static Action __onexit_process;
 
     /// <summary>
-    /// The C++/CLI module constructor: resets the state, starts the default domain when it needs
-    /// it and registers ihw for the unload events. A failure is cleaned up through ihx and thrown
-    /// with the message kept for the step that failed.
+    /// The C++/CLI module constructor: resets the state, starts the default domain when it needs it
+    /// and registers DomainUnload for the unload events. A failure is cleaned up through Cleanup
+    /// and thrown with the message kept for the step that failed.
     /// </summary>
     [System.Runtime.CompilerServices.ModuleInitializer]
     internal static unsafe void ModuleConstructor()
     {
-        e.LanguageSupport languageSupport = default;
-        ihf();
-        ihg();
-        ihh();
-        ihi();
-        ihj();
-        ihk();
-        ihl();
+        CrtImplementationDetails.LanguageSupport languageSupport = default;
+        ResetInitialized();
+        ResetUninitialized();
+        ResetIsDefaultDomain();
+        ResetInitializedVtables();
+        ResetInitializedNative();
+        ResetInitializedPerProcess();
+        ResetInitializedPerAppDomain();
         try
         {
-            if (ihc())
-                ihn(&languageSupport);
-            ihr(&languageSupport);
-            cmn = 1;
+            if (NeedsInitialization())
+                InitializeDefaultAppDomain(&languageSupport);
+            InitializeUninitializer(&languageSupport);
+            Initialized = 1;
         }
         catch (Exception exception)
         {
-            ihx(&languageSupport, exception);
+            Cleanup(&languageSupport, exception);
             throw new InvalidOperationException((string)GCHandle.FromIntPtr(languageSupport.errorMessage.message).Target, exception);
         }
         finally
@@ -74,7 +74,7 @@ internal partial class Module1
     /// The module has per-process exit work (__onexit_process).
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool iha()
+    internal static bool HasPerProcess()
     {
         return true;
     }
@@ -83,7 +83,7 @@ internal partial class Module1
     /// The module has native parts: the C runtime that it calls.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ihb()
+    internal static bool HasNative()
     {
         return true;
     }
@@ -91,41 +91,41 @@ internal partial class Module1
     /// <summary>
     /// Starts the default domain: counts it and marks the per-process and native steps done.
     /// </summary>
-    internal static void ihe()
+    internal static void InitializeDefaultDomain()
     {
-        Interlocked.Increment(ref cmy);
-        cmi = true;
-        cmw = true;
-        if (iha())
-            cmv = true;
-        if (ihb())
+        Interlocked.Increment(ref AllDomainsCount);
+        IsDefaultDomain = true;
+        DefaultDomainEntered = true;
+        if (HasPerProcess())
+            DefaultDomainInitializedPerProcess = true;
+        if (HasNative())
         {
-            cmx = true;
+            DefaultDomainInitializedNative = true;
             __native_startup_state = __enative_startup_state.__initialized;
-            cng = true;
+            InitializedNativeFromCCTOR = true;
         }
     }
 
-    internal static unsafe void iid(aev* root, string message)
+    internal static unsafe void SetErrorMessage(gcroot* root, string message)
     {
         if (root->message != IntPtr.Zero)
             GCHandle.FromIntPtr(root->message).Free();
         root->message = GCHandle.ToIntPtr(GCHandle.Alloc(message));
     }
 
-    internal static void iln(EventHandler handler)
+    internal static void RegisterModuleUninitializer(EventHandler handler)
     {
         AppDomain.CurrentDomain.DomainUnload += handler;
         AppDomain.CurrentDomain.ProcessExit += handler;
     }
 
-    internal static unsafe void ihv()
+    internal static unsafe void UninitializeDefaultDomainIfEntered()
     {
-        if (ihd())
-            ihu(null);
+        if (NeedsUninitialization())
+            UninitializeDefaultDomain(null);
     }
 
-    internal static void ilm(Exception innerException, Exception nestedException)
+    internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
     {
         throw new InvalidOperationException("A nested exception occurred after the module failed to load.", nestedException ?? innerException);
     }

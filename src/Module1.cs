@@ -4,87 +4,87 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     /// <summary>
-    /// Rotates left around _Wherenode: its gdp child, the pivot, takes its place, and _Wherenode
-    /// becomes the pivot's gdn child.
+    /// Rotates left around _Wherenode: its right child, the pivot, takes its place, and _Wherenode
+    /// becomes the pivot's left child.
     /// </summary>
-    internal static unsafe void TreeRotateLeft(std.zc* tree, std.zn._Node* _Wherenode)
+    internal static unsafe void RotateLeft(std.EightByteTree* tree, std.EightByteTreeNod._Node* _Wherenode)
     {
-        std.zn._Node* pivot = *gdp(_Wherenode);
-        *gdp(_Wherenode) = *gdn(pivot);
-        // A nonzero gdm flag marks an end node, as the TreeMin, TreeMax and TreeErase loops show.
-        // The moved subtree's parent link is set only for a real node, so the end node's gdo link
+        std.EightByteTreeNod._Node* pivot = *RightOf(_Wherenode);
+        *RightOf(_Wherenode) = *LeftOf(pivot);
+        // A nonzero nil flag marks an end node, as the MinNode, MaxNode and EraseSubtree loops show.
+        // The moved subtree's parent link is set only for a real node, so the end node's parent link
         // is never overwritten.
-        if (*gdm(*gdn(pivot)) == 0)
+        if (*IsNil(*LeftOf(pivot)) == 0)
         {
-            *gdo(*gdn(pivot)) = _Wherenode;
+            *ParentOf(*LeftOf(pivot)) = _Wherenode;
         }
-        *gdo(pivot) = *gdo(_Wherenode);
+        *ParentOf(pivot) = *ParentOf(_Wherenode);
         // The parent's link that pointed at _Wherenode is redirected to the pivot. This is the
         // root slot when _Wherenode was the root, otherwise whichever child side held it. The two
-        // writes after this test must stay after it, because the test reads _Wherenode's old gdo
+        // writes after this test must stay after it, because the test reads _Wherenode's old parent
         // link.
-        if (_Wherenode == *TreeRoot(tree))
+        if (_Wherenode == *RootOf(tree))
         {
-            *TreeRoot(tree) = pivot;
+            *RootOf(tree) = pivot;
         }
-        else if (_Wherenode == *gdn(*gdo(_Wherenode)))
+        else if (_Wherenode == *LeftOf(*ParentOf(_Wherenode)))
         {
-            *gdn(*gdo(_Wherenode)) = pivot;
+            *LeftOf(*ParentOf(_Wherenode)) = pivot;
         }
         else
         {
-            *gdp(*gdo(_Wherenode)) = pivot;
+            *RightOf(*ParentOf(_Wherenode)) = pivot;
         }
-        *gdn(pivot) = _Wherenode;
-        *gdo(_Wherenode) = pivot;
+        *LeftOf(pivot) = _Wherenode;
+        *ParentOf(_Wherenode) = pivot;
     }
     /// <summary>
-    /// The root is held in the gdo link of the head node stored at offset 20 of the tree. Writing
+    /// The root is held in the parent link of the head node stored at offset 20 of the tree. Writing
     /// through the returned pointer replaces the root.
     /// </summary>
-    internal static unsafe std.zn._Node** TreeRoot(std.zc* tree)
+    internal static unsafe std.EightByteTreeNod._Node** RootOf(std.EightByteTree* tree)
     {
-        std.zn._Node** root = gdo(*(std.zn._Node**)((nint)tree + 20));
+        std.EightByteTreeNod._Node** root = ParentOf(*(std.EightByteTreeNod._Node**)((nint)tree + 20));
         return root;
     }
     /// <summary>
-    /// Mirror of TreeRotateLeft with gdn and gdp swapped.
+    /// Mirror of RotateLeft with the left and right links swapped.
     /// </summary>
-    internal static unsafe void TreeRotateRight(std.zc* tree, std.zn._Node* _Wherenode)
+    internal static unsafe void RotateRight(std.EightByteTree* tree, std.EightByteTreeNod._Node* _Wherenode)
     {
-        std.zn._Node* pivot = *gdn(_Wherenode);
-        *gdn(_Wherenode) = *gdp(pivot);
-        if (*gdm(*gdp(pivot)) == 0)
+        std.EightByteTreeNod._Node* pivot = *LeftOf(_Wherenode);
+        *LeftOf(_Wherenode) = *RightOf(pivot);
+        if (*IsNil(*RightOf(pivot)) == 0)
         {
-            *gdo(*gdp(pivot)) = _Wherenode;
+            *ParentOf(*RightOf(pivot)) = _Wherenode;
         }
-        *gdo(pivot) = *gdo(_Wherenode);
-        if (_Wherenode == *TreeRoot(tree))
+        *ParentOf(pivot) = *ParentOf(_Wherenode);
+        if (_Wherenode == *RootOf(tree))
         {
-            *TreeRoot(tree) = pivot;
+            *RootOf(tree) = pivot;
         }
-        else if (_Wherenode == *gdp(*gdo(_Wherenode)))
+        else if (_Wherenode == *RightOf(*ParentOf(_Wherenode)))
         {
-            *gdp(*gdo(_Wherenode)) = pivot;
+            *RightOf(*ParentOf(_Wherenode)) = pivot;
         }
         else
         {
-            *gdn(*gdo(_Wherenode)) = pivot;
+            *LeftOf(*ParentOf(_Wherenode)) = pivot;
         }
-        *gdp(pivot) = _Wherenode;
-        *gdo(_Wherenode) = pivot;
+        *RightOf(pivot) = _Wherenode;
+        *ParentOf(_Wherenode) = pivot;
     }
-    internal static unsafe std.zb.iterator* TreeIteratorConstruct(std.zb.iterator* iterator)
+    internal static unsafe std.NamedMapsTree.iterator* InitIterator(std.NamedMapsTree.iterator* iterator)
     {
-        ged((std.zb.const_iterator*)iterator);
-        std.zb.iterator* result = iterator;
+        InitConstIterator((std.NamedMapsTree.const_iterator*)iterator);
+        std.NamedMapsTree.iterator* result = iterator;
         return result;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool TreeIteratorNotEqual(std.zb.const_iterator* left, std.zb.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorNotEqual(std.NamedMapsTree.const_iterator* left, std.NamedMapsTree.const_iterator* _Right)
     {
         int flag;
-        if (!gcm(left, _Right))
+        if (!ConstIteratorEqual(left, _Right))
         {
             flag = 1;
         }
@@ -95,17 +95,17 @@ internal partial class Module1
         bool result = flag != 0;
         return result;
     }
-    internal static unsafe std.zc.iterator* TreeIteratorConstruct(std.zc.iterator* iterator)
+    internal static unsafe std.EightByteTree.iterator* InitIterator(std.EightByteTree.iterator* iterator)
     {
-        geg((std.zc.const_iterator*)iterator);
-        std.zc.iterator* result = iterator;
+        InitConstIterator((std.EightByteTree.const_iterator*)iterator);
+        std.EightByteTree.iterator* result = iterator;
         return result;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool TreeIteratorNotEqual(std.zc.const_iterator* left, std.zc.const_iterator* _Right)
+    internal static unsafe bool ConstIteratorNotEqual(std.EightByteTree.const_iterator* left, std.EightByteTree.const_iterator* _Right)
     {
         int flag;
-        if (!gcq(left, _Right))
+        if (!ConstIteratorEqual(left, _Right))
         {
             flag = 1;
         }
@@ -117,49 +117,49 @@ internal partial class Module1
         return result;
     }
     /// <summary>
-    /// Frees the subtree under _Rootnode. Recursion descends only into gda children, while gcy
-    /// children are walked by the loop, so stack depth grows only with the depth along gda links.
+    /// Frees the subtree under _Rootnode. Recursion descends only into right children, while left
+    /// children are walked by the loop, so stack depth grows only with the depth along right links.
     /// It returns at once when _Rootnode is an end node.
     /// </summary>
-    internal static unsafe void TreeErase(std.zb* tree, std.zl._Node* _Rootnode)
+    internal static unsafe void EraseSubtree(std.NamedMapsTree* tree, std.NamedMapsTreeNod._Node* _Rootnode)
     {
-        std.zl._Node* node = _Rootnode;
-        while (*gcx(node) == 0)
+        std.NamedMapsTreeNod._Node* node = _Rootnode;
+        while (*IsNil(node) == 0)
         {
-            TreeErase(tree, *gda(node));
+            EraseSubtree(tree, *RightOf(node));
             // The next node is read before _Rootnode is destroyed and released, since its links
             // are gone afterwards.
-            node = *gcy(node);
-            // Destroy comes before deallocate. DestroyNode runs the node destructor with flag 0,
-            // which does not free, so the memory is released exactly once, by gdk.
-            AllocatorDestroy((std.aah*)((nint)tree + 8), _Rootnode);
-            gdk((std.aah*)((nint)tree + 8), _Rootnode, 1u);
+            node = *LeftOf(node);
+            // Destroy comes before deallocate. DestroyNodeInPlace runs the node destructor with flag 0,
+            // which does not free, so the memory is released exactly once, by DeallocateNode.
+            DestroyNodeValue((std.NamedMapsNodeAllocator*)((nint)tree + 8), _Rootnode);
+            DeallocateNode((std.NamedMapsNodeAllocator*)((nint)tree + 8), _Rootnode, 1u);
             _Rootnode = node;
         }
     }
     /// <summary>
-    /// Precondition: _Pnode is a real node. It walks gda links until the next one is an end node;
-    /// TreeMin below walks gcy links the same way.
+    /// Precondition: _Pnode is a real node. It walks right links until the next one is an end node;
+    /// MinNode below walks left links the same way.
     /// </summary>
-    internal static unsafe std.zl._Node* TreeMax(std.zl._Node* _Pnode)
+    internal static unsafe std.NamedMapsTreeNod._Node* MaxNode(std.NamedMapsTreeNod._Node* _Pnode)
     {
-        while (*gcx(*gda(_Pnode)) == 0)
+        while (*IsNil(*RightOf(_Pnode)) == 0)
         {
-            _Pnode = *gda(_Pnode);
+            _Pnode = *RightOf(_Pnode);
         }
-        std.zl._Node* result = _Pnode;
+        std.NamedMapsTreeNod._Node* result = _Pnode;
         return result;
     }
-    internal static unsafe std.zl._Node* TreeMin(std.zl._Node* _Pnode)
+    internal static unsafe std.NamedMapsTreeNod._Node* MinNode(std.NamedMapsTreeNod._Node* _Pnode)
     {
-        while (*gcx(*gcy(_Pnode)) == 0)
+        while (*IsNil(*LeftOf(_Pnode)) == 0)
         {
-            _Pnode = *gcy(_Pnode);
+            _Pnode = *LeftOf(_Pnode);
         }
-        std.zl._Node* result = _Pnode;
+        std.NamedMapsTreeNod._Node* result = _Pnode;
         return result;
     }
-    internal static unsafe uint AllocatorMaxSize(std.zq* allocator)
+    internal static unsafe uint AllocatorMaxSize(std.NamedMapsAllocator* allocator)
     {
         // The constant is nonzero, so this branch always returns it; the fallback of 1 would only
         // matter for a zero limit.
@@ -176,55 +176,55 @@ internal partial class Module1
         uint maxSize = result;
         return maxSize;
     }
-    internal static unsafe std.zl._Node* AllocatorAllocate(std.aah* allocator, uint _Count)
+    internal static unsafe std.NamedMapsTreeNod._Node* AllocateNodes(std.NamedMapsNodeAllocator* allocator, uint _Count)
     {
-        std.zl._Node* node = ggq(_Count, null);
+        std.NamedMapsTreeNod._Node* node = AllocateNamedMapsNodes(_Count, null);
         return node;
     }
-    internal static unsafe void AllocatorDestroy(std.aah* allocator, std.zl._Node* _Ptr)
+    internal static unsafe void DestroyNodeValue(std.NamedMapsNodeAllocator* allocator, std.NamedMapsTreeNod._Node* _Ptr)
     {
-        DestroyNode(_Ptr);
+        DestroyNodeInPlace(_Ptr);
     }
-    internal static unsafe void AllocatorConstruct(std.aai* allocator, std.zl._Node** _Ptr, std.zl._Node** _Val)
+    internal static unsafe void ConstructNodePtr(std.NamedMapsNodePtrAllocator* allocator, std.NamedMapsTreeNod._Node** _Ptr, std.NamedMapsTreeNod._Node** _Val)
     {
-        ConstructPointer(_Ptr, _Val);
+        ConstructNodePtrInPlace(_Ptr, _Val);
     }
-    internal static unsafe void TreeErase(std.zc* tree, std.zn._Node* _Rootnode)
+    internal static unsafe void EraseSubtree(std.EightByteTree* tree, std.EightByteTreeNod._Node* _Rootnode)
     {
-        std.zn._Node* node = _Rootnode;
-        while (*gdm(node) == 0)
+        std.EightByteTreeNod._Node* node = _Rootnode;
+        while (*IsNil(node) == 0)
         {
-            TreeErase(tree, *gdp(node));
-            node = *gdn(node);
-            // For these nodes DestroyNode does nothing, so only the deallocation below has an
+            EraseSubtree(tree, *RightOf(node));
+            node = *LeftOf(node);
+            // For these nodes DestroyNodeInPlace does nothing, so only the deallocation below has an
             // effect.
-            AllocatorDestroy((std.aaj*)((nint)tree + 8), _Rootnode);
-            gdz((std.aaj*)((nint)tree + 8), _Rootnode, 1u);
+            DestroyNodeValue((std.EightByteNodeAllocator*)((nint)tree + 8), _Rootnode);
+            DeallocateNode((std.EightByteNodeAllocator*)((nint)tree + 8), _Rootnode, 1u);
             _Rootnode = node;
         }
     }
     /// <summary>
-    /// Same walk on the gdp side; TreeMin below uses gdn.
+    /// Same walk on the right side; MinNode below uses left links.
     /// </summary>
-    internal static unsafe std.zn._Node* TreeMax(std.zn._Node* _Pnode)
+    internal static unsafe std.EightByteTreeNod._Node* MaxNode(std.EightByteTreeNod._Node* _Pnode)
     {
-        while (*gdm(*gdp(_Pnode)) == 0)
+        while (*IsNil(*RightOf(_Pnode)) == 0)
         {
-            _Pnode = *gdp(_Pnode);
+            _Pnode = *RightOf(_Pnode);
         }
-        std.zn._Node* result = _Pnode;
+        std.EightByteTreeNod._Node* result = _Pnode;
         return result;
     }
-    internal static unsafe std.zn._Node* TreeMin(std.zn._Node* _Pnode)
+    internal static unsafe std.EightByteTreeNod._Node* MinNode(std.EightByteTreeNod._Node* _Pnode)
     {
-        while (*gdm(*gdn(_Pnode)) == 0)
+        while (*IsNil(*LeftOf(_Pnode)) == 0)
         {
-            _Pnode = *gdn(_Pnode);
+            _Pnode = *LeftOf(_Pnode);
         }
-        std.zn._Node* result = _Pnode;
+        std.EightByteTreeNod._Node* result = _Pnode;
         return result;
     }
-    internal static unsafe uint AllocatorMaxSize(std.zx* allocator)
+    internal static unsafe uint AllocatorMaxSize(std.EightByteAllocator* allocator)
     {
         uint count = 536870911u;
         uint result;
@@ -239,89 +239,89 @@ internal partial class Module1
         uint maxSize = result;
         return maxSize;
     }
-    internal static unsafe std.zn._Node* AllocatorAllocate(std.aaj* allocator, uint _Count)
+    internal static unsafe std.EightByteTreeNod._Node* AllocateNodes(std.EightByteNodeAllocator* allocator, uint _Count)
     {
-        std.zn._Node* node = ggu(_Count, null);
+        std.EightByteTreeNod._Node* node = AllocateEightByteNodes(_Count, null);
         return node;
     }
-    internal static unsafe void AllocatorDestroy(std.aaj* allocator, std.zn._Node* _Ptr)
+    internal static unsafe void DestroyNodeValue(std.EightByteNodeAllocator* allocator, std.EightByteTreeNod._Node* _Ptr)
     {
-        DestroyNode(_Ptr);
+        DestroyNodeInPlace(_Ptr);
     }
-    internal static unsafe void AllocatorConstruct(std.aak* allocator, std.zn._Node** _Ptr, std.zn._Node** _Val)
+    internal static unsafe void ConstructNodePtr(std.EightByteNodePtrAllocator* allocator, std.EightByteTreeNod._Node** _Ptr, std.EightByteTreeNod._Node** _Val)
     {
-        ConstructPointer(_Ptr, _Val);
+        ConstructNodePtrInPlace(_Ptr, _Val);
     }
-    internal static unsafe std.zw* ContainerBaseConstruct(std.zw* container, std.zq* allocator)
+    internal static unsafe std.NamedMapsContainerBase* ContainerBaseConstruct(std.NamedMapsContainerBase* container, std.NamedMapsAllocator* allocator)
     {
-        ijl((std._Container_base_secure*)container);
+        ContainerBaseConstruct((std._Container_base_secure*)container);
         return container;
     }
-    internal static unsafe std.aae* ContainerBaseConstruct(std.aae* container, std.zx* allocator)
+    internal static unsafe std.EightByteContainerBase* ContainerBaseConstruct(std.EightByteContainerBase* container, std.EightByteAllocator* allocator)
     {
-        ijl((std._Container_base_secure*)container);
+        ContainerBaseConstruct((std._Container_base_secure*)container);
         return container;
     }
     /// <summary>
     /// Pointer slots need no destruction.
     /// </summary>
-    internal static unsafe void DestroyPointer(std.zl._Node** _Ptr)
+    internal static unsafe void DestroyNodePtrInPlace(std.NamedMapsTreeNod._Node** _Ptr)
     {
     }
-    internal static unsafe void DestroyPointer(std.zn._Node** _Ptr)
+    internal static unsafe void DestroyNodePtrInPlace(std.EightByteTreeNod._Node** _Ptr)
     {
     }
-    internal static unsafe std.aai* AllocatorConvert(std.aai* allocator, std.zq* source)
-    {
-        return allocator;
-    }
-    internal static unsafe std.aak* AllocatorConvert(std.aak* allocator, std.zx* source)
+    internal static unsafe std.NamedMapsNodePtrAllocator* InitNodePtrAllocator(std.NamedMapsNodePtrAllocator* allocator, std.NamedMapsAllocator* source)
     {
         return allocator;
     }
-    internal static unsafe std.aah* AllocatorConvert(std.aah* allocator, std.zq* source)
+    internal static unsafe std.EightByteNodePtrAllocator* InitNodePtrAllocator(std.EightByteNodePtrAllocator* allocator, std.EightByteAllocator* source)
     {
         return allocator;
     }
-    internal static unsafe void DestroyNode(std.zl._Node* _Ptr)
+    internal static unsafe std.NamedMapsNodeAllocator* InitNodeAllocator(std.NamedMapsNodeAllocator* allocator, std.NamedMapsAllocator* source)
+    {
+        return allocator;
+    }
+    internal static unsafe void DestroyNodeInPlace(std.NamedMapsTreeNod._Node* _Ptr)
     {
         // With flag 0 only the destructor runs. Setting bit 0 would also delete the node, and the
-        // allocator's free in TreeErase would then release it a second time.
+        // allocator's free in EraseSubtree would then release it a second time.
         NodeDeletingDestructor(_Ptr, 0u);
     }
-    internal static unsafe void ConstructPointer(std.zl._Node** _Ptr, std.zl._Node** _Val)
+    internal static unsafe void ConstructNodePtrInPlace(std.NamedMapsTreeNod._Node** _Ptr, std.NamedMapsTreeNod._Node** _Val)
     {
         void* place = (void*)_Ptr;
         // Placement construction into the 4-byte slot at _Ptr. The size 4 matches a 32-bit
         // pointer, as do the pointer offsets elsewhere in this file. A null result leaves nothing
         // written.
-        std.zl._Node** slot = (std.zl._Node**)@new(4u, place);
+        std.NamedMapsTreeNod._Node** slot = (std.NamedMapsTreeNod._Node**)@new(4u, place);
         if (slot != null)
         {
             *slot = *_Val;
         }
     }
-    internal static unsafe std.aaj* AllocatorConvert(std.aaj* allocator, std.zx* source)
+    internal static unsafe std.EightByteNodeAllocator* InitNodeAllocator(std.EightByteNodeAllocator* allocator, std.EightByteAllocator* source)
     {
         return allocator;
     }
     /// <summary>
-    /// No destructor work for these nodes; TreeErase for this tree relies on gdz alone to release
-    /// them.
+    /// No destructor work for these nodes; EraseSubtree for this tree relies on DeallocateNode
+    /// alone to release them.
     /// </summary>
-    internal static unsafe void DestroyNode(std.zn._Node* _Ptr)
+    internal static unsafe void DestroyNodeInPlace(std.EightByteTreeNod._Node* _Ptr)
     {
     }
-    internal static unsafe void ConstructPointer(std.zn._Node** _Ptr, std.zn._Node** _Val)
+    internal static unsafe void ConstructNodePtrInPlace(std.EightByteTreeNod._Node** _Ptr, std.EightByteTreeNod._Node** _Val)
     {
         void* place = (void*)_Ptr;
-        std.zn._Node** slot = (std.zn._Node**)@new(4u, place);
+        std.EightByteTreeNod._Node** slot = (std.EightByteTreeNod._Node**)@new(4u, place);
         if (slot != null)
         {
             *slot = *_Val;
         }
     }
-    internal static unsafe void* NodeDeletingDestructor(std.zl._Node* node, uint flags)
+    internal static unsafe void* NodeDeletingDestructor(std.NamedMapsTreeNod._Node* node, uint flags)
     {
         NodeDestructor(node);
         // Bit 0 of flags selects whether the node's memory is deleted after destruction; the node
@@ -333,27 +333,28 @@ internal partial class Module1
         void* result = (void*)node;
         return result;
     }
-    internal static unsafe void NodeDestructor(std.zl._Node* node)
+    internal static unsafe void NodeDestructor(std.NamedMapsTreeNod._Node* node)
     {
         // Only the member at offset 12 of the node is destroyed.
-        gaq((std.zd*)((nint)node + 12));
+        DestroyPair((std.NamedMapsPair*)((nint)node + 12));
     }
     /// <summary>
     /// The cast means LvlObject starts with its SpielObject part at offset 0.
     /// </summary>
     internal static unsafe LvlObject* LvlObjectConstruct(LvlObject* levelObject)
     {
-        htp((SpielObject*)levelObject);
+        SpielObjectConstruct((SpielObject*)levelObject);
         return levelObject;
     }
     internal static unsafe void LvlObjectDestruct(LvlObject* levelObject)
     {
-        htq((SpielObject*)levelObject);
+        SpielObjectDestruct((SpielObject*)levelObject);
     }
     /// <summary>
-    /// Copies the 480-byte definition member by member: ten doubles at 0..72, ten std.ac members 32
-    /// bytes apart at 80..368, ten ints at 400..436, one std.ac at 440, then the reference width
-    /// and height at 472 and 476. A new field needs a line here as well as its getter and setter.
+    /// Copies the 480-byte definition member by member: ten doubles at 0..72, ten std.basic_string
+    /// members 32 bytes apart at 80..368, ten ints at 400..436, one std.basic_string at 440, then
+    /// the reference width and height at 472 and 476. A new field needs a line here as well as its
+    /// getter and setter.
     /// </summary>
     internal static unsafe MainMenuDefinition* MainMenuDefinitionCopy(MainMenuDefinition* target, MainMenuDefinition* source)
     {
@@ -367,17 +368,18 @@ internal partial class Module1
         *(double*)((nint)target + 56) = *(double*)((nint)source + 56);
         *(double*)((nint)target + 64) = *(double*)((nint)source + 64);
         *(double*)((nint)target + 72) = *(double*)((nint)source + 72);
-        // The std.ac members are copied with ijt, not as raw bytes like the numbers around them.
-        ijt((std.ac*)((nint)target + 80), (std.ac*)((nint)source + 80));
-        ijt((std.ac*)((nint)target + 112), (std.ac*)((nint)source + 112));
-        ijt((std.ac*)((nint)target + 144), (std.ac*)((nint)source + 144));
-        ijt((std.ac*)((nint)target + 176), (std.ac*)((nint)source + 176));
-        ijt((std.ac*)((nint)target + 208), (std.ac*)((nint)source + 208));
-        ijt((std.ac*)((nint)target + 240), (std.ac*)((nint)source + 240));
-        ijt((std.ac*)((nint)target + 272), (std.ac*)((nint)source + 272));
-        ijt((std.ac*)((nint)target + 304), (std.ac*)((nint)source + 304));
-        ijt((std.ac*)((nint)target + 336), (std.ac*)((nint)source + 336));
-        ijt((std.ac*)((nint)target + 368), (std.ac*)((nint)source + 368));
+        // The std.basic_string members are copied with StringCopy, not as raw bytes like the
+        // numbers around them.
+        StringCopy((std.basic_string*)((nint)target + 80), (std.basic_string*)((nint)source + 80));
+        StringCopy((std.basic_string*)((nint)target + 112), (std.basic_string*)((nint)source + 112));
+        StringCopy((std.basic_string*)((nint)target + 144), (std.basic_string*)((nint)source + 144));
+        StringCopy((std.basic_string*)((nint)target + 176), (std.basic_string*)((nint)source + 176));
+        StringCopy((std.basic_string*)((nint)target + 208), (std.basic_string*)((nint)source + 208));
+        StringCopy((std.basic_string*)((nint)target + 240), (std.basic_string*)((nint)source + 240));
+        StringCopy((std.basic_string*)((nint)target + 272), (std.basic_string*)((nint)source + 272));
+        StringCopy((std.basic_string*)((nint)target + 304), (std.basic_string*)((nint)source + 304));
+        StringCopy((std.basic_string*)((nint)target + 336), (std.basic_string*)((nint)source + 336));
+        StringCopy((std.basic_string*)((nint)target + 368), (std.basic_string*)((nint)source + 368));
         *(int*)((nint)target + 400) = *(int*)((nint)source + 400);
         *(int*)((nint)target + 404) = *(int*)((nint)source + 404);
         *(int*)((nint)target + 408) = *(int*)((nint)source + 408);
@@ -388,7 +390,7 @@ internal partial class Module1
         *(int*)((nint)target + 428) = *(int*)((nint)source + 428);
         *(int*)((nint)target + 432) = *(int*)((nint)source + 432);
         *(int*)((nint)target + 436) = *(int*)((nint)source + 436);
-        ijt((std.ac*)((nint)target + 440), (std.ac*)((nint)source + 440));
+        StringCopy((std.basic_string*)((nint)target + 440), (std.basic_string*)((nint)source + 440));
         *(int*)((nint)target + 472) = *(int*)((nint)source + 472);
         *(int*)((nint)target + 476) = *(int*)((nint)source + 476);
         MainMenuDefinition* result = target;
@@ -983,76 +985,76 @@ internal partial class Module1
         *(float*)((nint)matrix + 36) = (float)(cosXsinY * sinZ - sinX * cosZ);
         *(float*)((nint)matrix + 40) = (float)(cosX * cosY);
     }
-    internal static unsafe void ContainerDestruct(std.aat* container)
+    internal static unsafe void ContainerDestruct(std.ShortMap* container)
     {
-        gpc((std.aau*)container);
+        ContainerDestruct((std.ShortMapTree*)container);
     }
-    internal static unsafe void IteratorDestruct(std.aau.iterator* iterator)
+    internal static unsafe void IteratorDestruct(std.ShortMapTree.iterator* iterator)
     {
-        // Destruction passes down the base chain: const_iterator, then std.aaw, then std.aay,
-        // which ends in cra.
-        IteratorDestruct((std.aau.const_iterator*)iterator);
+        // Destruction passes down the base chain: const_iterator, then std.ShortMapBidIterator,
+        // then std.ShortMapIteratorBase, which ends in IteratorBaseDestruct.
+        IteratorDestruct((std.ShortMapTree.const_iterator*)iterator);
     }
-    internal static unsafe void IteratorDestruct(std.aau.const_iterator* iterator)
+    internal static unsafe void IteratorDestruct(std.ShortMapTree.const_iterator* iterator)
     {
-        IteratorDestruct((std.aaw*)iterator);
+        IteratorDestruct((std.ShortMapBidIterator*)iterator);
     }
-    internal static unsafe std.aau.iterator* IteratorCopy(std.aau.iterator* iterator, std.aau.iterator* source)
+    internal static unsafe std.ShortMapTree.iterator* IteratorCopy(std.ShortMapTree.iterator* iterator, std.ShortMapTree.iterator* source)
     {
-        IteratorCopy((std.aau.const_iterator*)iterator, (std.aau.const_iterator*)source);
-        std.aau.iterator* result = iterator;
+        IteratorCopy((std.ShortMapTree.const_iterator*)iterator, (std.ShortMapTree.const_iterator*)source);
+        std.ShortMapTree.iterator* result = iterator;
         return result;
     }
-    internal static unsafe void ContainerDestruct(std.aav* container)
+    internal static unsafe void ContainerDestruct(std.ShortMapTreeVal* container)
     {
-        ContainerDestruct((std.aax*)container);
+        ContainerDestruct((std.ShortMapTreePtr*)container);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.aaw* IteratorAssign(std.aaw* iterator, std.aaw* source)
+    internal static unsafe std.ShortMapBidIterator* InitTreeIterator(std.ShortMapBidIterator* iterator, std.ShortMapBidIterator* source)
     {
-        IteratorAssign((std.aay*)iterator, (std.aay*)source);
+        InitTreeIteratorBase((std.ShortMapIteratorBase*)iterator, (std.ShortMapIteratorBase*)source);
         return iterator;
     }
-    internal static unsafe void IteratorDestruct(std.aaw* iterator)
+    internal static unsafe void IteratorDestruct(std.ShortMapBidIterator* iterator)
     {
-        IteratorDestruct((std.aay*)iterator);
+        IteratorDestruct((std.ShortMapIteratorBase*)iterator);
     }
-    internal static unsafe std.aau.const_iterator* IteratorCopy(std.aau.const_iterator* iterator, std.aau.const_iterator* source)
+    internal static unsafe std.ShortMapTree.const_iterator* IteratorCopy(std.ShortMapTree.const_iterator* iterator, std.ShortMapTree.const_iterator* source)
     {
         // After the base part is copied, the int at offset 8 is copied separately.
-        IteratorCopy((std.aaw*)iterator, (std.aaw*)source);
+        IteratorCopy((std.ShortMapBidIterator*)iterator, (std.ShortMapBidIterator*)source);
         *(int*)((nint)iterator + 8) = *(int*)((nint)source + 8);
-        std.aau.const_iterator* result = iterator;
+        std.ShortMapTree.const_iterator* result = iterator;
         return result;
     }
-    internal static unsafe void ContainerDestruct(std.aax* container)
+    internal static unsafe void ContainerDestruct(std.ShortMapTreePtr* container)
     {
-        ContainerDestruct((std.aaz*)container);
+        ContainerDestruct((std.ShortMapTreeNod*)container);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.aay* IteratorAssign(std.aay* iterator, std.aay* source)
+    internal static unsafe std.ShortMapIteratorBase* InitTreeIteratorBase(std.ShortMapIteratorBase* iterator, std.ShortMapIteratorBase* source)
     {
-        coc((std._Iterator_base*)iterator, (std._Iterator_base*)source);
+        IteratorBaseConstruct((std._Iterator_base*)iterator, (std._Iterator_base*)source);
         return iterator;
     }
-    internal static unsafe void IteratorDestruct(std.aay* iterator)
+    internal static unsafe void IteratorDestruct(std.ShortMapIteratorBase* iterator)
     {
-        cra((std._Iterator_base*)iterator);
+        IteratorBaseDestruct((std._Iterator_base*)iterator);
     }
-    internal static unsafe std.aaw* IteratorCopy(std.aaw* iterator, std.aaw* source)
+    internal static unsafe std.ShortMapBidIterator* IteratorCopy(std.ShortMapBidIterator* iterator, std.ShortMapBidIterator* source)
     {
-        IteratorCopy((std.aay*)iterator, (std.aay*)source);
-        std.aaw* result = iterator;
+        IteratorCopy((std.ShortMapIteratorBase*)iterator, (std.ShortMapIteratorBase*)source);
+        std.ShortMapBidIterator* result = iterator;
         return result;
     }
-    internal static unsafe void ContainerDestruct(std.aaz* container)
+    internal static unsafe void ContainerDestruct(std.ShortMapTreeNod* container)
     {
-        DestroyTreeVal((std.aba*)container);
+        ContainerDestruct((std.ShortMapTraits*)container);
     }
-    internal static unsafe std.aay* IteratorCopy(std.aay* iterator, std.aay* source)
+    internal static unsafe std.ShortMapIteratorBase* IteratorCopy(std.ShortMapIteratorBase* iterator, std.ShortMapIteratorBase* source)
     {
-        cod((std._Iterator_base*)iterator, (std._Iterator_base*)source);
-        std.aay* result = iterator;
+        IteratorBaseAssign((std._Iterator_base*)iterator, (std._Iterator_base*)source);
+        std.ShortMapIteratorBase* result = iterator;
         return result;
     }
 }

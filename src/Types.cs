@@ -60,16 +60,16 @@ internal struct MyContactReport { }
 internal enum NxMemoryType { }
 
 /// <summary>Array of NxShapeDesc pointers: begin 0, end 4, end of storage 8, allocator at 12.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct cj { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct NxArray { }
 
 /// <summary>Holds the message of a failing start (a handle to the string).</summary>
-internal struct aev { public System.IntPtr message; }
+internal struct gcroot { public System.IntPtr message; }
 
 internal enum __enative_startup_state { __uninitialized, __initializing, __initialized }
 
-namespace e
+namespace CrtImplementationDetails
 {
-    internal struct LanguageSupport { public aev errorMessage; }
+    internal struct LanguageSupport { public gcroot errorMessage; }
 
     internal static class Progress
     {
@@ -85,114 +85,119 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Iterator_base { }
 
     /// <summary>The game's string: container base 0, buffer or pointer 4, size 20, capacity 24.</summary>
-    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct ac { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct basic_string { }
 
-    // map<short, T*>: allocators at 8 (abk), 12 (abl), 16 (abb), head node 20, size 24.
+    // map<short, T*>: allocators at 8 (ShortMapNodeAllocator), 12 (ShortMapNodePtrAllocator), 16
+    // (ShortMapAllocator), head node 20, size 24.
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct aau
+    internal struct ShortMapTree
     {
         [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct iterator { }
         [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct const_iterator { }
     }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct aat { }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct aav { }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct aax { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ShortMap { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ShortMapTreeVal { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ShortMapTreePtr { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct aaz
+    internal struct ShortMapTreeNod
     {
-        /// <summary>Left 0, parent 4, right 8, value 12 (abh), colour 20, nil 21.</summary>
+        /// <summary>Left 0, parent 4, right 8, value 12 (ShortMapPair), colour 20, nil 21.</summary>
         [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Node { }
     }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct aba { }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct abi { }
-    internal struct aap { }
-    internal struct abb { }
-    internal struct abk { }
-    internal struct abl { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ShortMapTraits { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ShortMapContainerBase { }
+    internal struct ShortLess { }
+    internal struct ShortMapAllocator { }
+    internal struct ShortMapNodeAllocator { }
+    internal struct ShortMapNodePtrAllocator { }
     /// <summary>The map's value: a short key at 0 and a pointer at 4.</summary>
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct abh { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct abj { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct aaw { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct aay { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ShortMapPair { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ShortMapInsertResult { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ShortMapBidIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ShortMapIteratorBase { }
 
-    // list<CParticle>: allocators at 4 (aby), 8 (abz), 12 (abu), head node 16, size 20.
+    // list<CParticle>: allocators at 4 (ParticleListNodeAllocator), 8
+    // (ParticleListNodePtrAllocator), 12 (ParticleAllocator), head node 16, size 20.
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct abm
+    internal struct ParticleList
     {
-        [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct abn { }
-        [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct abo { }
+        [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct const_iterator { }
+        [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct iterator { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct abt
+    internal struct ParticleListNod
     {
         /// <summary>Next 0, prev 4, the particle at 8.</summary>
         [StructLayout(LayoutKind.Sequential, Size = 124)] internal struct _Node { }
     }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct aca { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct acb { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct acc { }
-    internal struct abu { }
-    internal struct aby { }
-    internal struct abz { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct abp { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct abq { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct abr { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct abs { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ParticleListVal { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ParticleListPtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ParticleListContainerBase { }
+    internal struct ParticleAllocator { }
+    internal struct ParticleListNodeAllocator { }
+    internal struct ParticleListNodePtrAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ParticleListBidIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ParticleListIteratorBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ParticleListCheckedIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ParticleListCheckedIteratorBase { }
 
     // The two trees of Module1.cs: node allocators at 8, head node 20, size 24.
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct zb
+    internal struct NamedMapsTree
     {
         [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct iterator { }
         [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct const_iterator { }
     }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct zc
+    internal struct EightByteTree
     {
         [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct iterator { }
         [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct const_iterator { }
     }
-    internal struct zl
+    internal struct NamedMapsTreeNod
     {
-        /// <summary>Left 0, parent 4, right 8, value (zd) 12, colour 72, nil 73.</summary>
+        /// <summary>Left 0, parent 4, right 8, value (NamedMapsPair) 12, colour 72, nil 73.</summary>
         [StructLayout(LayoutKind.Sequential, Size = 76)] internal struct _Node { }
     }
-    internal struct zn
+    internal struct EightByteTreeNod
     {
         /// <summary>Left 0, parent 4, right 8, value 12 (8 bytes), colour 20, nil 21.</summary>
         [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Node { }
     }
-    [StructLayout(LayoutKind.Sequential, Size = 60)] internal struct zd { }
-    internal struct zq { }
-    internal struct zx { }
-    internal struct zw { }
-    internal struct aae { }
-    internal struct aah { }
-    internal struct aai { }
-    internal struct aaj { }
-    internal struct aak { }
+    [StructLayout(LayoutKind.Sequential, Size = 60)] internal struct NamedMapsPair { }
+    internal struct NamedMapsAllocator { }
+    internal struct EightByteAllocator { }
+    internal struct NamedMapsContainerBase { }
+    internal struct EightByteContainerBase { }
+    internal struct NamedMapsNodeAllocator { }
+    internal struct NamedMapsNodePtrAllocator { }
+    internal struct EightByteNodeAllocator { }
+    internal struct EightByteNodePtrAllocator { }
 
-    // map with std.ac keys: head node 20, size 24.
+    // map with std.basic_string keys: head node 20, size 24.
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct acg
+    internal struct ActorMapTree
     {
         [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct iterator { }
         [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct const_iterator { }
     }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct acf { }
-    internal struct acn
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ActorMap { }
+    internal struct ActorMapTreeNod
     {
-        /// <summary>Left 0, parent 4, right 8, value (acj) 16, colour 136, nil 137.</summary>
+        /// <summary>Left 0, parent 4, right 8, value (ActorMapPair) 16, colour 136, nil 137.</summary>
         [StructLayout(LayoutKind.Sequential, Size = 144)] internal struct _Node { }
     }
-    /// <summary>The value: its std.ac key at 0, then a PhysXActor (which starts with a std.ac) at 32.</summary>
-    [StructLayout(LayoutKind.Sequential, Size = 120)] internal struct acj { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ach { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct aci { }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ack { }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct acm { }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct aco { }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct acv { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct acw { }
-    internal struct acp { }
+    /// <summary>
+    /// The value: its std.basic_string key at 0, then a PhysXActor (which starts with a
+    /// std.basic_string) at 32.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 120)] internal struct ActorMapPair { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ActorMapBidIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ActorMapIteratorBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ActorMapTreeVal { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ActorMapTreePtr { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ActorMapTraits { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct ActorMapContainerBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ActorMapInsertResult { }
+    internal struct StringLess { }
 }

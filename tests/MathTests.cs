@@ -8,37 +8,37 @@ public unsafe class VectorTests
     public void Vector3DArithmetic()
     {
         Vector3D a, b, r;
-        Module1.ici(&a, 1, 2, 3);
-        Module1.ici(&b, 4, 5, 6);
-        Assert.Equal(new[] { 3f, 3f, 3f }, Of(*Module1.iqk(&r, &b, &a)));
-        Assert.Equal(32f, Module1.ibq(&a, &b));
-        Assert.Equal(new[] { -3f, 6f, -3f }, Of(*Module1.ibs(&r, &a, &b)));
-        Assert.Equal(new[] { 2f, 4f, 6f }, Of(*Module1.ick(&r, &a, 2f)));
-        Assert.Equal(new[] { 0.5f, 1f, 1.5f }, Of(*Module1.icm(&r, &a, 2f)));
-        Assert.Equal(5f, Module1.icp(3, 4, 0));
-        Assert.Equal(25f, Module1.icq(3, 4, 0));
-        Assert.Equal(new[] { 0.6f, 0.8f, 0f }, Of(*Module1.icr(&r, 3, 4, 0)));
-        Assert.Equal(new[] { -1f, -2f, -3f }, Of(*Module1.ict(&r, &a)));
-        Assert.Equal(new[] { 0f, 0f, 0f }, Of(*Module1.icv(&r)));
-        Assert.True(Module1.icf(&a, 1, 2, 3));
-        Assert.True(Module1.ich(&a, &b));
+        Module1.Vector3DSet(&a, 1, 2, 3);
+        Module1.Vector3DSet(&b, 4, 5, 6);
+        Assert.Equal(new[] { 3f, 3f, 3f }, Of(*Module1.Vector3DDifference(&r, &b, &a)));
+        Assert.Equal(32f, Module1.Vector3DDot(&a, &b));
+        Assert.Equal(new[] { -3f, 6f, -3f }, Of(*Module1.Vector3DCross(&r, &a, &b)));
+        Assert.Equal(new[] { 2f, 4f, 6f }, Of(*Module1.Vector3DScale(&r, &a, 2f)));
+        Assert.Equal(new[] { 0.5f, 1f, 1.5f }, Of(*Module1.Vector3DDivide(&r, &a, 2f)));
+        Assert.Equal(5f, Module1.Vector3DLength(3, 4, 0));
+        Assert.Equal(25f, Module1.Vector3DLengthSquared(3, 4, 0));
+        Assert.Equal(new[] { 0.6f, 0.8f, 0f }, Of(*Module1.Vector3DNormalize(&r, 3, 4, 0)));
+        Assert.Equal(new[] { -1f, -2f, -3f }, Of(*Module1.Vector3DNegate(&r, &a)));
+        Assert.Equal(new[] { 0f, 0f, 0f }, Of(*Module1.Vector3DZero(&r)));
+        Assert.True(Module1.Vector3DEquals(&a, 1, 2, 3));
+        Assert.True(Module1.Vector3DNotEqualTo(&a, &b));
     }
 
     [Fact]
     public void ResultsMayAliasTheirInputs()
     {
         Vector3D a, b, expected;
-        Module1.ici(&a, 1, 2, 3);
-        Module1.ici(&b, 4, 5, 6);
-        Module1.ibs(&expected, &a, &b);
-        Module1.ibs(&a, &a, &b);
-        Assert.True(Module1.icg(&a, &expected));
-        Module1.ici(&a, 1, 2, 3);
-        Module1.ibs(&a, &b);
-        Assert.True(Module1.icg(&a, &expected));
-        // ibv is the reverse order, so the sign flips.
-        Module1.ici(&a, 1, 2, 3);
-        Module1.ibv(&a, &b);
+        Module1.Vector3DSet(&a, 1, 2, 3);
+        Module1.Vector3DSet(&b, 4, 5, 6);
+        Module1.Vector3DCross(&expected, &a, &b);
+        Module1.Vector3DCross(&a, &a, &b);
+        Assert.True(Module1.Vector3DEqualTo(&a, &expected));
+        Module1.Vector3DSet(&a, 1, 2, 3);
+        Module1.Vector3DCross(&a, &b);
+        Assert.True(Module1.Vector3DEqualTo(&a, &expected));
+        // Vector3DCrossFrom is the reverse order, so the sign flips.
+        Module1.Vector3DSet(&a, 1, 2, 3);
+        Module1.Vector3DCrossFrom(&a, &b);
         Assert.Equal(new[] { 3f, -6f, 3f }, Of(a));
     }
 
@@ -46,14 +46,14 @@ public unsafe class VectorTests
     public void ReversedRoleOverloadsWriteTheirSecondArgument()
     {
         Vector3D source, target;
-        Module1.ici(&source, 2, 4, 6);
-        Assert.True(Module1.ibr(&source, &target, 0.5f) == &target);
+        Module1.Vector3DSet(&source, 2, 4, 6);
+        Assert.True(Module1.Vector3DMultiplied(&source, &target, 0.5f) == &target);
         Assert.Equal(new[] { 1f, 2f, 3f }, Of(target));
-        Module1.icn(&source, &target, 2f);
+        Module1.Vector3DDivided(&source, &target, 2f);
         Assert.Equal(new[] { 1f, 2f, 3f }, Of(target));
-        Module1.itz(&source, &target);
+        Module1.Vector3DCopyTo(&source, &target);
         Assert.Equal(new[] { 2f, 4f, 6f }, Of(target));
-        Module1.ibn(&source, &target, &source);
+        Module1.Vector3DSubtracted(&source, &target, &source);
         Assert.Equal(new[] { 0f, 0f, 0f }, Of(target));
         Assert.Equal(new[] { 2f, 4f, 6f }, Of(source));
     }
@@ -62,32 +62,32 @@ public unsafe class VectorTests
     public void ProjectionAngleAndInverseLength()
     {
         Vector3D axis, v, w;
-        Module1.ici(&axis, 2, 0, 0);
-        Module1.ici(&v, 3, 4, 0);
-        Assert.Equal(new[] { 3f, 0f, 0f }, Of(*Module1.ibx(&axis, &v)));
-        Module1.ici(&w, 0, 5, 0);
-        Module1.ici(&axis, 7, 0, 0);
-        Assert.Equal(0f, Module1.icb(&axis, &w));
-        Assert.Equal(1.5707964f, Module1.icc(&axis, &w), 6);
-        Assert.Equal(new[] { 0.12f, 0.16f, 0f }, Of(*Module1.ics(&w, &v)));
+        Module1.Vector3DSet(&axis, 2, 0, 0);
+        Module1.Vector3DSet(&v, 3, 4, 0);
+        Assert.Equal(new[] { 3f, 0f, 0f }, Of(*Module1.Vector3DProject(&axis, &v)));
+        Module1.Vector3DSet(&w, 0, 5, 0);
+        Module1.Vector3DSet(&axis, 7, 0, 0);
+        Assert.Equal(0f, Module1.Vector3DCosine(&axis, &w));
+        Assert.Equal(1.5707964f, Module1.Vector3DAngle(&axis, &w), 6);
+        Assert.Equal(new[] { 0.12f, 0.16f, 0f }, Of(*Module1.Vector3DDivideBySquaredLength(&w, &v)));
     }
 
     [Fact]
     public void ZeroAndNaNFollowTheFloatRules()
     {
         Vector3D zero, v;
-        Module1.icv(&zero);
-        Module1.ici(&v, 1, 0, 0);
+        Module1.Vector3DZero(&zero);
+        Module1.Vector3DSet(&v, 1, 0, 0);
         // Negative zero equals zero; a NaN component is unequal even to itself.
-        Module1.ict(&zero);
-        Assert.True(Module1.icf(&zero, 0, 0, 0));
-        Module1.icm(&v, 0f);
+        Module1.Vector3DNegate(&zero);
+        Assert.True(Module1.Vector3DEquals(&zero, 0, 0, 0));
+        Module1.Vector3DDivide(&v, 0f);
         Assert.True(float.IsPositiveInfinity(v.x) && float.IsNaN(v.y));
-        Assert.False(Module1.icg(&v, &v));
-        Assert.True(Module1.ich(&v, &v));
-        Module1.icv(&zero);
-        Assert.True(float.IsNaN(Module1.ibx(&zero, 1, 2, 3)->x));
-        Assert.True(float.IsNaN(Module1.icr(&zero)->x));
+        Assert.False(Module1.Vector3DEqualTo(&v, &v));
+        Assert.True(Module1.Vector3DNotEqualTo(&v, &v));
+        Module1.Vector3DZero(&zero);
+        Assert.True(float.IsNaN(Module1.Vector3DProject(&zero, 1, 2, 3)->x));
+        Assert.True(float.IsNaN(Module1.Vector3DNormalize(&zero)->x));
     }
 }
 
@@ -98,20 +98,20 @@ public unsafe class VectorMTests
     {
         VECTOR3DM v, u;
         Module1.Vector3Construct(&v, 3, 4, 0);
-        Module1.idm(&v);
+        Module1.Vector3Normalize(&v);
         Module1.Vector3Construct(&u, 0.6f, 0.8f, 0);
-        Assert.True(Module1.idy(&v, &u));
+        Assert.True(Module1.Vector3Equals(&v, &u));
         float* a = stackalloc[] { 1f, 0f, 0f };
         float* b = stackalloc[] { 0f, 2f, 0f };
         float* c = stackalloc float[3];
-        Module1.ife(null, a, b, c);
+        Module1.VectorOperationsCross(null, a, b, c);
         Assert.Equal(new[] { 0f, 0f, 2f }, new[] { c[0], c[1], c[2] });
-        Module1.ifd(null, c);
+        Module1.VectorOperationsNormalize(null, c);
         Assert.Equal(1f, c[2]);
-        Module1.ifg(null, c, 1, 2, 3);
-        Module1.ifk(null, c, 2);
+        Module1.VectorOperationsTranslate(null, c, 1, 2, 3);
+        Module1.VectorOperationsScale(null, c, 2);
         Assert.Equal(new[] { 2f, 4f, 8f }, new[] { c[0], c[1], c[2] });
-        Assert.Equal(2f, Module1.ifc(null, a, c));
+        Assert.Equal(2f, Module1.VectorOperationsDot(null, a, c));
     }
 
     [Fact]
@@ -119,14 +119,14 @@ public unsafe class VectorMTests
     {
         VECTOR3DM zero, unit;
         Module1.Vector3Construct(&zero, 0, 0, 0);
-        Module1.idm(&zero);
+        Module1.Vector3Normalize(&zero);
         Assert.Equal(0f, *(float*)&zero);
         Module1.Vector3Construct(&unit, 0, -1, 0);
-        Module1.idm(&unit);
+        Module1.Vector3Normalize(&unit);
         Assert.Equal(-1f, ((float*)&unit)[1]);
         // VectorOperations has no guard: a zero vector becomes NaN.
         float* v = stackalloc float[3];
-        Module1.ifd(null, v);
+        Module1.VectorOperationsNormalize(null, v);
         Assert.True(float.IsNaN(v[0]));
     }
 
@@ -136,9 +136,9 @@ public unsafe class VectorMTests
         VECTOR4D a, b;
         Module1.Vector4Construct(&a, 1, 2, 3, 4);
         Module1.Vector4Construct(&b, 1, 2, 3, 5);
-        Assert.False(Module1.iey(&a, &b));
+        Assert.False(Module1.Vector4Equals(&a, &b));
         Module1.Vector4Construct(&b, 1, 2, 3, 4);
-        Assert.True(Module1.iey(&a, &b));
+        Assert.True(Module1.Vector4Equals(&a, &b));
     }
 }
 

@@ -17,8 +17,10 @@ static unsafe class Memory
         return (T*)block;
     }
 
-    /// <summary>Writes text into a zeroed std.ac: in its buffer up to 15 characters, else in a block.</summary>
-    public static void SetText(std.ac* text, string value)
+    /// <summary>
+    /// Writes text into a zeroed std.basic_string: in its buffer up to 15 characters, else in a block.
+    /// </summary>
+    public static void SetText(std.basic_string* text, string value)
     {
         byte[] bytes = Encoding.ASCII.GetBytes(value + "\0");
         byte* characters = (byte*)text + 4;
@@ -30,7 +32,7 @@ static unsafe class Memory
         *(int*)((byte*)text + 24) = value.Length > 15 ? value.Length : 15;
     }
 
-    public static string Text(std.ac* text)
+    public static string Text(std.basic_string* text)
     {
         byte* characters = *(int*)((byte*)text + 24) > 15 ? *(byte**)((byte*)text + 4) : (byte*)text + 4;
         return new string((sbyte*)characters, 0, *(int*)((byte*)text + 20));

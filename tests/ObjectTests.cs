@@ -8,9 +8,9 @@ public unsafe class GameObjectTests
         MissionsZiel* goal = Memory.Zeroed<MissionsZiel>();
         Module1.MissionsZielSetTyp(goal, 3);
         Module1.MissionsZielSetZustand(goal, 2);
-        Memory.SetText((std.ac*)((byte*)goal + 4), "a goal description of some length");
+        Memory.SetText((std.basic_string*)((byte*)goal + 4), "a goal description of some length");
         Module1.DestroyMissionsZiel(goal);
-        Assert.Equal("", Memory.Text((std.ac*)((byte*)goal + 4)));
+        Assert.Equal("", Memory.Text((std.basic_string*)((byte*)goal + 4)));
         Assert.Equal(3, Module1.MissionsZielGetTyp(goal));
         Assert.Equal(2, Module1.MissionsZielGetZustand(goal));
         Owner* owner = Memory.Zeroed<Owner>();
@@ -39,26 +39,26 @@ public unsafe class GameObjectTests
     {
         Weapon* weapon = Memory.Zeroed<Weapon>();
         float* four = stackalloc[] { 1f, 2f, 3f, 4f };
-        Module1.igp(weapon, four);
-        Module1.igj(weapon, four);
-        Module1.igk(weapon, 9f);
-        Module1.ifv(weapon, 5f);
-        Module1.ifw(weapon, 6f);
-        Module1.ifz(weapon, 7f);
-        Module1.ign(weapon, true);
-        Assert.True(Module1.igo(weapon));
-        Assert.False(Module1.igl(weapon));
-        Assert.Equal(new[] { 4f, 4f, 9f, 5f, 6f, 7f }, new[] { Module1.igq(weapon)[3], Module1.igh(weapon)[3], Module1.igi(weapon), Module1.igg(weapon), Module1.igb(weapon), Module1.ige(weapon) });
+        Module1.WeaponSetValues1(weapon, four);
+        Module1.WeaponSetValues2(weapon, four);
+        Module1.WeaponSetFloat6(weapon, 9f);
+        Module1.WeaponSetFloat5(weapon, 5f);
+        Module1.WeaponSetFloat1(weapon, 6f);
+        Module1.WeaponSetFloat4(weapon, 7f);
+        Module1.WeaponSetFlag1(weapon, true);
+        Assert.True(Module1.WeaponGetFlag1(weapon));
+        Assert.False(Module1.WeaponGetFlag2(weapon));
+        Assert.Equal(new[] { 4f, 4f, 9f, 5f, 6f, 7f }, new[] { Module1.WeaponGetValues1(weapon)[3], Module1.WeaponGetValues2(weapon)[3], Module1.WeaponGetFloat6(weapon), Module1.WeaponGetFloat5(weapon), Module1.WeaponGetFloat1(weapon), Module1.WeaponGetFloat4(weapon) });
         // Any non-zero byte counts as set.
         *((byte*)weapon + 33) = 2;
-        Assert.True(Module1.igl(weapon));
-        Module1.igm(weapon, false);
-        Assert.False(Module1.igl(weapon));
-        Assert.True(Module1.igo(weapon));
-        Memory.SetText((std.ac*)((byte*)weapon + 60), "a weapon's long model name");
-        Module1.ifu(weapon);
-        Assert.Equal("", Memory.Text((std.ac*)((byte*)weapon + 60)));
-        Assert.Equal(9f, Module1.igi(weapon));
+        Assert.True(Module1.WeaponGetFlag2(weapon));
+        Module1.WeaponSetFlag2(weapon, false);
+        Assert.False(Module1.WeaponGetFlag2(weapon));
+        Assert.True(Module1.WeaponGetFlag1(weapon));
+        Memory.SetText((std.basic_string*)((byte*)weapon + 60), "a weapon's long model name");
+        Module1.WeaponDestruct(weapon);
+        Assert.Equal("", Memory.Text((std.basic_string*)((byte*)weapon + 60)));
+        Assert.Equal(9f, Module1.WeaponGetFloat6(weapon));
     }
 
     [Fact]
@@ -70,7 +70,7 @@ public unsafe class GameObjectTests
             Module1.glColor4f(1, 0, 0, 1);
             Module1.MainMenuDrawTexture(null, 0, null, -1, -1, 1, 1);
             Module1.glColor4f(0, 1, 0, 1);
-            Module1.igt(Module1.igr(null));
+            Module1.ZeichenDatenDraw(Module1.ZeichenDatenConstruct(null));
         };
         Assert.Equal(new byte[] { 0, 255, 0, 255 }, Gl.Draw(draw, 160, 120));
         Assert.Equal(new byte[] { 0, 0, 0, 255 }, Gl.Draw(draw, 10, 10));

@@ -26,7 +26,7 @@ public unsafe class ParticleTests
         Module1.SetParticleSpeed(particle, 4f);
         Module1.SetParticlePosition(particle, position);
         Module1.SetParticleColorFade(particle, fade);
-        Memory.SetText((std.ac*)((byte*)particle + 72), "a texture name of some length");
+        Memory.SetText((std.basic_string*)((byte*)particle + 72), "a texture name of some length");
         Module1.UpdateParticle(particle, 0.25f);
         float* at = Module1.GetParticlePosition(particle);
         Assert.Equal(new[] { 0f, 0f, 0f }, new[] { at[0], at[1], at[2] });
@@ -37,7 +37,7 @@ public unsafe class ParticleTests
         Assert.Equal(new byte[] { 255, 0, 255, 255 }, Gl.Draw(draw, 160, 120));
         Assert.Equal(Black, Gl.Draw(draw, 100, 120));
         Module1.DestroyParticle(particle);
-        Assert.Equal("", Memory.Text((std.ac*)((byte*)particle + 72)));
+        Assert.Equal("", Memory.Text((std.basic_string*)((byte*)particle + 72)));
     }
 
     [Fact]
@@ -105,29 +105,29 @@ public unsafe class ParticleTests
 
 public unsafe class ParticleListTests
 {
-    static std.abt._Node* Head(std.abm* list) => *(std.abt._Node**)((byte*)list + 16);
+    static std.ParticleListNod._Node* Head(std.ParticleList* list) => *(std.ParticleListNod._Node**)((byte*)list + 16);
 
     /// <summary>An empty list: its base, and a head node linked to itself.</summary>
-    static std.abm* NewList()
+    static std.ParticleList* NewList()
     {
-        std.abm* list = Memory.Zeroed<std.abm>();
-        Module1.hap((std.acc*)list, null);
-        std.abt._Node* head = Module1.AllocateListNodes((std.aby*)((byte*)list + 4), 1);
-        Module1.ConstructListNodePtr((std.abz*)((byte*)list + 8), Module1.ListNextOf(head), &head);
-        Module1.ConstructListNodePtr((std.abz*)((byte*)list + 8), Module1.ListPrevOf(head), &head);
-        *(std.abt._Node**)((byte*)list + 16) = head;
+        std.ParticleList* list = Memory.Zeroed<std.ParticleList>();
+        Module1.InitParticleListBase((std.ParticleListContainerBase*)list, null);
+        std.ParticleListNod._Node* head = Module1.AllocateListNodes((std.ParticleListNodeAllocator*)((byte*)list + 4), 1);
+        Module1.ConstructListNodePtr((std.ParticleListNodePtrAllocator*)((byte*)list + 8), Module1.ListNextOf(head), &head);
+        Module1.ConstructListNodePtr((std.ParticleListNodePtrAllocator*)((byte*)list + 8), Module1.ListPrevOf(head), &head);
+        *(std.ParticleListNod._Node**)((byte*)list + 16) = head;
         return list;
     }
 
-    static std.abt._Node* PushBack(std.abm* list, float life, string name)
+    static std.ParticleListNod._Node* PushBack(std.ParticleList* list, float life, string name)
     {
         CParticle* particle = Memory.Zeroed<CParticle>();
         Module1.SetParticleLife(particle, life);
-        Memory.SetText((std.ac*)((byte*)particle + 72), name);
-        std.abt._Node* head = Head(list), node = Module1.AllocateListNodes((std.aby*)((byte*)list + 4), 1), last = *Module1.ListPrevOf(head);
-        Module1.ConstructListNodePtr((std.abz*)((byte*)list + 8), Module1.ListNextOf(node), &head);
-        Module1.ConstructListNodePtr((std.abz*)((byte*)list + 8), Module1.ListPrevOf(node), &last);
-        Module1.ConstructParticle((std.abu*)((byte*)list + 12), Module1.ListValueOf(node), particle);
+        Memory.SetText((std.basic_string*)((byte*)particle + 72), name);
+        std.ParticleListNod._Node* head = Head(list), node = Module1.AllocateListNodes((std.ParticleListNodeAllocator*)((byte*)list + 4), 1), last = *Module1.ListPrevOf(head);
+        Module1.ConstructListNodePtr((std.ParticleListNodePtrAllocator*)((byte*)list + 8), Module1.ListNextOf(node), &head);
+        Module1.ConstructListNodePtr((std.ParticleListNodePtrAllocator*)((byte*)list + 8), Module1.ListPrevOf(node), &last);
+        Module1.ConstructParticle((std.ParticleAllocator*)((byte*)list + 12), Module1.ListValueOf(node), particle);
         *Module1.ListNextOf(last) = node;
         *Module1.ListPrevOf(head) = node;
         (*(int*)((byte*)list + 20))++;
@@ -139,52 +139,52 @@ public unsafe class ParticleListTests
     [Fact]
     public void IteratorsWalkTheListAndClearingFreesIt()
     {
-        std.abm* list = NewList();
+        std.ParticleList* list = NewList();
         PushBack(list, 1, "the first particle's texture");
-        std.abt._Node* second = PushBack(list, 2, "second");
+        std.ParticleListNod._Node* second = PushBack(list, 2, "second");
         PushBack(list, 3, "the third particle's texture");
-        std.abm.abo it, end, back;
+        std.ParticleList.iterator it, end, back;
         Module1.InitListIterator(&it, *Module1.ListNextOf(Head(list)), list);
         Module1.InitListIterator(&end, Head(list), list);
         var lives = new System.Collections.Generic.List<float>();
-        for (; Module1.ListConstIteratorNotEqual((std.abm.abn*)&it, (std.abm.abn*)&end); Module1.IncrementListIterator(&it))
+        for (; Module1.ListConstIteratorNotEqual((std.ParticleList.const_iterator*)&it, (std.ParticleList.const_iterator*)&end); Module1.IncrementListIterator(&it))
             lives.Add(Module1.GetParticleLife(Module1.ListIteratorValue(&it)));
         Assert.Equal(new[] { 1f, 2f, 3f }, lives);
         Module1.InitListIterator(&back, &end);
         Module1.DecrementListIterator(Module1.DecrementListIterator(&back));
-        Assert.Equal("second", Memory.Text((std.ac*)((byte*)Module1.ListIteratorValue(&back) + 72)));
-        Assert.Equal("the third particle's texture", Memory.Text((std.ac*)((byte*)Module1.ListValueOf(*Module1.ListPrevOf(Head(list))) + 72)));
-        std.abr check, last;
-        Module1.InitCheckedIterator(&check, (std.abr*)&end);
+        Assert.Equal("second", Memory.Text((std.basic_string*)((byte*)Module1.ListIteratorValue(&back) + 72)));
+        Assert.Equal("the third particle's texture", Memory.Text((std.basic_string*)((byte*)Module1.ListValueOf(*Module1.ListPrevOf(Head(list))) + 72)));
+        std.ParticleListCheckedIterator check, last;
+        Module1.InitCheckedIterator(&check, (std.ParticleListCheckedIterator*)&end);
         Module1.InitCheckedIterator(&last);
-        Module1.AssignCheckedIterator(&last, (std.abr*)&back);
+        Module1.AssignCheckedIterator(&last, (std.ParticleListCheckedIterator*)&back);
         Module1.DecrementCheckedIterator(&check);
         Assert.True(Module1.CheckedIteratorNotEqual(&check, &last));
         Module1.DecrementCheckedIterator(&check);
         Assert.True(Module1.CheckedIteratorEqual(&check, &last));
 
         // Clearing orphans the iterators at the nodes but not the one at the end.
-        Module1.ham(list);
+        Module1.ClearParticleList(list);
         Assert.Equal(0, *(int*)((byte*)list + 20));
         Assert.True(*Module1.ListNextOf(Head(list)) == Head(list) && *Module1.ListPrevOf(Head(list)) == Head(list));
         Assert.True(Memory.Owner(&back) == null && Memory.Owner(&check) == null);
         Assert.True(Memory.Owner(&end) == (std._Container_base_secure*)list);
         Module1.TidyParticleList(list);
         Assert.True(Head(list) == null);
-        Module1.DestroyParticleList((std.aca*)list);
+        Module1.DestroyParticleList((std.ParticleListVal*)list);
         Assert.True(Memory.Owner(&end) == null);
     }
 
     [Fact]
     public void IteratorsOfDifferentListsDoNotCompare()
     {
-        std.abm* one = NewList(), other = NewList();
-        std.abm.abo* a = Memory.Zeroed<std.abm.abo>(), b = Memory.Zeroed<std.abm.abo>(), loose = Memory.Zeroed<std.abm.abo>();
+        std.ParticleList* one = NewList(), other = NewList();
+        std.ParticleList.iterator* a = Memory.Zeroed<std.ParticleList.iterator>(), b = Memory.Zeroed<std.ParticleList.iterator>(), loose = Memory.Zeroed<std.ParticleList.iterator>();
         Module1.InitListIterator(a, Head(one), one);
         Module1.InitListIterator(b, Head(other), other);
         Module1.InitListIterator(loose);
-        Assert.Throws<InvalidOperationException>(() => Module1.ListConstIteratorEqual((std.abm.abn*)a, (std.abm.abn*)b));
-        Assert.Throws<InvalidOperationException>(() => Module1.ListConstIteratorEqual((std.abm.abn*)loose, (std.abm.abn*)loose));
+        Assert.Throws<InvalidOperationException>(() => Module1.ListConstIteratorEqual((std.ParticleList.const_iterator*)a, (std.ParticleList.const_iterator*)b));
+        Assert.Throws<InvalidOperationException>(() => Module1.ListConstIteratorEqual((std.ParticleList.const_iterator*)loose, (std.ParticleList.const_iterator*)loose));
         // Destroying an iterator takes it out of its list's iterators.
         Module1.DestroyListIterator(a);
         Assert.True(Memory.Owner(a) == null && *(void**)one == null);

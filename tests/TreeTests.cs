@@ -3,20 +3,20 @@ using Xunit;
 
 public unsafe class ShortKeyMapTests
 {
-    static std.aaz._Node* Head(std.aau* map) => *(std.aaz._Node**)((byte*)map + 20);
+    static std.ShortMapTreeNod._Node* Head(std.ShortMapTree* map) => *(std.ShortMapTreeNod._Node**)((byte*)map + 20);
 
-    static std.aau* NewMap()
+    static std.ShortMapTree* NewMap()
     {
-        std.aau* map = Memory.Zeroed<std.aau>();
-        Module1.InitTreeNod((std.abi*)map, null);
+        std.ShortMapTree* map = Memory.Zeroed<std.ShortMapTree>();
+        Module1.ContainerBaseConstruct((std.ShortMapContainerBase*)map, null);
         Module1.InitTree(map);
         return map;
     }
 
     /// <summary>Inserts a node by key order, unbalanced, and keeps the leftmost and rightmost links.</summary>
-    static std.aaz._Node* Insert(std.aau* map, short key)
+    static std.ShortMapTreeNod._Node* Insert(std.ShortMapTree* map, short key)
     {
-        std.aaz._Node* head = Head(map), node = Module1.AllocateNodes((std.abk*)((byte*)map + 8), 1), parent = head, at = *Module1.RootOf(map);
+        std.ShortMapTreeNod._Node* head = Head(map), node = Module1.AllocateNodes((std.ShortMapNodeAllocator*)((byte*)map + 8), 1), parent = head, at = *Module1.RootOf(map);
         short* none = null;
         Module1.InitPair(Module1.ValueOf(node), &key, &none);
         *Module1.LeftOf(node) = *Module1.RightOf(node) = head;
@@ -38,13 +38,13 @@ public unsafe class ShortKeyMapTests
         return node;
     }
 
-    static short[] Keys(std.aau* map)
+    static short[] Keys(std.ShortMapTree* map)
     {
         var keys = new List<short>();
-        std.aau.iterator it, end;
+        std.ShortMapTree.iterator it, end;
         Module1.InitIterator(&it, *Module1.LeftmostOf(map), map);
         Module1.InitIterator(&end, Head(map), map);
-        for (; Module1.ConstIteratorNotEqual((std.aau.const_iterator*)&it, (std.aau.const_iterator*)&end); Module1.IncrementIterator(&it))
+        for (; Module1.ConstIteratorNotEqual((std.ShortMapTree.const_iterator*)&it, (std.ShortMapTree.const_iterator*)&end); Module1.IncrementIterator(&it))
             keys.Add(*(short*)Module1.IteratorValue(&it));
         Module1.IteratorDestruct(&it);
         Module1.IteratorDestruct(&end);
@@ -54,20 +54,20 @@ public unsafe class ShortKeyMapTests
     [Fact]
     public void MapWalksInKeyOrderBothWaysAndIsClearedAndDestroyed()
     {
-        std.aau* map = NewMap();
+        std.ShortMapTree* map = NewMap();
         Assert.True(*Module1.RootOf(map) == Head(map) && *Module1.IsNil(Head(map)) == 1 && Module1.TreeSize(map) == 0);
         foreach (short key in new short[] { 5, 3, 8, 1, 4 })
             Insert(map, key);
         Assert.Equal(new short[] { 1, 3, 4, 5, 8 }, Keys(map));
-        std.aau.iterator end, back, at4;
+        std.ShortMapTree.iterator end, back, at4;
         Module1.InitIterator(&end, Head(map), map);
         Module1.InitIterator(&back, &end);
         var keys = new List<short>();
         do
         {
-            Module1.DecrementConstIterator((std.aau.const_iterator*)&back);
+            Module1.DecrementConstIterator((std.ShortMapTree.const_iterator*)&back);
             keys.Add(*(short*)Module1.IteratorValue(&back));
-        } while (Module1.IteratorNode((std.aau.const_iterator*)&back) != *Module1.LeftmostOf(map));
+        } while (Module1.IteratorNode((std.ShortMapTree.const_iterator*)&back) != *Module1.LeftmostOf(map));
         Assert.Equal(new short[] { 8, 5, 4, 3, 1 }, keys);
         Module1.InitIterator(&at4, *Module1.RightOf(*Module1.LeftOf(*Module1.RootOf(map))), map);
         Assert.Equal(4, *(short*)Module1.IteratorValue(&at4));
@@ -77,18 +77,18 @@ public unsafe class ShortKeyMapTests
         Assert.True(*Module1.RootOf(map) == Head(map) && *Module1.LeftmostOf(map) == Head(map) && *Module1.RightmostOf(map) == Head(map));
         Assert.True(Memory.Owner(&back) == null && Memory.Owner(&at4) == null);
         Assert.True(Memory.Owner(&end) == (std._Container_base_secure*)map);
-        Module1.ContainerDestruct((std.aat*)map);
+        Module1.ContainerDestruct((std.ShortMap*)map);
         Assert.True(Head(map) == null && Memory.Owner(&end) == null);
     }
 
     [Fact]
     public void RotationsKeepTheOrderAndMoveTheRoot()
     {
-        std.aau* map = NewMap();
-        std.aaz._Node* root = Insert(map, 5);
+        std.ShortMapTree* map = NewMap();
+        std.ShortMapTreeNod._Node* root = Insert(map, 5);
         foreach (short key in new short[] { 3, 8, 7, 9 })
             Insert(map, key);
-        std.aaz._Node* right = *Module1.RightOf(root);
+        std.ShortMapTreeNod._Node* right = *Module1.RightOf(root);
         Module1.RotateLeft(map, root);
         Assert.True(*Module1.RootOf(map) == right && *Module1.ParentOf(right) == Head(map));
         Assert.Equal(7, *Module1.TreeKey(*Module1.RightOf(root)));
@@ -101,123 +101,123 @@ public unsafe class ShortKeyMapTests
         Assert.True(*Module1.RightOf(root) != right && *Module1.RootOf(map) == root);
         Assert.True(*Module1.ParentOf(Head(map)) == root);
         Assert.Equal(new short[] { 3, 5, 7, 8, 9 }, Keys(map));
-        Module1.ContainerDestruct((std.aat*)map);
+        Module1.ContainerDestruct((std.ShortMap*)map);
     }
 
     [Fact]
     public void SteppingAtTheEnds()
     {
-        std.aau* map = NewMap();
+        std.ShortMapTree* map = NewMap();
         foreach (short key in new short[] { 2, 1 })
             Insert(map, key);
-        std.aau.iterator it;
+        std.ShortMapTree.iterator it;
         Module1.InitIterator(&it, *Module1.RightmostOf(map), map);
         Module1.IncrementIterator(&it);
-        Assert.True(Module1.IteratorNode((std.aau.const_iterator*)&it) == Head(map));
+        Assert.True(Module1.IteratorNode((std.ShortMapTree.const_iterator*)&it) == Head(map));
         // The end stays where it is when stepped forward, and steps back to the largest key.
         Module1.IncrementIterator(&it);
-        Assert.True(Module1.IteratorNode((std.aau.const_iterator*)&it) == Head(map));
-        Module1.DecrementConstIterator((std.aau.const_iterator*)&it);
+        Assert.True(Module1.IteratorNode((std.ShortMapTree.const_iterator*)&it) == Head(map));
+        Module1.DecrementConstIterator((std.ShortMapTree.const_iterator*)&it);
         Assert.Equal(2, *(short*)Module1.IteratorValue(&it));
         short one = 1, other = 1;
         Assert.False(Module1.KeyLess(null, &one, &other));
         // Destroying the iterator takes it out of the map's iterators.
-        Module1.DestroyInsertResult((std.abj*)&it);
+        Module1.DestroyInsertResult((std.ShortMapInsertResult*)&it);
         Assert.True(*(void**)map == null);
-        Module1.ContainerDestruct((std.aat*)map);
+        Module1.ContainerDestruct((std.ShortMap*)map);
     }
 }
 
 public unsafe class OtherTreeTests
 {
-    static std.zn._Node* ZcNode(std.zc* tree, int key, std.zn._Node* head)
+    static std.EightByteTreeNod._Node* ZcNode(std.EightByteTree* tree, int key, std.EightByteTreeNod._Node* head)
     {
-        std.zn._Node* node = Module1.AllocatorAllocate((std.aaj*)((byte*)tree + 8), 1);
-        *Module1.gdn(node) = *Module1.gdo(node) = *Module1.gdp(node) = head == null ? node : head;
-        *Module1.gdm(node) = (sbyte)(head == null ? 1 : 0);
+        std.EightByteTreeNod._Node* node = Module1.AllocateNodes((std.EightByteNodeAllocator*)((byte*)tree + 8), 1);
+        *Module1.LeftOf(node) = *Module1.ParentOf(node) = *Module1.RightOf(node) = head == null ? node : head;
+        *Module1.IsNil(node) = (sbyte)(head == null ? 1 : 0);
         *(int*)((byte*)node + 12) = key;
         return node;
     }
 
-    static void Link(std.zn._Node* parent, std.zn._Node* left, std.zn._Node* right)
+    static void Link(std.EightByteTreeNod._Node* parent, std.EightByteTreeNod._Node* left, std.EightByteTreeNod._Node* right)
     {
-        if (left != null) { *Module1.gdn(parent) = left; *Module1.gdo(left) = parent; }
-        if (right != null) { *Module1.gdp(parent) = right; *Module1.gdo(right) = parent; }
+        if (left != null) { *Module1.LeftOf(parent) = left; *Module1.ParentOf(left) = parent; }
+        if (right != null) { *Module1.RightOf(parent) = right; *Module1.ParentOf(right) = parent; }
     }
 
     [Fact]
     public void ZcTreeRotatesFindsEndsAndErases()
     {
-        std.zc* tree = Memory.Zeroed<std.zc>();
-        std.zn._Node* head = ZcNode(tree, 0, null);
-        *(std.zn._Node**)((byte*)tree + 20) = head;
-        std.zn._Node* two = ZcNode(tree, 2, head), one = ZcNode(tree, 1, head), three = ZcNode(tree, 3, head);
-        *Module1.TreeRoot(tree) = two;
-        *Module1.gdo(two) = head;
+        std.EightByteTree* tree = Memory.Zeroed<std.EightByteTree>();
+        std.EightByteTreeNod._Node* head = ZcNode(tree, 0, null);
+        *(std.EightByteTreeNod._Node**)((byte*)tree + 20) = head;
+        std.EightByteTreeNod._Node* two = ZcNode(tree, 2, head), one = ZcNode(tree, 1, head), three = ZcNode(tree, 3, head);
+        *Module1.RootOf(tree) = two;
+        *Module1.ParentOf(two) = head;
         Link(two, one, three);
-        Assert.True(Module1.TreeMin(two) == one && Module1.TreeMax(two) == three);
+        Assert.True(Module1.MinNode(two) == one && Module1.MaxNode(two) == three);
         // The pivot's empty side is the end node, whose links stay as they are.
-        Module1.TreeRotateLeft(tree, two);
-        Assert.True(*Module1.TreeRoot(tree) == three && *Module1.gdn(three) == two && *Module1.gdp(two) == head);
-        Assert.True(*Module1.gdo(head) == three && *Module1.gdo(three) == head);
-        Assert.True(Module1.TreeMin(three) == one && Module1.TreeMax(three) == three);
-        Module1.TreeRotateRight(tree, three);
-        Assert.True(*Module1.TreeRoot(tree) == two && *Module1.gdp(two) == three && *Module1.gdo(head) == two);
-        Module1.TreeRotateRight(tree, two);
-        Assert.True(*Module1.TreeRoot(tree) == one && *Module1.gdp(one) == two && *Module1.gdn(two) == head);
-        Module1.TreeErase(tree, *Module1.TreeRoot(tree));
+        Module1.RotateLeft(tree, two);
+        Assert.True(*Module1.RootOf(tree) == three && *Module1.LeftOf(three) == two && *Module1.RightOf(two) == head);
+        Assert.True(*Module1.ParentOf(head) == three && *Module1.ParentOf(three) == head);
+        Assert.True(Module1.MinNode(three) == one && Module1.MaxNode(three) == three);
+        Module1.RotateRight(tree, three);
+        Assert.True(*Module1.RootOf(tree) == two && *Module1.RightOf(two) == three && *Module1.ParentOf(head) == two);
+        Module1.RotateRight(tree, two);
+        Assert.True(*Module1.RootOf(tree) == one && *Module1.RightOf(one) == two && *Module1.LeftOf(two) == head);
+        Module1.EraseSubtree(tree, *Module1.RootOf(tree));
         Module1.free(head);
-        std.zc.iterator a, b;
-        Module1.TreeIteratorConstruct(&a);
-        Module1.TreeIteratorConstruct(&b);
-        Assert.False(Module1.TreeIteratorNotEqual((std.zc.const_iterator*)&a, (std.zc.const_iterator*)&b));
+        std.EightByteTree.iterator a, b;
+        Module1.InitIterator(&a);
+        Module1.InitIterator(&b);
+        Assert.False(Module1.ConstIteratorNotEqual((std.EightByteTree.const_iterator*)&a, (std.EightByteTree.const_iterator*)&b));
     }
 
     [Fact]
     public void ZbTreeEraseDestroysEachValue()
     {
-        std.zb* tree = Memory.Zeroed<std.zb>();
-        std.zl._Node* head = Module1.AllocatorAllocate((std.aah*)((byte*)tree + 8), 1);
-        *Module1.gcy(head) = *Module1.gda(head) = head;
-        *Module1.gcx(head) = 1;
-        var ends = new std.aau.iterator*[2];
-        var nodes = new std.zl._Node*[2];
+        std.NamedMapsTree* tree = Memory.Zeroed<std.NamedMapsTree>();
+        std.NamedMapsTreeNod._Node* head = Module1.AllocateNodes((std.NamedMapsNodeAllocator*)((byte*)tree + 8), 1);
+        *Module1.LeftOf(head) = *Module1.RightOf(head) = head;
+        *Module1.IsNil(head) = 1;
+        var ends = new std.ShortMapTree.iterator*[2];
+        var nodes = new std.NamedMapsTreeNod._Node*[2];
         for (int i = 0; i < 2; i++)
         {
-            std.zl._Node* node = nodes[i] = Module1.AllocatorAllocate((std.aah*)((byte*)tree + 8), 1);
-            Module1.memset(node, 0, (uint)sizeof(std.zl._Node));
-            *Module1.gcy(node) = *Module1.gda(node) = head;
-            Memory.SetText((std.ac*)((byte*)node + 12), "a key longer than fifteen characters");
-            std.aau* map = (std.aau*)((byte*)node + 44);
-            Module1.InitTreeNod((std.abi*)map, null);
+            std.NamedMapsTreeNod._Node* node = nodes[i] = Module1.AllocateNodes((std.NamedMapsNodeAllocator*)((byte*)tree + 8), 1);
+            Module1.memset(node, 0, (uint)sizeof(std.NamedMapsTreeNod._Node));
+            *Module1.LeftOf(node) = *Module1.RightOf(node) = head;
+            Memory.SetText((std.basic_string*)((byte*)node + 12), "a key longer than fifteen characters");
+            std.ShortMapTree* map = (std.ShortMapTree*)((byte*)node + 44);
+            Module1.ContainerBaseConstruct((std.ShortMapContainerBase*)map, null);
             Module1.InitTree(map);
-            ends[i] = Memory.Zeroed<std.aau.iterator>();
-            Module1.InitIterator(ends[i], *(std.aaz._Node**)((byte*)map + 20), map);
+            ends[i] = Memory.Zeroed<std.ShortMapTree.iterator>();
+            Module1.InitIterator(ends[i], *(std.ShortMapTreeNod._Node**)((byte*)map + 20), map);
         }
-        *Module1.gcy(nodes[0]) = nodes[1];
-        Assert.True(Module1.TreeMin(nodes[0]) == nodes[1] && Module1.TreeMax(nodes[0]) == nodes[0]);
-        Module1.TreeErase(tree, nodes[0]);
+        *Module1.LeftOf(nodes[0]) = nodes[1];
+        Assert.True(Module1.MinNode(nodes[0]) == nodes[1] && Module1.MaxNode(nodes[0]) == nodes[0]);
+        Module1.EraseSubtree(tree, nodes[0]);
         // Each value's map was destroyed, so no iterator points at it any more.
         Assert.True(Memory.Owner(ends[0]) == null && Memory.Owner(ends[1]) == null);
-        std.zb.iterator a, b;
-        Module1.TreeIteratorConstruct(&a);
-        Module1.TreeIteratorConstruct(&b);
-        Assert.False(Module1.TreeIteratorNotEqual((std.zb.const_iterator*)&a, (std.zb.const_iterator*)&b));
+        std.NamedMapsTree.iterator a, b;
+        Module1.InitIterator(&a);
+        Module1.InitIterator(&b);
+        Assert.False(Module1.ConstIteratorNotEqual((std.NamedMapsTree.const_iterator*)&a, (std.NamedMapsTree.const_iterator*)&b));
         Module1.free(head);
     }
 }
 
 public unsafe class StringKeyMapTests
 {
-    static std.acn._Node* Node(std.acn._Node* head, string key, string actor)
+    static std.ActorMapTreeNod._Node* Node(std.ActorMapTreeNod._Node* head, string key, string actor)
     {
-        std.acn._Node* node = Memory.Zeroed<std.acn._Node>();
-        *Module1.hhw(node) = *Module1.hhx(node) = *Module1.hhy(node) = head == null ? node : head;
-        *Module1.hhv(node) = (sbyte)(head == null ? 1 : 0);
+        std.ActorMapTreeNod._Node* node = Memory.Zeroed<std.ActorMapTreeNod._Node>();
+        *Module1.LeftOf(node) = *Module1.ParentOf(node) = *Module1.RightOf(node) = head == null ? node : head;
+        *Module1.IsNil(node) = (sbyte)(head == null ? 1 : 0);
         if (head != null)
         {
-            Memory.SetText(Module1.hij(Module1.hhz(node)), key);
-            Memory.SetText((std.ac*)((byte*)Module1.hhz(node) + 32), actor);
+            Memory.SetText(Module1.KeyOfValue(Module1.ValueOf(node)), key);
+            Memory.SetText((std.basic_string*)((byte*)Module1.ValueOf(node) + 32), actor);
         }
         return node;
     }
@@ -225,42 +225,42 @@ public unsafe class StringKeyMapTests
     [Fact]
     public void MapWalksInKeyOrderAndIsClearedAndDestroyed()
     {
-        std.acg* map = Memory.Zeroed<std.acg>();
-        std.acn._Node* head = Node(null, null, null);
-        *(std.acn._Node**)((byte*)map + 20) = head;
-        std.acn._Node* beta = Node(head, "beta", "a second actor's name"), alpha = Node(head, "alpha", "first"), gamma = Node(head, "gamma", "the third actor's name");
-        *Module1.hiu(map) = beta;
-        *Module1.hhx(beta) = head;
-        *Module1.hhw(beta) = alpha;
-        *Module1.hhy(beta) = gamma;
-        *Module1.hhx(alpha) = *Module1.hhx(gamma) = beta;
-        *Module1.hhj(map) = alpha;
-        *Module1.hih(map) = gamma;
+        std.ActorMapTree* map = Memory.Zeroed<std.ActorMapTree>();
+        std.ActorMapTreeNod._Node* head = Node(null, null, null);
+        *(std.ActorMapTreeNod._Node**)((byte*)map + 20) = head;
+        std.ActorMapTreeNod._Node* beta = Node(head, "beta", "a second actor's name"), alpha = Node(head, "alpha", "first"), gamma = Node(head, "gamma", "the third actor's name");
+        *Module1.RootOf(map) = beta;
+        *Module1.ParentOf(beta) = head;
+        *Module1.LeftOf(beta) = alpha;
+        *Module1.RightOf(beta) = gamma;
+        *Module1.ParentOf(alpha) = *Module1.ParentOf(gamma) = beta;
+        *Module1.LeftmostOf(map) = alpha;
+        *Module1.RightmostOf(map) = gamma;
         *(int*)((byte*)map + 24) = 3;
-        Assert.Equal(3u, Module1.hib(map));
+        Assert.Equal(3u, Module1.TreeSize(map));
 
-        std.acg.iterator it, end, mid, copy;
-        Module1.hgm(&it, alpha, map);
-        Module1.hgm(&end, head, map);
+        std.ActorMapTree.iterator it, end, mid, copy;
+        Module1.InitIterator(&it, alpha, map);
+        Module1.InitIterator(&end, head, map);
         var keys = new System.Collections.Generic.List<string>();
-        for (; Module1.hgp((std.acg.const_iterator*)&it, (std.acg.const_iterator*)&end); Module1.hgo(&it))
-            keys.Add(Memory.Text(Module1.hij(Module1.hgn(&it))));
+        for (; Module1.ConstIteratorNotEqual((std.ActorMapTree.const_iterator*)&it, (std.ActorMapTree.const_iterator*)&end); Module1.IncrementIterator(&it))
+            keys.Add(Memory.Text(Module1.KeyOfValue(Module1.IteratorValue(&it))));
         Assert.Equal(new[] { "alpha", "beta", "gamma" }, keys);
-        Assert.Equal("gamma", Memory.Text(Module1.hhe(gamma)));
-        Module1.hgm(&mid, beta, map);
-        Module1.hgm(&copy, &mid);
-        Module1.hgo(&copy);
-        Assert.True(Module1.hhp((std.acg.const_iterator*)&copy) == gamma);
-        Module1.hgo(&copy);
-        Assert.True(Module1.hhp((std.acg.const_iterator*)&copy) == head);
+        Assert.Equal("gamma", Memory.Text(Module1.TreeKey(gamma)));
+        Module1.InitIterator(&mid, beta, map);
+        Module1.InitIterator(&copy, &mid);
+        Module1.IncrementIterator(&copy);
+        Assert.True(Module1.IteratorNode((std.ActorMapTree.const_iterator*)&copy) == gamma);
+        Module1.IncrementIterator(&copy);
+        Assert.True(Module1.IteratorNode((std.ActorMapTree.const_iterator*)&copy) == head);
 
-        Module1.hic(map);
-        Assert.Equal(0u, Module1.hib(map));
-        Assert.True(*Module1.hiu(map) == head && *Module1.hhj(map) == head && *Module1.hih(map) == head);
+        Module1.TidyTree(map);
+        Assert.Equal(0u, Module1.TreeSize(map));
+        Assert.True(*Module1.RootOf(map) == head && *Module1.LeftmostOf(map) == head && *Module1.RightmostOf(map) == head);
         Assert.True(Memory.Owner(&mid) == null && Memory.Owner(&end) == map);
-        Module1.hep((std.acf*)map);
+        Module1.ContainerDestruct((std.ActorMap*)map);
         Assert.True(Memory.Owner(&end) == null && *(void**)((byte*)map + 20) == null);
-        Module1.hfo(&copy);
+        Module1.IteratorDestruct(&copy);
     }
 }
 
@@ -282,22 +282,22 @@ public unsafe class IteratorCopyTests
     [Fact]
     public void IteratorsOfEachContainerAreCopiedIntoRawStorage()
     {
-        std.aau* map = Memory.Zeroed<std.aau>();
-        std.aau.iterator* mapSource = Memory.Zeroed<std.aau.iterator>(), mapCopy = Raw<std.aau.iterator>();
-        Module1.InitIterator(mapSource, Memory.Zeroed<std.aaz._Node>(), map);
+        std.ShortMapTree* map = Memory.Zeroed<std.ShortMapTree>();
+        std.ShortMapTree.iterator* mapSource = Memory.Zeroed<std.ShortMapTree.iterator>(), mapCopy = Raw<std.ShortMapTree.iterator>();
+        Module1.InitIterator(mapSource, Memory.Zeroed<std.ShortMapTreeNod._Node>(), map);
         Module1.InitIterator(mapCopy, mapSource);
         AssertCopied(mapCopy, mapSource, map);
 
-        std.abm* list = Memory.Zeroed<std.abm>();
-        std.abm.abo* listSource = Memory.Zeroed<std.abm.abo>(), listCopy = Raw<std.abm.abo>();
-        Module1.InitListIterator(listSource, Memory.Zeroed<std.abt._Node>(), list);
+        std.ParticleList* list = Memory.Zeroed<std.ParticleList>();
+        std.ParticleList.iterator* listSource = Memory.Zeroed<std.ParticleList.iterator>(), listCopy = Raw<std.ParticleList.iterator>();
+        Module1.InitListIterator(listSource, Memory.Zeroed<std.ParticleListNod._Node>(), list);
         Module1.InitListIterator(listCopy, listSource);
         AssertCopied(listCopy, listSource, list);
 
-        std.acg* strings = Memory.Zeroed<std.acg>();
-        std.acg.iterator* stringsSource = Memory.Zeroed<std.acg.iterator>(), stringsCopy = Raw<std.acg.iterator>();
-        Module1.hgm(stringsSource, Memory.Zeroed<std.acn._Node>(), strings);
-        Module1.hgm(stringsCopy, stringsSource);
+        std.ActorMapTree* strings = Memory.Zeroed<std.ActorMapTree>();
+        std.ActorMapTree.iterator* stringsSource = Memory.Zeroed<std.ActorMapTree.iterator>(), stringsCopy = Raw<std.ActorMapTree.iterator>();
+        Module1.InitIterator(stringsSource, Memory.Zeroed<std.ActorMapTreeNod._Node>(), strings);
+        Module1.InitIterator(stringsCopy, stringsSource);
         AssertCopied(stringsCopy, stringsSource, strings);
     }
 }
