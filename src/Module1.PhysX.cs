@@ -5,7 +5,7 @@ internal static unsafe partial class Module1
         return a;
     }
 
-    internal static std.ParticleAllocator* InitParticleAllocator(std.ParticleAllocator* a, std.ParticleAllocator* b)
+    internal static std.ParticleAllocator* InitParticleAllocator(std.ParticleAllocator* a, std.ParticleAllocator* other)
     {
         return a;
     }
@@ -23,21 +23,21 @@ internal static unsafe partial class Module1
     internal static void ClearParticleList(std.ParticleList* a)
     {
         OrphanPtr(a, a, 0);
-        var b = *(std.ParticleListNod._Node**)ListNextOf(*(std.ParticleListNod._Node**)((byte*)a + 16));
+        var node = *(std.ParticleListNod._Node**)ListNextOf(*(std.ParticleListNod._Node**)((byte*)a + 16));
         *(std.ParticleListNod._Node**)ListNextOf(*(std.ParticleListNod._Node**)((byte*)a + 16)) = *(std.ParticleListNod._Node**)((byte*)a + 16);
         *(std.ParticleListNod._Node**)ListPrevOf(*(std.ParticleListNod._Node**)((byte*)a + 16)) = *(std.ParticleListNod._Node**)((byte*)a + 16);
         *(int*)((byte*)a + 20) = 0;
-        while (b != *(std.ParticleListNod._Node**)((byte*)a + 16))
+        while (node != *(std.ParticleListNod._Node**)((byte*)a + 16))
         {
             // Read before the node is released below.
-            var d = *(std.ParticleListNod._Node**)ListNextOf(b);
-            DestroyListNodeValue((std.ParticleListNodeAllocator*)((byte*)a + 4), b);
-            DeallocateListNode((std.ParticleListNodeAllocator*)((byte*)a + 4), b, 1);
-            b = d;
+            var next = *(std.ParticleListNod._Node**)ListNextOf(node);
+            DestroyListNodeValue((std.ParticleListNodeAllocator*)((byte*)a + 4), node);
+            DeallocateListNode((std.ParticleListNodeAllocator*)((byte*)a + 4), node, 1);
+            node = next;
         }
     }
 
-    internal static std.ParticleListContainerBase* InitParticleListBase(std.ParticleListContainerBase* a, std.ParticleAllocator* b)
+    internal static std.ParticleListContainerBase* InitParticleListBase(std.ParticleListContainerBase* a, std.ParticleAllocator* allocator)
     {
         ContainerBaseConstruct((std._Container_base_secure*)a);
         return a;
@@ -49,24 +49,24 @@ internal static unsafe partial class Module1
         ListNodeDeletingDestructor(_Ptr, 0);
     }
 
-    internal static std.ParticleListNodePtrAllocator* InitListNodePtrAllocator(std.ParticleListNodePtrAllocator* a, std.ParticleAllocator* b)
+    internal static std.ParticleListNodePtrAllocator* InitListNodePtrAllocator(std.ParticleListNodePtrAllocator* a, std.ParticleAllocator* allocator)
     {
         return a;
     }
 
-    internal static std.ParticleListNodeAllocator* InitListNodeAllocator(std.ParticleListNodeAllocator* a, std.ParticleAllocator* b)
+    internal static std.ParticleListNodeAllocator* InitListNodeAllocator(std.ParticleListNodeAllocator* a, std.ParticleAllocator* allocator)
     {
         return a;
     }
 
     /// <summary>
-    /// The particle at byte 8 is always cleaned up. The memory is freed only when bit 0 of b is
+    /// The particle at byte 8 is always cleaned up. The memory is freed only when bit 0 of flags is
     /// set, and in that case the returned address must not be used.
     /// </summary>
-    internal static void* ListNodeDeletingDestructor(std.ParticleListNod._Node* a, uint b)
+    internal static void* ListNodeDeletingDestructor(std.ParticleListNod._Node* a, uint flags)
     {
         ListNodeDestructor(a);
-        if ((b & 1) != 0)
+        if ((flags & 1) != 0)
             delete((void*)a);
 
         return a;
@@ -114,11 +114,11 @@ internal static unsafe partial class Module1
         *(float*)((byte*)a + 8) = *d;
     }
 
-    internal static void NxVec3Set(NxVec3* a, float b, float d, float f)
+    internal static void NxVec3Set(NxVec3* a, float x, float y, float z)
     {
-        *(float*)a = b;
-        *(float*)((byte*)a + 4) = d;
-        *(float*)((byte*)a + 8) = f;
+        *(float*)a = x;
+        *(float*)((byte*)a + 4) = y;
+        *(float*)((byte*)a + 8) = z;
     }
 
     internal static void NxVec3Zero(NxVec3* a)
@@ -186,7 +186,7 @@ internal static unsafe partial class Module1
         var l = (float*)left;
         var r = (float*)right;
         var m = (float*)a;
-        var f11 = (float)(l[0] * (double)r[0] + l[1] * (double)r[3] + l[2] * (double)r[6]);
+        var f1 = (float)(l[0] * (double)r[0] + l[1] * (double)r[3] + l[2] * (double)r[6]);
         var f2 = (float)(l[0] * (double)r[1] + l[1] * (double)r[4] + l[2] * (double)r[7]);
         var f3 = (float)(l[0] * (double)r[2] + l[1] * (double)r[5] + l[2] * (double)r[8]);
         var f4 = (float)(l[3] * (double)r[0] + l[4] * (double)r[3] + l[5] * (double)r[6]);
@@ -195,7 +195,7 @@ internal static unsafe partial class Module1
         var f7 = (float)(l[6] * (double)r[0] + l[7] * (double)r[3] + l[8] * (double)r[6]);
         var f8 = (float)(l[6] * (double)r[1] + l[7] * (double)r[4] + l[8] * (double)r[7]);
         var f9 = (float)(l[6] * (double)r[2] + l[7] * (double)r[5] + l[8] * (double)r[8]);
-        m[0] = f11;
+        m[0] = f1;
         m[1] = f2;
         m[2] = f3;
         m[3] = f4;
@@ -212,13 +212,13 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static void NxMat33RotX(NxMat33* a, float angle)
     {
-        var num = cosf(angle);
-        var num2 = sinf(angle);
+        var cosine = cosf(angle);
+        var sine = sinf(angle);
         NxMat33Id(a);
-        *(float*)((byte*)a + 32) = num;
-        *(float*)((byte*)a + 16) = num;
-        *(float*)((byte*)a + 20) = -num2;
-        *(float*)((byte*)a + 28) = num2;
+        *(float*)((byte*)a + 32) = cosine;
+        *(float*)((byte*)a + 16) = cosine;
+        *(float*)((byte*)a + 20) = -sine;
+        *(float*)((byte*)a + 28) = sine;
     }
 
     /// <summary>
@@ -226,13 +226,13 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static void NxMat33RotY(NxMat33* a, float angle)
     {
-        var num = cosf(angle);
-        var num2 = sinf(angle);
+        var cosine = cosf(angle);
+        var sine = sinf(angle);
         NxMat33Id(a);
-        *(float*)((byte*)a + 32) = num;
-        *(float*)a = num;
-        *(float*)((byte*)a + 8) = num2;
-        *(float*)((byte*)a + 24) = -num2;
+        *(float*)((byte*)a + 32) = cosine;
+        *(float*)a = cosine;
+        *(float*)((byte*)a + 8) = sine;
+        *(float*)((byte*)a + 24) = -sine;
     }
 
     internal static void NxMat34Destruct(NxMat34* a)
