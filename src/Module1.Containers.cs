@@ -322,12 +322,12 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNode(std.NamedMapsNodeAllocator* self, std.NamedMapsTreeNod._Node* _Ptr, uint count)
     {
-        delete((void*) _Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe void DeallocateNode(std.EightByteNodeAllocator* self, std.EightByteTreeNod._Node* _Ptr, uint count)
     {
-        delete((void*) _Ptr);
+        delete(_Ptr);
     }
 
     /// <summary>
@@ -498,7 +498,7 @@ internal partial class Module1
             node = *LeftOf(node);
             StringDestruct((std.basic_string*) ((byte*) ValueOf(_Rootnode) + 32));
             StringDestruct(KeyOfValue(ValueOf(_Rootnode)));
-            delete((void*) _Rootnode);
+            delete(_Rootnode);
             _Rootnode = node;
         }
     }

@@ -67,7 +67,7 @@ internal static unsafe partial class Module1
     {
         ListNodeDestructor(a);
         if ((flags & 1) != 0)
-            delete((void*)a);
+            delete(a);
 
         return a;
     }

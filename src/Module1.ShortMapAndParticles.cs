@@ -159,7 +159,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateNode(std.ShortMapNodeAllocator* self, std.ShortMapTreeNod._Node* _Ptr, uint count)
     {
-        delete((void*) _Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe void DestroyNodePtr(std.ShortMapNodePtrAllocator* self, std.ShortMapTreeNod._Node** _Ptr)
@@ -451,7 +451,7 @@ internal partial class Module1
     internal static unsafe void ConstructNodePtrInPlace(std.ShortMapTreeNod._Node** _Ptr, std.ShortMapTreeNod._Node** _Val)
     {
         std.ShortMapTreeNod._Node** slot;
-        void* place = (void*) _Ptr;
+        void* place = _Ptr;
         slot = (std.ShortMapTreeNod._Node**) (@new(4u, place));
         if (slot != null)
         {
@@ -779,7 +779,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateListNode(std.ParticleListNodeAllocator* self, std.ParticleListNod._Node* _Ptr, uint count)
     {
-        delete((void*) _Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.ParticleListNod._Node* AllocateListNodes(std.ParticleListNodeAllocator* self, uint _Count)
@@ -836,7 +836,7 @@ internal partial class Module1
     internal static unsafe void ConstructListNodePtrInPlace(std.ParticleListNod._Node** _Ptr, std.ParticleListNod._Node** _Val)
     {
         std.ParticleListNod._Node** slot;
-        void* place = (void*) _Ptr;
+        void* place = _Ptr;
         slot = (std.ParticleListNod._Node**) (@new(4u, place));
         if (slot != null)
         {

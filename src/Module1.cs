@@ -291,7 +291,7 @@ internal partial class Module1
     }
     internal static unsafe void ConstructNodePtrInPlace(std.NamedMapsTreeNod._Node** _Ptr, std.NamedMapsTreeNod._Node** _Val)
     {
-        void* place = (void*)_Ptr;
+        void* place = _Ptr;
         // Placement construction into the 4-byte slot at _Ptr. The size 4 matches a 32-bit
         // pointer, as do the pointer offsets elsewhere in this file. A null result leaves nothing
         // written.
@@ -314,7 +314,7 @@ internal partial class Module1
     }
     internal static unsafe void ConstructNodePtrInPlace(std.EightByteTreeNod._Node** _Ptr, std.EightByteTreeNod._Node** _Val)
     {
-        void* place = (void*)_Ptr;
+        void* place = _Ptr;
         std.EightByteTreeNod._Node** slot = (std.EightByteTreeNod._Node**)@new(4u, place);
         if (slot != null)
         {
@@ -328,9 +328,9 @@ internal partial class Module1
         // pointer is returned either way.
         if ((flags & 1u) != 0u)
         {
-            delete((void*)node);
+            delete(node);
         }
-        void* result = (void*)node;
+        void* result = node;
         return result;
     }
     internal static unsafe void NodeDestructor(std.NamedMapsTreeNod._Node* node)
@@ -742,7 +742,7 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe MATRIX4X4* MatrixAssign(MATRIX4X4* matrix, MATRIX4X4* rhs)
     {
-        memcpy((void*)matrix, (void*)rhs, 64u);
+        memcpy(matrix, rhs, 64u);
         return matrix;
     }
     /// <summary>
@@ -750,7 +750,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe MATRIX4X4* MatrixConstruct(MATRIX4X4* matrix, float* rhs)
     {
-        memcpy((void*)matrix, (void*)rhs, 64u);
+        memcpy(matrix, rhs, 64u);
         return matrix;
     }
     internal static unsafe void MatrixSetEntry(MATRIX4X4* matrix, int position, float value)
@@ -779,7 +779,7 @@ internal partial class Module1
     {
         // Zeroes everything, then sets the diagonal entries 0, 5, 10 and 15 (offsets 0, 20, 40,
         // 60).
-        memset((void*)matrix, 0, 64u);
+        memset(matrix, 0, 64u);
         *(float*)matrix = 1f;
         *(float*)((nint)matrix + 20) = 1f;
         *(float*)((nint)matrix + 40) = 1f;
@@ -787,7 +787,7 @@ internal partial class Module1
     }
     internal static unsafe void MatrixLoadZero(MATRIX4X4* matrix)
     {
-        memset((void*)matrix, 0, 64u);
+        memset(matrix, 0, 64u);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool MatrixEquals(MATRIX4X4* matrix, MATRIX4X4* rhs)
