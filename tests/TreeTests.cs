@@ -130,7 +130,7 @@ public unsafe class ShortKeyMapTests
 
 public unsafe class OtherTreeTests
 {
-    static std.EightByteTreeNod._Node* ZcNode(std.EightByteTree* tree, int key, std.EightByteTreeNod._Node* head)
+    static std.EightByteTreeNod._Node* EightByteNode(std.EightByteTree* tree, int key, std.EightByteTreeNod._Node* head)
     {
         std.EightByteTreeNod._Node* node = Module1.AllocateNodes((std.EightByteNodeAllocator*)((byte*)tree + 8), 1);
         *Module1.LeftOf(node) = *Module1.ParentOf(node) = *Module1.RightOf(node) = head == null ? node : head;
@@ -146,12 +146,12 @@ public unsafe class OtherTreeTests
     }
 
     [Fact]
-    public void ZcTreeRotatesFindsEndsAndErases()
+    public void EightByteTreeRotatesFindsEndsAndErases()
     {
         std.EightByteTree* tree = Memory.Zeroed<std.EightByteTree>();
-        std.EightByteTreeNod._Node* head = ZcNode(tree, 0, null);
+        std.EightByteTreeNod._Node* head = EightByteNode(tree, 0, null);
         *(std.EightByteTreeNod._Node**)((byte*)tree + 20) = head;
-        std.EightByteTreeNod._Node* two = ZcNode(tree, 2, head), one = ZcNode(tree, 1, head), three = ZcNode(tree, 3, head);
+        std.EightByteTreeNod._Node* two = EightByteNode(tree, 2, head), one = EightByteNode(tree, 1, head), three = EightByteNode(tree, 3, head);
         *Module1.RootOf(tree) = two;
         *Module1.ParentOf(two) = head;
         Link(two, one, three);
@@ -174,7 +174,7 @@ public unsafe class OtherTreeTests
     }
 
     [Fact]
-    public void ZbTreeEraseDestroysEachValue()
+    public void NamedMapsTreeEraseDestroysEachValue()
     {
         std.NamedMapsTree* tree = Memory.Zeroed<std.NamedMapsTree>();
         std.NamedMapsTreeNod._Node* head = Module1.AllocateNodes((std.NamedMapsNodeAllocator*)((byte*)tree + 8), 1);
